@@ -1,0 +1,10 @@
+using ObdeTo.StormGenerator.Business.Projects.ArrSpatial.Models;
+
+namespace ObdeTo.StormGenerator.Presentation.Services.SpatialProjectData
+{
+    public class SpatialProjectDataService : ISpatialProjectDataService
+    {
+        public ArrSpatialProject Model { get; set; }
+        public string FileName { get; set; }
+    }
+}

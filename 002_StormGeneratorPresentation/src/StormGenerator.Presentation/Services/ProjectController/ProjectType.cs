@@ -1,0 +1,8 @@
+namespace ObdeTo.StormGenerator.Presentation.Services.ProjectController
+{
+    public enum FolderViewMode
+    {
+        Normal,
+        SpatiallyVarying
+    }
+}

@@ -1,0 +1,13 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace ObdeTo.StormGenerator.Presentation.Views.Projects.Arr.Dialogs
+{
+    public partial class PreBurstConditionsView : UserControl
+    {
+        public PreBurstConditionsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Windows;
+
+namespace Lanbevel.NOAA14ReaderLib.Business.Converter
+{
+    internal partial class BatchConverter
+    {
+    }
+}

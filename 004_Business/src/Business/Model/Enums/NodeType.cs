@@ -1,0 +1,8 @@
+namespace Lanbevel.EpaSwmmReaderLib.Business.Model
+{
+    public enum NodeType
+    {
+        Normal = 134,
+        Storage = 133
+    }
+}

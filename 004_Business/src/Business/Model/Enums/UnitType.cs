@@ -1,0 +1,8 @@
+namespace Lanbevel.EpaSwmmReaderLib.Business.Model
+{
+    public enum UnitType
+    {
+        UsCustomary = 0,
+        Metric = 1
+    }
+}

@@ -1,0 +1,10 @@
+namespace Lanbevel.EpaSwmmReaderLib.Business.Model.Global
+{
+    public enum EvaporationType
+    {
+        Invalid = 0,
+        Constant,
+        Monthly,
+        Timeseries
+    }
+}

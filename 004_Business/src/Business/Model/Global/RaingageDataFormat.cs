@@ -1,0 +1,8 @@
+namespace Lanbevel.EpaSwmmReaderLib.Business.Model.Global
+{
+    public enum RaingageDataFormat
+    {
+        Timeseries = 0,
+        File
+    }
+}

@@ -1,0 +1,10 @@
+namespace Lanbevel.EpaSwmmReaderLib.Business.Model.Global
+{
+    public enum WashoffFunctionType
+    {
+        Invalid =0,
+        Exp,
+        Rc,
+        Emc
+    }
+}

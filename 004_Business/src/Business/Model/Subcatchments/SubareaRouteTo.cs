@@ -1,0 +1,9 @@
+namespace Lanbevel.EpaSwmmReaderLib.Business.Model.Subcatchments
+{
+    public enum SubareaRouteTo
+    {
+        Impervious =0,
+        Pervious,
+        Outlet
+    }
+}

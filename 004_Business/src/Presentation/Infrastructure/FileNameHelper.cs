@@ -1,0 +1,12 @@
+using System.IO;
+
+namespace Lanbevel.EpaSwmmReaderLib.Presentation.Infrastructure
+{
+    public static class FileNameHelper
+    {
+        public static string GetFileNameWithNewExtension(string originalFileName, string newExtension)
+        {
+            return Path.ChangeExtension(originalFileName, newExtension);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Lanbevel.EpaSwmmReaderLib.Presentation.Services.FileSelectionService
+{
+    public interface IFileSelectionDialogService
+    {
+
+        string SelectedFileName { get; }
+
+        bool ShowOpenDialog(string filter);
+
+        bool ShowSaveAsDialog(string filter);
+
+        void ShowTextEditor(string fileName);
+
+        void ShowBrowser(string url);
+    }
+}

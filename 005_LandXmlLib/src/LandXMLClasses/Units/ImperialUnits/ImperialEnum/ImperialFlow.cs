@@ -1,0 +1,17 @@
+using System;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.Units.ImperialUnits.ImperialEnum;
+
+[Serializable]
+[XmlType(Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+public enum ImperialFlow
+{
+    US_gallonPerDay,
+    IMP_gallonPerDay,
+    cubicFeetDay,
+    US_gallonPerMinute,
+    IMP_gallonPerMinute,
+    acreFeetDay,
+    cubicFeetSecond
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.Units.ImperialUnits.ImperialEnum;
+
+[Serializable]
+[XmlType(Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+public enum ImperialVolume
+{
+    US_gallon,
+    IMP_gallon,
+    cubicInch,
+    cubicFeet,
+    cubicYard,
+    acreFeet
+}

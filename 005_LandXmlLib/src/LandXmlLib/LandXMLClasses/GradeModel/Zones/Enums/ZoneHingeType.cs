@@ -1,0 +1,16 @@
+using System;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.GradeModel.Zones.Enums
+{
+    [Serializable]
+    [XmlType(Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    public enum ZoneHingeType
+    {
+        center,
+
+        [XmlEnum("left edge")] leftedge,
+
+        [XmlEnum("right edge")] rightedge
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs
+{
+    [Serializable]
+    [XmlType(Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    public enum DepthCriterion
+    {
+        Yc,
+
+        Yn,
+
+        MinOfYcYn
+    }
+}

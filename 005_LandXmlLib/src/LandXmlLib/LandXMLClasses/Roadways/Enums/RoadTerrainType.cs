@@ -1,0 +1,16 @@
+using System;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.Roadways.Enums
+{
+    [Serializable]
+    [XmlType(Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    public enum RoadTerrainType
+    {
+        flat,
+
+        rolling,
+
+        mountainous
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using LandXmlLib.LandXMLClasses.Feature;
+
+namespace LandXmlLib.LandXMLClasses.Roadways.Intersections.IntersectionItems.Volume
+{
+    [Serializable]
+    [System.Diagnostics.DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.landxml.org/schema/LandXML-1.2", IsNullable = false)]
+    public class Volume
+    {
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Feature")]
+        public Feature.Feature[] Items { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("station")]
+        public double Station { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("legNumber")]
+        public int LegNumber { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("turnPercent")]
+        public double TurnPercent { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("percentTrucks")]
+        public double PercentTrucks { get; set; }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Xml.Serialization;
+using LandXmlLib.LandXMLClasses.Feature;
+
+namespace LandXmlLib.LandXMLClasses.Roadways.RoadwayItems.DecisionSightDistance
+{
+    [Serializable]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.landxml.org/schema/LandXML-1.2", IsNullable = false)]
+    public class DecisionSightDistance
+    {
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Feature")]
+        public Feature.Feature[] Items { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("station")]
+        public double Station { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("maneuver")]
+        public ManeuverType Maneuver { get; set; }
+    }
+}

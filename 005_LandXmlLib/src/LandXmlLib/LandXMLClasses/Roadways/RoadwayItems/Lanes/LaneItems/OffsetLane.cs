@@ -1,0 +1,47 @@
+using System;
+using System.Xml.Serialization;
+using LandXmlLib.LandXMLClasses.Alignments.CrossSections.Enums;
+using LandXmlLib.LandXMLClasses.Feature;
+
+namespace LandXmlLib.LandXMLClasses.Roadways.RoadwayItems.Lanes.LaneItems
+{
+    [Serializable]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.landxml.org/schema/LandXML-1.2", IsNullable = false)]
+    public class OffsetLane
+    {
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Feature")]
+        public Feature.Feature[] Items { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("staStart")]
+        public double StaStart { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("staEnd")]
+        public double StaEnd { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("beginFullWidthSta")]
+        public double BeginFullWidthSta { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("endFullWidthSta")]
+        public double EndFullWidthSta { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("fullOffset")]
+        public double FullOffset { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("width")]
+        public double Width { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("sideofRoad")]
+        public SideOfRoadType SideofRoad { get; set; }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Xml.Serialization;
+using LandXmlLib.LandXMLClasses.Alignments.CrossSections.Enums;
+using LandXmlLib.LandXMLClasses.Feature;
+
+namespace LandXmlLib.LandXMLClasses.Roadways.RoadwayItems.Lanes.LaneItems
+{
+    [Serializable]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.landxml.org/schema/LandXML-1.2", IsNullable = false)]
+    public class WideningLane
+    {
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Feature")]
+        public Feature.Feature[] Items { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("staStart")]
+        public double StaStart { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("staEnd")]
+        public double StaEnd { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("beginFullWidthSta")]
+        public double BeginFullWidthSta { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("endFullWidthSta")]
+        public double EndFullWidthSta { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("width")]
+        public double Width { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("sideofRoad")]
+        public SideOfRoadType SideofRoad { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("offset")]
+        public double Offset { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("widening")]
+        public double Widening { get; set; }
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Xml.Serialization;
+using LandXmlLib.LandXMLClasses.Alignments.CrossSections.Enums;
+using LandXmlLib.LandXMLClasses.Feature;
+
+namespace LandXmlLib.LandXMLClasses.Roadways.RoadwayItems.Roadside.ObstructionOffset
+{
+    [Serializable]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://www.landxml.org/schema/LandXML-1.2", IsNullable = false)]
+    public class ObstructionOffset
+    {
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Feature")]
+        public Feature.Feature[] Items { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("staStart")]
+        public double StaStart { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("staEnd")]
+        public double StaEnd { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("sideofRoad")]
+        public SideOfRoadType SideofRoad { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("offset")]
+        public double Offset { get; set; }
+    }
+}

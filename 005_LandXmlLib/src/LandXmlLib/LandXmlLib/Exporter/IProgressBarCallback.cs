@@ -1,0 +1,8 @@
+namespace LandXmlLib
+{
+    public interface IProgressBarCallback
+    {
+        void OnSetPos(int pos);
+        bool CheckAndResolveSanity();
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.Enums
+{
+    [Serializable]
+    [XmlType(Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    public enum PointGeometryType
+    {
+        point,
+
+        curve
+    }
+}

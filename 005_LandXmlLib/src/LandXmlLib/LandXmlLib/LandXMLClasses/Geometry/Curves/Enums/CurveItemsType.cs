@@ -1,0 +1,20 @@
+using System;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.Geometry.Curves.Enums
+{
+    [Serializable]
+    [XmlType(IncludeInSchema = false, Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    public enum CurveItemsType
+    {
+        Center,
+
+        End,
+
+        Feature,
+
+        PI,
+
+        Start
+    }
+}

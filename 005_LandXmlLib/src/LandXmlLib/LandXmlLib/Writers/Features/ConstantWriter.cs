@@ -1,0 +1,13 @@
+using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
+using System.Xml;
+namespace LandXmlLib.Writers.Features
+{
+    internal class ConstantWriter : BaseFeatureWriter<Constant>
+    {
+        public ConstantWriter(XmlWriter writer, object xmlPoco) : base(writer, "Constant", xmlPoco)
+        {
+        }
+
+        protected override void InnerWrite() => WriteProperty("areaStorage", XmlPoco.AreaStorage.ToString());
+    }
+}

@@ -1,0 +1,17 @@
+using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes.jalrivelPipes;
+using System.Xml;
+namespace LandXmlLib.Writers.Features
+{
+    internal class DistanceStagePointWriter : BaseFeatureWriter<DistanceStagePoint> 
+    {
+        public DistanceStagePointWriter(XmlWriter writer, object xmlPoco) : base(writer, "DistanceStagePoint", xmlPoco)
+        {
+        }
+
+        protected override void InnerWrite()
+        {
+            WriteProperty("x", XmlPoco.X.ToString());
+            WriteProperty("stage", XmlPoco.Stage.ToString());
+        }
+    }
+}

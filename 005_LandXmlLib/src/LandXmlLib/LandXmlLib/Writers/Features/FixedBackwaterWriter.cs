@@ -1,0 +1,19 @@
+using System.Xml;
+using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
+namespace LandXmlLib.Writers.Features
+{
+    internal class FixedBackwaterWriter : BaseFeatureWriter<FixedBackwater>
+    {
+
+        internal FixedBackwaterWriter(XmlWriter writer, object xmlPoco) : base(writer, "FixedBlackwater", xmlPoco)
+        {
+        }
+
+
+        protected override void InnerWrite()
+        {
+            WriteProperty("depthCriterion", XmlPoco.DepthCriterion.ToString());
+            WriteProperty("backwater", XmlPoco.Backwater.ToString());
+        }
+    }
+}

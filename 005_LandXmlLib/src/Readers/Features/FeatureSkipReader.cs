@@ -1,0 +1,11 @@
+using System.Xml;
+
+namespace LandXmlLib.Readers.Features
+{
+    class FeatureSkipReader : BaseFeatureReader<object, object>
+    {
+        public FeatureSkipReader(XmlReader reader, object parentPoco) : base(reader, parentPoco)
+        {
+        }
+    }
+}

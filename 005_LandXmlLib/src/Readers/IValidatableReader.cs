@@ -1,0 +1,6 @@
+namespace LandXmlLib.Readers;
+
+public interface IValidatableReader
+{
+    void ValidatedRead(IReaderValidator validator);
+}

@@ -1,0 +1,6 @@
+namespace LandXmlLib.Writers;
+
+internal interface IBaseObjectWriter
+{
+    void Write();
+}

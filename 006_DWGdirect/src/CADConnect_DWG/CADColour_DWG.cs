@@ -1,0 +1,114 @@
+using System;
+using System.Runtime.ExceptionServices;
+
+namespace CADConnect.DWGdirect {
+	internal unsafe class CADColour_DWG : ICADColour, IDisposable {
+		private OdCmEntityColor* odColour;
+		private OdCmTransparency* odTransparency;
+
+		//==============================================================================================================
+		#region IDisposable Support
+		
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose(bool disposing) {
+			if( disposing ) {
+				ReleaseDWGColour();
+			} else {
+				ReleaseDWGColour();
+			}
+		}
+		//--------------------------------------------------------------------------------------------------------------
+		private void ReleaseDWGColour() {
+			var tempPtr = odColour;
+			if( tempPtr != null ) {
+				Module1.gxi( tempPtr );
+				odColour = null;
+			}
+			this.ReleaseDWGTransparency();
+		}
+		//--------------------------------------------------------------------------------------------------------------
+		private void ReleaseDWGTransparency() {
+			var tempPtr = odTransparency;
+			if( tempPtr != null ) {
+				var disp = tempPtr;
+				Module1.gxu( disp );
+				Module1.gxt( disp );
+				odTransparency = null;
+			}
+		}
+
+		// This code added to correctly implement the disposable pattern.
+		public void Dispose() {
+			// Do not change this code. Put cleanup code in Dispose(bool disposing) above.
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+		#endregion
+		
+		//==============================================================================================================
+		public virtual bool IsForeground {
+			get {
+				return Module1.gxp( odColour );
+			}
+		}
+		//--------------------------------------------------------------------------------------------------------------
+		public virtual OdCmEntityColor* DWGColour {
+			get {
+				return odColour;
+			}
+		}
+
+		//==============================================================================================================
+		public virtual double Red {
+			get {
+				var DWGColour = this.DWGColour;
+				if ( Module1.gxn( DWGColour ) ) {
+					return ( Module1.gxk( odColour ) / 255.0 );
+				} else if ( Module1.gxo( DWGColour ) ) {
+					var aci = ( (ushort) Module1.gxj( DWGColour ) );
+					if( aci != 257 ) {
+						return ( ( ( Module1.gzm( (byte) aci ) & 0xFF0000U ) >> 16 ) / 255.0 );
+					}
+				}
+				return 0.0;
+			}
+		}
+		//--------------------------------------------------------------------------------------------------------------
+		public virtual double Green {
+			get {
+				var DWGColour = this.DWGColour;
+				if ( Module1.gxn( DWGColour ) ) {
+					return ( ( Module1.gxl( odColour ) / 255.0 ) );
+				} else if ( Module1.gxo( DWGColour ) ) {
+					var aci = ( (ushort) Module1.gxj( DWGColour ) );
+					if( aci != 257 ) {
+						return ( ( ( Module1.gzm( (byte) aci ) & 0xFF00U ) >> 8 ) / 255.0 );
+					}
+				}
+				return 0.0;
+			}
+		}
+		//--------------------------------------------------------------------------------------------------------------
+		public virtual double Blue {
+			get {
+				var DWGColour = this.DWGColour;
+				if ( Module1.gxn( DWGColour ) ) {
+					return ( Module1.gxm( odColour ) / 255.0 );
+				} else if ( Module1.gxo( DWGColour ) ) {
+					var aci = ( (ushort) Module1.gxj( DWGColour ) );
+					if( aci != 257 ) {
+						return ( ( Module1.gzm( (byte) aci ) & 0xFFU ) / 255.0 );
+					}
+				}
+				return 0.0;
+			}
+		}
+		//--------------------------------------------------------------------------------------------------------------
+		public virtual double Alpha {
+			get {
+				var val = this.odTransparency;
+				return ( ( val == null ) ? 1.0 : ( Module1.gxv( val ) / 255.0 ) );
+			}
+		}
+	}
+}

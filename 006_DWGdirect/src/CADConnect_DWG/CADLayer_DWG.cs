@@ -1,0 +1,68 @@
+using System;
+using System.Runtime.ExceptionServices;
+
+namespace CADConnect.DWGdirect {
+	internal unsafe partial class CADLayer_DWG : SymbolTableRecord_DWG, ICADLayer {
+		private OdCmColor* cachedOdColour;
+		private CADColour_DWG cachedCADColour;
+
+		//==============================================================================================================
+		public CADLayer_DWG(CADDrawing_DWG drawing, OdDbObjectIdManaged objectId) : base(drawing, objectId) {
+		}
+		
+		//==============================================================================================================
+		#region IDisposable Support
+		
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose(bool disposing) {
+			if( disposing ) {
+				try {
+					var cachedCADColour = this.cachedCADColour;
+					if( cachedCADColour != null ) {
+						cachedCADColour.Dispose();
+						this.cachedCADColour = null;
+					}
+					this.ReleaseCachedOdColour();
+				} finally {
+					base.Dispose(true);
+				}
+			} else {
+				try {
+					this.ReleaseCachedOdColour();
+				} finally {
+					base.Dispose(false);
+				}
+			}
+		}
+		#endregion
+
+		//==============================================================================================================
+		public virtual bool Visible {
+			get {
+				return !( Module1.gze( this.DWGLayer ) || Module1.gzc( this.DWGLayer ) );
+			}
+			set {
+				BeginDWGObjectWrite();
+				Module1.gzd( this.DWGLayer, ! value );
+				Module1.gzf( this.DWGLayer, ! value );
+				EndDWGObjectWrite();
+			}
+		}
+		//--------------------------------------------------------------------------------------------------------------
+		public virtual bool Editable {
+			get {
+				return ! Module1.gzg( this.DWGLayer );
+			}
+			set {
+				Module1.gzh( this.DWGLayer, ! value );
+			}
+		}
+		//--------------------------------------------------------------------------------------------------------------
+		public virtual double LineWeight {
+			get {
+				var lw = Module1.gzj( DWGLayer );
+				return Drawing.ConvertLineWeightToMM( lw );
+			}
+		}
+	}
+}

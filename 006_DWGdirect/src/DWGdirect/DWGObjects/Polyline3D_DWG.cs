@@ -1,0 +1,224 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Diagnostics.CodeAnalysis;
+using System.Collections.Generic;
+using System.Linq;
+using Teigha.TD;
+using CADConnect;
+using CADConnect.GraphicalObjects;
+
+namespace CADConnect.DWGdirect
+{
+	partial class Polyline3D_DWG : CADEntity_DWG
+	{
+		#region Polyline data
+		/// <summary>
+		/// graphical object of the polyline3d
+		/// </summary>
+		private IGraphicalObject graphicalObject;
+		#endregion
+
+		#region Constructor
+		public Polyline3D_DWG( CADDrawing_DWG drawing, OdDbObjectIdManaged objectId )
+			: base( drawing, objectId )
+		{
+			graphicalObject = null;
+		}
+		#endregion
+
+		#region IDisposable Members
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose( Boolean disposing )
+		{
+			if (disposing)
+			{
+				try
+				{
+					if (graphicalObject != null)
+					{
+						if (graphicalObject is IDisposable)
+						{
+							(graphicalObject as IDisposable).Dispose();
+						}
+						graphicalObject = null;
+					}
+				}
+				finally
+				{
+					base.Dispose( disposing );
+				}
+			}
+			else
+				base.Dispose( disposing );
+
+		}
+		#endregion
+
+		#region GraphicalObject
+
+		private partial class GraphicalPolyline : IPolyline, IDisposable
+		{
+			#region DATA
+			private Polyline3D_DWG entity;
+			private DrawStyle_DWG drawStyle;
+			List<CADConnect.Geometry.Point3D> points;
+			#endregion
+
+			public GraphicalPolyline( Polyline3D_DWG entity )
+			{
+				this.entity = entity;
+				this.drawStyle = new DrawStyle_DWG( entity );
+				points = null;
+			}
+
+			#region Cache
+			public void ResetCache()
+			{
+				if (points != null)
+				{
+					if (points is IDisposable)
+						(points as IDisposable).Dispose();
+					points = null;
+				}
+			}
+			#endregion
+
+			#region IPolyline Members
+			public void Add( CADConnect.Geometry.Point3D point )
+			{
+				throw new NotSupportedException(
+					"void __clrcall CADConnect::DWGdirect::Polyline3D_DWG::GraphicalPolyline::Add(class CADConnect::Geometry::Point3D ^)"
+					+ ": can't add element to read only collection!" );
+			}
+
+			public void Clear()
+			{
+				throw new NotSupportedException(
+					"void __clrcall CADConnect::DWGdirect::Polyline3D_DWG::GraphicalPolyline::Clear(void)"
+					+ ": can't add element to read only collection!" );
+			}
+
+			public Boolean Contains( CADConnect.Geometry.Point3D point )
+			{
+				CopyIfNecessary();
+				return points.Contains( point );
+			}
+
+			public void CopyTo( CADConnect.Geometry.Point3D[] arr, Int32 arrayIndex )
+			{
+				CopyIfNecessary();
+				points.CopyTo( arr, arrayIndex );
+			}
+
+			public IEnumerator<CADConnect.Geometry.Point3D> GetEnumerator()
+			{
+				CopyIfNecessary();
+				return points.GetEnumerator();
+			}
+
+			public System.Collections.IEnumerator GetNonGenericEnumerator()
+			{
+				return GetEnumerator();
+			}
+
+			System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+			{
+				return GetNonGenericEnumerator();
+			}
+
+			public Int32 IndexOf( CADConnect.Geometry.Point3D point )
+			{
+				CopyIfNecessary();
+				return points.IndexOf( point );
+			}
+
+			public void Insert( Int32 index, CADConnect.Geometry.Point3D point )
+			{
+				throw new NotSupportedException(
+					"void __clrcall CADConnect::DWGdirect::Polyline3D_DWG::GraphicalPolyline::Insert(int,class CADConnect::Geometry::Point3D ^)"
+					+ ": can't add element to read only collection!" );
+			}
+
+			public Boolean Remove( CADConnect.Geometry.Point3D point )
+			{
+				throw new NotSupportedException(
+					"bool __clrcall CADConnect::DWGdirect::Polyline3D_DWG::GraphicalPolyline::Remove(class CADConnect::Geometry::Point3D ^)"
+					+ ": can't add element to read only collection!" );
+			}
+
+			public void RemoveAt( Int32 index )
+			{
+				throw new NotSupportedException(
+					"void __clrcall CADConnect::DWGdirect::Polyline3D_DWG::GraphicalPolyline::RemoveAt(int)"
+					+ ": can't add element to read only collection!" );
+			}
+
+			public Int32 Count
+			{
+				get
+				{
+					CopyIfNecessary();
+					return points.Count;
+				}
+			}
+
+			public Boolean IsReadOnly
+			{
+				get
+				{
+					return true;
+				}
+			}
+
+			public CADConnect.Geometry.Point3D this[Int32 index]
+			{
+				get
+				{
+					CopyIfNecessary();
+					return points[index];
+				}
+				set
+				{
+					throw new NotSupportedException(
+						"void __clrcall CADConnect::DWGdirect::Polyline3D_DWG::GraphicalPolyline::default::set(int,class CADConnect::Geometry::Point3D ^)"
+						+ ": can't set element in read only collection!" );
+				}
+			}
+			#endregion
+
+			public IDrawStyle DrawStyle
+			{
+				get { return drawStyle; }
+			}
+
+			#region IDisposable Members
+
+			protected virtual void Dispose( bool disposing )
+			{
+				if (disposing)
+				{
+					if (drawStyle != null)
+					{
+						if (drawStyle is IDisposable)
+							(drawStyle as IDisposable).Dispose();
+						drawStyle = null;
+					}
+					if (points != null)
+					{
+						if (points is IDisposable)
+							(points as IDisposable).Dispose();
+						points = null;
+					}
+				}
+			}
+
+			public void Dispose()
+			{
+				Dispose( true );
+				GC.SuppressFinalize( this );
+			}
+			#endregion
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,116 @@
+using System;
+
+namespace CADConnect.DWGdirect
+{
+    internal class ObjectHandle : IDisposable
+    {
+        unsafe NativeBlock066* ptr;
+
+        public unsafe ObjectHandle(ObjectHandle o)
+        {
+            NativeBlock066* block = (NativeBlock066*)Module1.@new(8uL);
+            try
+            {
+                if (block != null)
+                    ptr = Module1.ConstructObjectPtr(block, o.ptr);
+                else
+                    ptr = null;
+            }
+            catch
+            {
+                if (block != null)
+                    Module1.delete(block, 8uL);
+                throw;
+            }
+        }
+
+        public unsafe ObjectHandle(OdDbObject* o)
+        {
+            NativeBlock066* block = (NativeBlock066*)Module1.@new(8uL);
+            try
+            {
+                if (block != null)
+                    ptr = Module1.ConstructObjectPtr(block, o);
+                else
+                    ptr = null;
+            }
+            catch
+            {
+                if (block != null)
+                    Module1.delete(block, 8uL);
+                throw;
+            }
+        }
+
+        public unsafe ObjectHandle()
+        {
+            ptr = null;
+        }
+
+        ~ObjectHandle()
+        {
+            Dispose(false);
+        }
+
+        unsafe void ReleasePointer()
+        {
+            NativeBlock066* pointer = ptr;
+            if (pointer != null)
+            {
+                Module1.DestroyObjectPtr(pointer);
+                Module1.delete(pointer, 8uL);
+                ptr = null;
+            }
+        }
+
+        public unsafe ObjectHandle op_Assign(ObjectHandle o)
+        {
+            ReleasePointer();
+            NativeBlock066* block = (NativeBlock066*)Module1.@new(8uL);
+            try
+            {
+                if (block != null)
+                    this.ptr = Module1.ConstructObjectPtr(block, o.ptr);
+                else
+                    this.ptr = null;
+            }
+            catch
+            {
+                if (block != null)
+                    Module1.delete(block, 8uL);
+                throw;
+            }
+            return this;
+        }
+
+        public unsafe bool IsNull()
+        {
+            return ptr == null || Module1.IsObjectPtrNull((OdBaseObjectPtr*)ptr);
+        }
+
+        public unsafe OdDbObject* Get()
+        {
+            if (IsNull())
+                return null;
+            return Module1.GetObject(ptr);
+        }
+
+        public unsafe OdDbObject* op_MemberSelection()
+        {
+            if (IsNull())
+                return null;
+            return Module1.GetObject(ptr);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            ReleasePointer();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,132 @@
+namespace CADConnect.DWGdirect
+{
+    using System;
+
+    using OpenDesign.DatabaseServices;
+    using CADConnect.GraphicalObjects;
+
+    partial class MText_DWG : CADEntity_DWG
+    {
+        class TextFragment : IText, ITextStyle, IDrawStyle
+        {
+            unsafe OdDbMTextFragment* fragment;
+            MText_DWG owner;
+            DrawStyle_DWG baseDrawStyle;
+
+            public unsafe TextFragment(OdDbMTextFragment* fragment, MText_DWG owner)
+            {
+                this.fragment = fragment;
+                this.owner = owner;
+                this.baseDrawStyle = new DrawStyle_DWG(owner);
+            }
+
+            #region ITextStyle Members
+
+            public int WindowsPitchAndFamily
+            {
+                get { return 0; }
+            }
+
+            public bool IsBackwards
+            {
+                get { return false; }
+            }
+
+            public bool IsUpsideDown
+            {
+                get { return false; }
+            }
+
+            public unsafe double Angle
+            {
+                get { return owner.DWGMText->rotation(); }
+            }
+
+            #endregion
+
+            #region IGraphicalDrawStyle Members
+
+            public ICADLineType LineType
+            {
+                get { return owner.LineType; }
+            }
+
+            public double LineTypeScale
+            {
+                get { return owner.Drawing.GlobalLineTypeScale * owner.LineTypeScale; }
+            }
+
+            public double LineWidth
+            {
+                get { return owner.LineWidth; }
+            }
+
+            public double LineWeight
+            {
+                get { return owner.LineWeight; }
+            }
+
+            #endregion
+
+            #region IGraphicalObject Members
+
+            public CADConnect.Geometry.AxisAlignedBox2D Extents2D
+            {
+                get { return owner.Extents2D; }
+            }
+
+            public CADConnect.Geometry.AxisAlignedBox3D Extents3D
+            {
+                get { return owner.Extents3D; }
+            }
+
+            #endregion
+
+            #region IGraphicalText Members
+
+            public ITextStyle TextStyle
+            {
+                get { return this; }
+            }
+
+            public IDrawStyle DrawStyle
+            {
+                get { return this; }
+            }
+
+            #endregion
+        }
+
+        ICADEntityVectoriser currentVectoriser;
+
+        [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
+        delegate int ManagedOdDbMTextEnum(IntPtr fragmentIntPtr, IntPtr parameterIntPtr);
+
+        unsafe int HandleTextFragment(IntPtr fragmentIntPtr, IntPtr parameterIntPtr)
+        {
+            var tf = new TextFragment((OdDbMTextFragment*)fragmentIntPtr.ToPointer(), this);
+
+            this.currentVectoriser.DrawText(tf);
+
+            return 1;
+        }
+
+        public MText_DWG(CADDrawing_DWG drawing, OdDbObjectIdManaged objectId)
+            : base(drawing, objectId)
+        {
+            this.currentVectoriser = null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            try
+            {
+                if (disposing)
+                {
+                }
+            }
+            finally
+            { base.Dispose(disposing); }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Elvafen.BoxPlot.Lib.Views
+{
+    public interface IBoxPlotView
+    {
+        void SaveAs();
+
+        void OpenCsv();
+    }
+}
