@@ -176,7 +176,7 @@ namespace LandXmlLib
                 writer.WriteAttributeString("name", surfaces.Name);
             if (surfaces.Description != null)
                 writer.WriteAttributeString("desc", surfaces.Description);
-            if (surfaces.State != LandXMLClasses.Enums.State.existing)
+            if (surfaces.State != LandXMLClasses.Enums.StateType.existing)
                 writer.WriteAttributeString("state", surfaces.State.ToString());
 
             if (surfaces.Surface != null)
@@ -198,7 +198,7 @@ namespace LandXmlLib
                 writer.WriteAttributeString("name", surface.Name);
             if (surface.Description != null)
                 writer.WriteAttributeString("desc", surface.Description);
-            if (surface.State != LandXMLClasses.Enums.State.existing)
+            if (surface.State != LandXMLClasses.Enums.StateType.existing)
                 writer.WriteAttributeString("state", surface.State.ToString());
             if (surface.OID != null)
                 writer.WriteAttributeString("OID", surface.OID);
@@ -258,7 +258,7 @@ namespace LandXmlLib
                 writer.WriteAttributeString("name", faces.Name);
             if (faces.Description != null)
                 writer.WriteAttributeString("desc", faces.Description);
-            if (faces.State != LandXMLClasses.Enums.State.existing)
+            if (faces.State != LandXMLClasses.Enums.StateType.existing)
                 writer.WriteAttributeString("state", faces.State.ToString());
 
             if (faces.F != null)
@@ -412,7 +412,7 @@ namespace LandXmlLib
                 writer.WriteAttributeString("name", pipeNetworks.Name);
             if (pipeNetworks.Description != null)
                 writer.WriteAttributeString("desc", pipeNetworks.Description);
-            if (pipeNetworks.State != LandXMLClasses.Enums.State.existing)
+            if (pipeNetworks.State != LandXMLClasses.Enums.StateType.existing)
                 writer.WriteAttributeString("state", pipeNetworks.State.ToString());
             // Write <PipeNetwork> ...
             if (pipeNetworks.PipeNetwork != null)
@@ -437,7 +437,7 @@ namespace LandXmlLib
             if (pipeNetwork.Description != null)
                 writer.WriteAttributeString("desc", pipeNetwork.Description);
 
-            if (pipeNetwork.State != LandXMLClasses.Enums.State.existing)
+            if (pipeNetwork.State != LandXMLClasses.Enums.StateType.existing)
                 writer.WriteAttributeString("state", pipeNetwork.State.ToString());
 
             writer.WriteAttributeString("pipeNetType", pipeNetwork.PipeNetType.ToString());
@@ -499,7 +499,7 @@ namespace LandXmlLib
             if (pipe.Desc != null)
                 writer.WriteAttributeString("desc", pipe.Desc);
 
-            if (pipe.State != LandXMLClasses.Enums.State.existing)
+            if (pipe.State != LandXMLClasses.Enums.StateType.existing)
                 writer.WriteAttributeString("state", pipe.State.ToString());
 
             if (pipe.oID != null)
@@ -719,7 +719,7 @@ namespace LandXmlLib
             if (sStruct.Description != null)
                 writer.WriteAttributeString("desc", sStruct.Description);
 
-            if (sStruct.State != LandXMLClasses.Enums.State.existing)
+            if (sStruct.State != LandXMLClasses.Enums.StateType.existing)
                 writer.WriteAttributeString("state", sStruct.State.ToString());
             writer.WriteAttributeString("elevRim", sStruct.ElevRim.ToString(System.Globalization.CultureInfo.CurrentCulture));
             writer.WriteAttributeString("elevSump", sStruct.ElevSump.ToString(System.Globalization.CultureInfo.CurrentCulture));
@@ -1106,7 +1106,7 @@ namespace LandXmlLib
                 writer.WriteAttributeString("name", project.Name);
             if (project.Description != null)
                 writer.WriteAttributeString("desc", project.Description);
-            if (project.State != LandXMLClasses.Enums.State.existing)
+            if (project.State != LandXMLClasses.Enums.StateType.existing)
                 writer.WriteAttributeString("state", project.State.ToString());
             writer.WriteEndElement();
         }

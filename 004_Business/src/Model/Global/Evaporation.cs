@@ -6,7 +6,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Model.Global
 
         public double ConstantEvaporation { get; set; }
 
-        public Common.ValueByMonth EvaporationByMonth { get; set; }
+        public ValueByMonth EvaporationByMonth { get; set; }
 
         public string TimeseriesName { get; set; }
     }

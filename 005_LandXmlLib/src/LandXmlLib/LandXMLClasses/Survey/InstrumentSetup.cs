@@ -36,7 +36,7 @@ namespace LandXmlLib.LandXMLClasses.Survey
 		[System.Xml.Serialization.XmlElementAttribute("FieldNote", typeof(FieldNote))]
 		[System.Xml.Serialization.XmlElementAttribute("InstrumentPoint", typeof(PointType))]
 		[System.Xml.Serialization.XmlElementAttribute("ObservationGroup", typeof(ObservationGroup))]
-		[System.Xml.Serialization.XmlElementAttribute("RawObservation", typeof(RawObservation))]
+		[System.Xml.Serialization.XmlElementAttribute("RawObservation", typeof(RawObservationType))]
 		[System.Xml.Serialization.XmlElementAttribute("TargetSetup", typeof(TargetSetup))]
 		public object[] Items
 		{

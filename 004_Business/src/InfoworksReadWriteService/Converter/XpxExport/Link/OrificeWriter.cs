@@ -52,7 +52,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport.Links
         private double GetInvert(Orifice orifice)
         {
             double ret = 0.0;
-            double offset = (orifice.OrificeType == OrificeType.Bottom && _data.Options.LinkOffsets == LinkOffsetOptions.DEPTH) ? 0.0 : orifice.Offset;
+            double offset = (orifice.OrificeType == OrificeType.Bottom && _data.Options.LinkOffsets == LinkOffsets.Depth) ? 0.0 : orifice.Offset;
 
             if (_data.NodeData.Junctions.ContainsKey(orifice.FromNode))
             {

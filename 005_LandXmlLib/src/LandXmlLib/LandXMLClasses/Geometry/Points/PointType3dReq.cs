@@ -1,6 +1,5 @@
 namespace LandXmlLib.LandXMLClasses.Geometry.Points
 {
-    using LandXmlLib.LandXMLClasses.Cant.Enums;
     using LandXmlLib.LandXMLClasses.Enums;
     using System;
     using Xml = System.Xml.Serialization;

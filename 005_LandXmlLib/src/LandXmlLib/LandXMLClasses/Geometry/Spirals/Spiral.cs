@@ -1,7 +1,6 @@
 namespace LandXmlLib.LandXMLClasses.Geometry.Spirals
 {
     using LandXmlLib.LandXMLClasses.Alignments.CrossSections.Enums;
-    using LandXmlLib.LandXMLClasses.Cant.Enums;
     using LandXmlLib.LandXMLClasses.Enums;
     using LandXmlLib.LandXMLClasses.Feature;
     using LandXmlLib.LandXMLClasses.Geometry.Curves.Enums;

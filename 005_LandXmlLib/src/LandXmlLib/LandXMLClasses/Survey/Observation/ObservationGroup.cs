@@ -50,7 +50,7 @@ namespace LandXmlLib.LandXMLClasses.Survey.Observation
 		[System.Xml.Serialization.XmlElementAttribute("Backsight", typeof(Backsight))]
 		[System.Xml.Serialization.XmlElementAttribute("Feature", typeof(Feature))]
 		[System.Xml.Serialization.XmlElementAttribute("FieldNote", typeof(FieldNote))]
-		[System.Xml.Serialization.XmlElementAttribute("RawObservation", typeof(RawObservation))]
+		[System.Xml.Serialization.XmlElementAttribute("RawObservation", typeof(RawObservationType))]
 		[System.Xml.Serialization.XmlElementAttribute("RedHorizontalPosition", typeof(RedHorizontalPosition))]
 		[System.Xml.Serialization.XmlElementAttribute("RedVerticalObservation", typeof(RedVerticalObservation))]
 		[System.Xml.Serialization.XmlElementAttribute("ReducedArcObservation", typeof(ReducedArcObservation))]

@@ -2,7 +2,7 @@ namespace LandXmlLib.LandXMLClasses.Units.ImperialUnits
 {
 	using LandXmlLib.LandXMLClasses.Units.Types;
 	using System.Xml.Serialization;
-	using static LandXmlLib.LandXMLClasses.Units.ImperialUnits.ImperialEnum;
+	using LandXmlLib.LandXMLClasses.Units.ImperialUnits.ImperialEnum;
 
 
 	public partial class ImperialUnits

@@ -1,23 +1,5 @@
 namespace Lanbevel.EpaSwmmReaderLib.Business.Model.Global
 {
-    public class Buildup
-	{
-		public string Id => Landuse + Pollutant;
-
-		public string Landuse { get; set; }
-
-		public string Pollutant { get; set; }
-
-		public BuildupMathType MathType { get; set; }
-
-		public double C1 { get; set; }
-
-		public double C2 { get; set; }
-
-		public double C3 { get; set; }
-
-		public double Perunit { get; set; }
-	}
 	public class Washoff
     {
 	    public string Id => Landuse + Pollutant;

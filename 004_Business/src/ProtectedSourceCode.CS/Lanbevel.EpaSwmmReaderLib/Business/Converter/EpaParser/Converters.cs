@@ -20,7 +20,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.EpaParser
             return ToEnum(value, PipeShape.CIRCULAR);
         }
 
-        public static OutfallType ToOutfallType(string value)
+        public static OutfallType ToOutfallType(this string value)
         {
             return ToEnum(value, OutfallType.FREE);
         }
@@ -35,7 +35,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.EpaParser
             return ToEnum(inpSection.Replace("[", "").Replace("]", ""), InpSection.NotSupported);
         }
 
-        public static SubareaRouteTo ToSubareaRouteTo(string value)
+        public static SubareaRouteTo ToSubareaRouteTo(this string value)
         {
             return ToEnum(value, SubareaRouteTo.Outlet);
         }
@@ -50,7 +50,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.EpaParser
             return ToEnum(value, RaingageDataFormat.Timeseries);
         }
 
-        public static SnowPackType ToSnowPackType(string value)
+        public static SnowPackType ToSnowPackType(this string value)
         {
             return ToEnum(value, SnowPackType.Invalid);
         }

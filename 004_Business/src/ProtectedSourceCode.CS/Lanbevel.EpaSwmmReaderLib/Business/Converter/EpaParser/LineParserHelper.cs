@@ -43,7 +43,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.EpaParser
             return 0;
         }
 
-        public static int GetField(List<string> fields, int index, int defaultValue)
+        public static int GetField(this List<string> fields, int index, int defaultValue)
         {
             if (fields != null && fields.Count > index)
             {
@@ -53,7 +53,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.EpaParser
             return defaultValue;
         }
 
-        public static double GetField(List<string> fields, int index, double defaultValue = 0.0)
+        public static double GetField(this List<string> fields, int index, double defaultValue = 0.0)
         {
             if (fields != null && fields.Count > index)
             {
@@ -63,7 +63,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.EpaParser
             return defaultValue;
         }
 
-        public static string GetField(List<string> fields, int index, string defaultValue)
+        public static string GetField(this List<string> fields, int index, string defaultValue)
         {
             if (fields != null && fields.Count > index)
             {
@@ -73,12 +73,12 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.EpaParser
             return defaultValue;
         }
 
-        public static string GetFieldNoQuotes(List<string> fields, int index)
+        public static string GetFieldNoQuotes(this List<string> fields, int index)
         {
             return StripQuotes(GetField(fields, index, ""));
         }
 
-        public static bool GetFieldYesNo(List<string> fields, int index, bool defaultValue)
+        public static bool GetFieldYesNo(this List<string> fields, int index, bool defaultValue)
         {
             if (fields != null && fields.Count > index)
             {

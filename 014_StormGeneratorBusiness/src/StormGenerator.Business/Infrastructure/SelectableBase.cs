@@ -1,0 +1,7 @@
+namespace ObdeTo.StormGenerator.Business.Infrastructure
+{
+    public class SelectableBase
+    {
+        public bool IsSelected { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ObdeTo.StormGenerator.Business.Infrastructure
+{
+    public class SelectableName : SelectableBase
+    {
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ObdeTo.StormGenerator.Business.Projects.Arr.Models.Input
+{
+    public enum AepDataFormat
+    {
+        EY,
+        OneInX,
+        Percentage
+    }
+}
