@@ -148,7 +148,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport
 
         public void WriteVertexStart(string linkName)
         {
-            string epaLinkName = "L_" + linkName;
+            string epaLinkName = linkName;
             _writer.WriteLine("VERTEX_START LINK " + epaLinkName.AddQuotes());
         }
 

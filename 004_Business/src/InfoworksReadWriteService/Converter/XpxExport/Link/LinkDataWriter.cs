@@ -55,7 +55,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport.Links
                     if (_data.LinkData.VerticesByName.ContainsKey(linkObj.Name))
                     {
                         List<Vertex> vertices = _data.LinkData.VerticesByName[linkObj.Name];
-                        _linkDataObjectWriter.Write(vertices, linkObj.Name);
+                        _linkDataObjectWriter.Write(vertices, decl.Name);
                     }
                 }
             }
