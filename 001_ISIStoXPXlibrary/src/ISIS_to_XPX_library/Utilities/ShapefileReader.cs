@@ -44,7 +44,7 @@ namespace isis_to_xpx_lib.Utilities
                                 return Converter.IsisToSwmmResult.ShapefileNodesDuplicateNodeFound;
                             }
                             var point = shp as ShapePoint;
-                            coords.Add(str, new Coord((float)point.Point.X, (float)point.Point.Y));
+                            coords.Add(str, new Coord(point.Point.X, point.Point.Y));
                         }
                     }
                 }
@@ -82,8 +82,15 @@ namespace isis_to_xpx_lib.Utilities
 
                         var link = new ShapeLink
                         {
-                            USnode = ""
+                            USnode = "",
+                            DSnode = "",
+                            Coords = new List<Coord>()
                         };
+                        foreach (var s in meta ?? new string[0])
+                        {
+                            if (s.ToLower().StartsWith("us")) link.USnode = shp.GetMetadata(s);
+                            else if (s.ToLower().StartsWith("ds")) link.DSnode = shp.GetMetadata(s);
+                        }
 
                         if (shp.Type != ShapeType.PolyLine) continue;
 
@@ -92,9 +99,11 @@ namespace isis_to_xpx_lib.Utilities
                         {
                             foreach (var point in part)
                             {
-                                var tmp = new Coord((float)point.X, (float)point.Y);
+                                var tmp = new Coord(point.X, point.Y);
+                                link.Coords.Add(tmp);
                             }
                         } // EndForeach part
+                        links.Add(link);
                     }
                 }
             }

@@ -37,6 +37,7 @@ namespace isis_to_xpx_lib.IsisUnits
 
         public void AddRow (Double x, Double y, Double mannings, Double rpl, Marker bank, Double eastings, Double northings, Marker deactivation)
         {
+            var lowestSoFar = _data.Rows.Count == 0 || y < MinLevel;
             _data.Rows.Add(x, y, mannings, rpl, bank, eastings, northings, deactivation);
 
 //            gis coordinates can be derived from XS on these two conditions only ...
@@ -46,7 +47,7 @@ namespace isis_to_xpx_lib.IsisUnits
 //            ... only overwrite already assigned gis coordinates if still in the lowest levels of the XS or if the bed point
             if (!_bedMarkerFound)
             {
-                if (y < MinLevel || bank == Marker.Bed)
+                if (lowestSoFar || bank == Marker.Bed)
                 {
                     GisCoord = new Coord(eastings, northings);
                     GisSource = IsisGisSource.XsCoordinates;

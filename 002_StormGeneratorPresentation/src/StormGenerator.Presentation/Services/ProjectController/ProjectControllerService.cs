@@ -98,7 +98,7 @@ namespace ObdeTo.StormGenerator.Presentation.Services.ProjectController
                 {
                     _services.Data.Project = new ArrProject(fileName);
 
-                    _projectHost.CurrentProject = new ArrProjectViewModel(_services);
+                    _projectHost.CurrentProject = new ArrProjectViewModel(_services, location);
                 }
             }
             catch (System.Exception)

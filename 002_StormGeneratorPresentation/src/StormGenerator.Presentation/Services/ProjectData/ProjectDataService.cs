@@ -1,4 +1,3 @@
-using GalaSoft.MvvmLight.Ioc;
 using ObdeTo.StormGenerator.Business.Projects.Arr.Models;
 using ObdeTo.StormGenerator.Business.Projects.Arr.Models.Input;
 

@@ -2,7 +2,7 @@ using System;
 using ObdeTo.StormGenerator.Business.Projects.Arr.Models;
 using ObdeTo.StormGenerator.Business.Projects.Arr.Parser;
 using ObdeTo.StormGenerator.Business.Projects.Arr.Persistence;
-using ObdeTo.StormGenerator.Presentation.Infrastructure.FileSelectors;
+using static ObdeTo.StormGenerator.Presentation.Infrastructure.FileSelectors;
 using ObdeTo.StormGenerator.Presentation.Services;
 using ObdeTo.StormGenerator.Presentation.ViewModels.Infrastructure;
 using ObdeTo.StormGenerator.Presentation.ViewModels.Projects.Arr.ProjectComponents;

@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Input;
 using ObdeTo.StormGenerator.Business.Infrastructure.Zip;
 using ObdeTo.StormGenerator.Presentation.Infrastructure;
-using ObdeTo.StormGenerator.Presentation.Infrastructure.FileSelectors;
+using static ObdeTo.StormGenerator.Presentation.Infrastructure.FileSelectors;
 using ObdeTo.StormGenerator.Presentation.Services;
 using ObdeTo.StormGenerator.Presentation.Services.ProjectController;
 using ObdeTo.StormGenerator.Presentation.ViewModels.Infrastructure;
@@ -186,7 +186,7 @@ namespace ObdeTo.StormGenerator.Presentation.ViewModels.Projects.Folder {
 
             var xpxContents = "";
 
-            if (_folderViewMode == FolderViewMode.Default) {
+            if (_folderViewMode == FolderViewMode.Normal) {
                 xpxContents = GetXpxContents();
             }
 
@@ -235,7 +235,7 @@ namespace ObdeTo.StormGenerator.Presentation.ViewModels.Projects.Folder {
 
         private void OnEdit() {
             
-            if (_folderViewMode == FolderViewMode.Default) {
+            if (_folderViewMode == FolderViewMode.Normal) {
                 _services.ProjectController.OpenArrProject(_selectedFile);
             } else {
                 _services.ProjectController.OpenArrSpatialProject(_selectedFile);
@@ -245,7 +245,7 @@ namespace ObdeTo.StormGenerator.Presentation.ViewModels.Projects.Folder {
 
         private void OnNew() {
 
-            if (_folderViewMode == FolderViewMode.Default) {
+            if (_folderViewMode == FolderViewMode.Normal) {
                 _services.ProjectController.CreateArrProject();
             } else {
                 _services.ProjectController.CreateArrSpatialProject();
@@ -313,7 +313,7 @@ namespace ObdeTo.StormGenerator.Presentation.ViewModels.Projects.Folder {
 
         private void InitActionModeControls() {
 
-            if (_actionMode == ActionMode.OnFile) {
+            if (_actionMode == ActionMode.ImportCancel) {
 
                 ImportButtonLabel = "Import";
                 CancelButtonLabel = "Cancel";
@@ -330,7 +330,7 @@ namespace ObdeTo.StormGenerator.Presentation.ViewModels.Projects.Folder {
 
         private void InitTitle() {
 
-            if (_folderViewMode == FolderViewMode.Default) {
+            if (_folderViewMode == FolderViewMode.Normal) {
                 Title = "";
             } else {
                 Title = " - SPATIALLY VARYING";

@@ -54,6 +54,7 @@ namespace ObdeTo.StormGenerator.Business.Projects.Arr.Downloader
         {
             var downloader = new ArrDataHubFileDownloader(Longitude, Latitude);
             bool downloaded = await downloader.DownloadAsync();
+            ErrorMessage = downloader.ErrorMessage;
             if (downloaded)
             {
                 ArrDataHub = downloader.ArrDataHub;

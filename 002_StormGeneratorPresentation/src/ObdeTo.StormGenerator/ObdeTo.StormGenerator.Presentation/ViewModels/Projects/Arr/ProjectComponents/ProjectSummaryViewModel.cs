@@ -1,5 +1,4 @@
 using ObdeTo.StormGenerator.Business.Projects.Arr.Models;
-using ObdeTo.StormGenerator.Business.Projects.Statistics;
 using ObdeTo.StormGenerator.Presentation.Services;
 using ObdeTo.StormGenerator.Presentation.ViewModels.Infrastructure;
 

@@ -141,7 +141,7 @@ namespace ObdeTo.StormGenerator.Presentation.ViewModels.Projects.Arr.Dialogs.Inp
         private void AddDownloadedFile(DataFileViewModel file, DownloadItem downloadedItem)
         {
             if (downloadedItem != null)
-                file.SetSelectedFile(downloadedItem.Url, downloadedItem.Contents, DataFileSource.Downloaded);
+                file.SetSelectedFile(downloadedItem.Url, downloadedItem.Contents, DataFileSource.Remote);
         }
 
         public override void LoadFromModel()

@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace ObdeTo.StormGenerator.Presentation.Views.Projects.Arr.Dialogs
+{
+    public partial class StormNameFormatView : UserControl
+    {
+        public StormNameFormatView()
+        {
+            InitializeComponent();
+        }
+    }
+}

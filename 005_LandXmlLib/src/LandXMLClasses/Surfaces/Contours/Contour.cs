@@ -1,0 +1,18 @@
+using System;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.Surfaces.Contours
+{
+    [Serializable]
+    [DebuggerStepThrough]
+    [XmlType(AnonymousType = true, Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    [XmlRoot(Namespace = "http://www.landxml.org/schema/LandXML-1.2", IsNullable = false)]
+    public class Contour
+    {
+        [XmlElement("PntList2D")]
+        public string PntList2D { get; set; }
+        [XmlAttribute("elev")]
+        public double Elev { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.Surfaces.Faces
+{
+    [Serializable]
+    [DebuggerStepThrough]
+    [XmlType(AnonymousType = true, Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    [XmlRoot(Namespace = "http://www.landxml.org/schema/LandXML-1.2", IsNullable = false)]
+    public class Faces
+    {
+        [XmlElement("F")]
+        public F[] F { get; set; }
+        [XmlAttribute("name")]
+        public string Name { get; set; }
+        [XmlAttribute("desc")]
+        public string Description { get; set; }
+        [XmlAttribute("state")]
+        public LandXmlLib.LandXMLClasses.Enums.StateType State { get; set; }
+    }
+}

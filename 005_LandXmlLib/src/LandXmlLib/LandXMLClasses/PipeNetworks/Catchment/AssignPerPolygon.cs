@@ -1,0 +1,16 @@
+using System;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.PipeNetworks.Catchment
+{
+    [Serializable]
+    [DebuggerStepThrough]
+    [XmlType(AnonymousType = true, Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    [XmlRoot(Namespace = "http://www.landxml.org/schema/LandXML-1.2", IsNullable = false)]
+    public class AssignPerPolygon
+    {
+        [XmlText]
+        public string AssignPerPolygonList { get; set; }
+    }
+}

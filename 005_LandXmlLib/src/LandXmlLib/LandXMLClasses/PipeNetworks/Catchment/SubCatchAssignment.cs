@@ -1,0 +1,18 @@
+using System;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace LandXmlLib.LandXMLClasses.PipeNetworks.Catchment
+{
+    [Serializable]
+    [DebuggerStepThrough]
+    [XmlType(AnonymousType = true, Namespace = "http://www.landxml.org/schema/LandXML-1.2")]
+    [XmlRoot(Namespace = "http://www.landxml.org/schema/LandXML-1.2", IsNullable = false)]
+    public class SubCatchAssignment
+    {
+        [XmlAttribute("NodeName")]
+        public string NodeName { get; set; }
+        [XmlText]
+        public string SubCatchmentAssignmentIndex { get; set; }
+    }
+}
