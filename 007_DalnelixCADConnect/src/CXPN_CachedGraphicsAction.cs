@@ -32,6 +32,29 @@ public class CXPN_SetDrawStyleAction : CXPN_CachedGraphicsAction, System.IDispos
         System.GC.KeepAlive(this);
     }
     
+    // Dash lengths are kept in drawing units; the canvas takes them scaled, in pen widths.
+    public override unsafe void Perform(CXPN_GraphicsContext context)
+    {
+        CXU_DrawStyle* drawStyle = (CXU_DrawStyle*)context.c_material;
+        Module1.SetStrokeColour(drawStyle, this.r, this.g, this.b, this.alpha);
+        Module1.SetFillColour(drawStyle, this.r, this.g, this.b, this.alpha);
+        if (this.numSegments > 1)
+        {
+            float* dashes = stackalloc float[this.numSegments];
+            double penWidth = this.lineWidth > 0 ? this.lineWidth : 1;
+            for (int i = 0; i < this.numSegments; i++)
+            {
+                dashes[i] = (float)(this.dashArray[i] * this.lineTypeScale / penWidth);
+            }
+            Module1.SetDashPattern(drawStyle, dashes, this.numSegments);
+        }
+        else
+        {
+            Module1.SetDashStyle(drawStyle, 0);
+        }
+        System.GC.KeepAlive(this);
+    }
+    
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public override unsafe bool GetExtents(CXU_DRect* extents)
     {
@@ -66,6 +89,17 @@ public class CXPN_DrawLineSegmentAction : CXPN_CachedGraphicsAction
     
     public CXPN_DrawLineSegmentAction()
     {
+    }
+    
+    public override unsafe void Perform(CXPN_GraphicsContext context)
+    {
+        CXU_DPoint start;
+        CXU_DPoint end;
+        start.x = this.x1;
+        start.y = this.y1;
+        end.x = this.x2;
+        end.y = this.y2;
+        Module1.DrawLine(context.c_handler, &start, &end);
     }
 }
 public partial class CXPN_DrawPolylineAction : CXPN_CachedGraphicsAction, System.IDisposable
@@ -134,6 +168,15 @@ public class CXPN_DrawPointAction : CXPN_CachedGraphicsAction
     public CXPN_DrawPointAction()
     {
     }
+    
+    // A point is drawn as a line of no length.
+    public override unsafe void Perform(CXPN_GraphicsContext context)
+    {
+        CXU_DPoint point;
+        point.x = this.x;
+        point.y = this.y;
+        Module1.DrawLine(context.c_handler, &point, &point);
+    }
 }
 public class CXPN_DrawCircleAction : CXPN_CachedGraphicsAction
 {
@@ -143,6 +186,11 @@ public class CXPN_DrawCircleAction : CXPN_CachedGraphicsAction
     
     public CXPN_DrawCircleAction()
     {
+    }
+    
+    public override unsafe void Perform(CXPN_GraphicsContext context)
+    {
+        Module1.DrawArc(context.c_handler, this.x, this.y, this.radius, 0, 360, false);
     }
 }
 public class CXPN_DrawEllipseAction : CXPN_CachedGraphicsAction
@@ -157,6 +205,11 @@ public class CXPN_DrawEllipseAction : CXPN_CachedGraphicsAction
     
     public CXPN_DrawEllipseAction()
     {
+    }
+    
+    public override unsafe void Perform(CXPN_GraphicsContext context)
+    {
+        CXPN_CachedGraphicsAction.DrawEllipsePolyLine(context.c_handler, this.centreX, this.centreY, this.majorRadius, this.minorRadius, this.majorAxisX, this.majorAxisY, 0, 360);
     }
 }
 public class CXPN_DrawCircularArcAction : CXPN_CachedGraphicsAction
@@ -191,6 +244,11 @@ public class CXPN_DrawEllipticalArcAction : CXPN_CachedGraphicsAction
     public CXPN_DrawEllipticalArcAction()
     {
     }
+    
+    public override unsafe void Perform(CXPN_GraphicsContext context)
+    {
+        CXPN_CachedGraphicsAction.DrawEllipsePolyLine(context.c_handler, this.centreX, this.centreY, this.majorRadius, this.minorRadius, this.majorAxisX, this.majorAxisY, this.startAngle, this.sweepAngle);
+    }
 }
 public class CXPN_DrawTextAction : CXPN_CachedGraphicsAction
 {
@@ -210,6 +268,14 @@ public class CXPN_DrawTextAction : CXPN_CachedGraphicsAction
     
     public CXPN_DrawTextAction()
     {
+    }
+    
+    public override unsafe void Perform(CXPN_GraphicsContext context)
+    {
+        fixed (char* text = this.text)
+        {
+            Module1.DrawAnchoredText(context.c_handler, this.x, this.y, text, (float)this.textCharacterHeight, (float)this.angle, CXG_Library.XG_TextAnchorPosition.XG_TEXT_ANCHOR_BOTTOM_LEFT);
+        }
     }
 }
 public class CXPN_DrawImageAction : CXPN_CachedGraphicsAction, System.IDisposable
@@ -256,6 +322,74 @@ public class CXPN_DrawImageAction : CXPN_CachedGraphicsAction, System.IDisposabl
         this.FileName = null;
         this.Initialised = false;
         this.Drawable = false;
+    }
+    
+    // The first time, makes one vertex per pixel centre (coloured as the pixel) and two triangles per square of four
+    // pixel centres; the canvas shades the triangles between their vertices' colours.
+    public override unsafe void Perform(CXPN_GraphicsContext context)
+    {
+        if (!this.Initialised)
+        {
+            this.Initialised = true;
+            System.Drawing.Bitmap bitmap = null;
+            try
+            {
+                bitmap = new System.Drawing.Bitmap(this.FileName);
+            }
+            catch (System.Exception)
+            {
+            }
+            if (bitmap != null)
+            {
+                int width = bitmap.Width;
+                int height = bitmap.Height;
+                this.NumVertices = width * height;
+                this.NumTriangles = (width - 1) * (height - 1) * 2;
+                this.Vertices = (_TRIVERTEX*)Module1.AllocateHeap((ulong)this.NumVertices * (ulong)sizeof(_TRIVERTEX));
+                this.Triangles = (_GRADIENT_TRIANGLE*)Module1.AllocateHeap((ulong)this.NumTriangles * (ulong)sizeof(_GRADIENT_TRIANGLE));
+                CXU_TransformationMatrix* transform = Module1.GetHandlerTransform(context.c_handler);
+                int triangle = 0;
+                for (int row = 0; row < height; row++)
+                {
+                    for (int column = 0; column < width; column++)
+                    {
+                        double u = width > 1 ? (double)column / (width - 1) : 0;
+                        double v = height > 1 ? (double)row / (height - 1) : 0;
+                        CXU_DPoint point;
+                        point.x = this.OriginX + u * this.UX + v * this.VX;
+                        point.y = this.OriginY + u * this.UY + v * this.VY;
+                        CPoint device;
+                        Module1.TransformPointToDevice(transform, &point, &device);
+                        System.Drawing.Color colour = bitmap.GetPixel(column, height - 1 - row);
+                        _TRIVERTEX* vertex = &this.Vertices[row * width + column];
+                        vertex->x = device.x;
+                        vertex->y = device.y;
+                        vertex->Red = (ushort)(colour.R << 8);
+                        vertex->Green = (ushort)(colour.G << 8);
+                        vertex->Blue = (ushort)(colour.B << 8);
+                        vertex->Alpha = (ushort)(colour.A << 8);
+                        if (row > 0 && column > 0)
+                        {
+                            uint corner = (uint)(row * width + column);
+                            this.Triangles[triangle].Vertex1 = corner - (uint)width - 1;
+                            this.Triangles[triangle].Vertex2 = corner - (uint)width;
+                            this.Triangles[triangle].Vertex3 = corner;
+                            this.Triangles[triangle + 1].Vertex1 = corner - (uint)width - 1;
+                            this.Triangles[triangle + 1].Vertex2 = corner;
+                            this.Triangles[triangle + 1].Vertex3 = corner - 1;
+                            triangle += 2;
+                        }
+                    }
+                }
+                bitmap.Dispose();
+                this.Drawable = this.NumTriangles > 0;
+            }
+        }
+        if (this.Drawable)
+        {
+            Module1.DrawGradientTriangles(context.c_handler, this.Vertices, (uint)this.NumVertices, this.Triangles, (uint)this.NumTriangles, 2);
+        }
+        System.GC.KeepAlive(this);
     }
     
     private unsafe void ReleaseResources()

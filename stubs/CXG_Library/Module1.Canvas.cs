@@ -129,6 +129,11 @@ unsafe internal partial class Module1
         p0->c_count = p1;
     }
 
+    internal static int GetPolyLineCount(CXU_DPolyLine* p0)
+    {
+        return p0->c_count;
+    }
+
     internal static CXU_DPoint* GetPolyLinePoint(CXU_DPolyLine* p0, int p1)
     {
         return &p0->c_points[p1];

@@ -204,7 +204,7 @@ namespace isis_to_xpx_lib.Converter
             var dsName = NodeName(_units[i + 1].Name);
             var usInvert = reference.MinLevel - drop;
             var dsInvert = Reference(i + 1, out var dsDrop).MinLevel - dsDrop;
-            var midpoint = MidPoint(links.FirstOrDefault(l => l.USnode == us.Name)?.Coords, us.GisCoord, _units[i + 1].GisCoord);
+            var midpoint = MidPoint(links.FirstOrDefault(l => l.USnode == us.Name)?.Coords, NodeCoord(usName), NodeCoord(dsName));
 
             XpxLinkAbstract link;
             if (reference is IsisCircularConduit circular)
@@ -232,6 +232,11 @@ namespace isis_to_xpx_lib.Converter
         {
             while (_joined.ContainsKey(label)) label = _joined[label];
             return label;
+        }
+
+        private Coord NodeCoord(string name)
+        {
+            return _units.Where((u, k) => IsNode(k) && u.Name == name).Select(u => u.GisCoord).First();
         }
 
         // a replicate repeats the section upstream of it, lowered by its bed drop
@@ -277,7 +282,7 @@ namespace isis_to_xpx_lib.Converter
         private static double Number(List<string> fields, int k)
         {
             var field = k < fields.Count ? fields[k].TrimStart('*').Trim() : "";
-            return field == "" ? Params.DummyValue : double.Parse(field, CultureInfo.InvariantCulture);
+            return double.TryParse(field, NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : Params.DummyValue;
         }
 
         private static IsisRiverSection.Marker Marker(List<string> fields, int k)

@@ -41,7 +41,7 @@ namespace isis_to_xpx_lib.IsisUnits
             _data.Rows.Add(x, y, mannings, rpl, bank, eastings, northings, deactivation);
 
 //            gis coordinates can be derived from XS on these two conditions only ...
-            if (IsisGisSource.XsCoordinates <= GisSource) return;
+            if (IsisGisSource.XsCoordinates < GisSource) return;
             if (!Coord.IsReal(eastings, northings)) return;
 
 //            ... only overwrite already assigned gis coordinates if still in the lowest levels of the XS or if the bed point

@@ -644,6 +644,7 @@ namespace LandXMLLib
 
                             if (reader.Name == "Surfaces")
                             {
+                                projectItems ??= new List<object>();
                                 var lx = new LandXmlSurfacesValidator();
                                 var rs = new LandXmlSurfacesReader(reader, reader.Name, projectItems, lx);
                                 rs.Read();

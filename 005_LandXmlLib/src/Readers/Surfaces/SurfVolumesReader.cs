@@ -10,8 +10,8 @@ internal class
     {
     }
 
-    protected override string ChildName => "Surface";
-    protected override string ObjectName => "Surfaces";
+    protected override string ChildName => "SurfVolume";
+    protected override string ObjectName => "SurfVolumes";
 
     protected internal override void ReadAttribute(string attributeName, string attributeValue)
     {

@@ -41,7 +41,7 @@ internal class SurfaceReader : BaseListSurfacesReader<Surface>
     protected internal override void ReadChildElement()
     {
         if (Reader.Name == "Feature")
-            new LandXmlFeatureReader(Reader, ObjectName, XmlPoco).Read();
+            new LandXmlFeatureReader(Reader, Reader.GetAttribute("name"), XmlPoco).Read();
         else
             ReadFromSurfaces(_children);
     }

@@ -41,7 +41,7 @@ internal class SurfacesReader : BaseListSurfacesReader<LandXmlLib.LandXMLClasses
     protected internal override void ReadChildElement()
     {
         if (Reader.Name == "Feature")
-            new LandXmlFeatureReader(Reader, ObjectName, XmlPoco).Read();
+            new LandXmlFeatureReader(Reader, Reader.GetAttribute("name"), XmlPoco).Read();
         else
         {
             var f = Reader.Name == "Surface" ? (object)_surfaces : _surfVolumes;

@@ -33,7 +33,6 @@ internal class WatershedReader : BaseListSurfacesReader<Watershed, Outlet>
     protected internal override void ReadChildElement()
     {
         Reader.ReadPointListFromElement(x => XmlPoco.Item = x, x => XmlPoco.ItemElementName = x);
-        XmlPoco.Outlet = ChildrenList.ToArray();
         base.ReadChildElement();
     }
 }

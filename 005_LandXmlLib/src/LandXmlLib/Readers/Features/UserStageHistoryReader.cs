@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
@@ -35,5 +36,11 @@ internal class UserStageHistoryReader : BaseFeatureReader<
                 XmlPoco.EchoResults = bool.Parse(propertyValue);
                 break;
         }
+    }
+
+    protected internal override void AssignToParent()
+    {
+        XmlPoco.TimeStagePoint = ChildrenList.ToArray();
+        ParentPoco.Item = XmlPoco;
     }
 }

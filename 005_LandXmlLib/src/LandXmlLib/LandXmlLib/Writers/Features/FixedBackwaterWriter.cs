@@ -5,7 +5,7 @@ namespace LandXmlLib.Writers.Features
     internal class FixedBackwaterWriter : BaseFeatureWriter<FixedBackwater>
     {
 
-        internal FixedBackwaterWriter(XmlWriter writer, object xmlPoco) : base(writer, "FixedBlackwater", xmlPoco)
+        internal FixedBackwaterWriter(XmlWriter writer, object xmlPoco) : base(writer, "FixedBackwater", xmlPoco)
         {
         }
 

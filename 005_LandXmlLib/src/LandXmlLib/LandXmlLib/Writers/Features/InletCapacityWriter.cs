@@ -10,8 +10,8 @@ namespace LandXmlLib.Writers.Features
 
         protected override void InnerWrite()
         {
-            WriteProperty("efficiencyFactory", XmlPoco.EfficiencyFactory.ToString());
-            WriteProperty("maximumCapacity", XmlPoco.MaximumCapacity.ToString());
+            WriteProperty("EfficiencyFactory", XmlPoco.EfficiencyFactory.ToString());
+            WriteProperty("MaximumCapacity", XmlPoco.MaximumCapacity.ToString());
             var it = XmlPoco.InletCapacityType;
             if (it is HEC22) { WriteFeature("HEC22 Inlets", it); }
         }

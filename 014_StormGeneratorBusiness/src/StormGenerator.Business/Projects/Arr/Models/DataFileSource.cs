@@ -4,7 +4,6 @@ namespace ObdeTo.StormGenerator.Business.Projects.Arr.Models
     {
         None = 0,
         File = 1,
-        Remote = 2,
-        Downloaded = Remote
+        Remote = 2
     }
 }

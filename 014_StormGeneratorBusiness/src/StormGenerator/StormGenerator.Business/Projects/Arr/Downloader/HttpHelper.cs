@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 
 namespace ObdeTo.StormGenerator.Business.Projects.Arr.Downloader
 {
-    public static class HttpHelper
+    internal static class HttpHelper
     {
         // Plain HTTP GET; the standard http_proxy setting applies
         public static async Task<byte[]> GetBytesAsync(string url)
