@@ -85,7 +85,7 @@ namespace CADConnect.DWGdirect {
             {
                 for (int i = 0; i < this.Count; i++)
                 {
-                    if (this[i] == point)
+                    if (this[i].op_Equality(point))
                     {
                         return i;
                     }

@@ -186,7 +186,7 @@ namespace CADConnect {
                 obj=topLevelCollectionEnumerator.Current;
                 if ((objectCollection = obj as ICADObjectCollection) != null)
                 {
-                    objectCollection = new HierarchicalCADObjectCollection(objectCollection);
+                    objectCollection = new HierarchicalCADObjectCollection(objectCollection, owner.enumerateLeafNodesOnly);
                 }
                 else if (owner.enumerateLeafNodesOnly)
                     objectCollection=new IndividualCADObjectEnumerable(obj);

@@ -30,9 +30,8 @@ namespace SolveManagerExample
         {
             var xmlFileName = args.Length > 0 ? args[0] : "runlist.xml";
             var runs = new DatFileXmlList(xmlFileName, "2");
-            var datFile = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(xmlFileName)), "storm1.dat");
-            File.WriteAllText(datFile, string.Format(DatFile.Template, "model.tcf"));
-            runs.Add(datFile, "Base", "100yr", "xpswmm.exe", "ENGINE_DP_64");
+            runs.Add("storm1.dat", "Base", "100yr", "xpswmm.exe", "ENGINE_DP_64");
+            runs.Add("storm2.dat", "Base", "10yr", "xpswmm.exe", "ENGINE_DP_64");
             using (var writer = new StreamWriter(xmlFileName))
             {
                 new XmlSerializer(typeof(DatFileXmlList)).Serialize(writer, runs);

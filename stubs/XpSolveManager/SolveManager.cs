@@ -48,7 +48,7 @@ namespace Lanbevel.XpSolveManager
             {
                 _host.Close();
             }
-            catch (CommunicationException)
+            catch (Exception)
             {
                 _host.Abort();
             }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using LandXmlLib;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes.PipeTypes;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
+using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.StructTypes;
 using LandXmlLib.LandXMLClasses.Project;
 using LandXmlLib.LandXMLClasses.Units.MetricUnits;
 using LandXmlLib.LandXMLClasses.Units.MetricUnits.MetricEnum;
@@ -93,6 +94,7 @@ namespace LandXmlLib.Tests
             Assert.Equal(136, pipe.LinkType);
             var n1 = network.Structs.Struct[0];
             Assert.Equal(200, n1.Center.East);
+            Assert.Equal(1.2, ((CircularStruct)n1.Item).Diameter);
             Assert.Equal(25, ((Constant)n1.HydraulicNode.Storage.Item).AreaStorage);
             var outfall = network.Structs.Struct[1].HydraulicNode.Outfall;
             Assert.True(outfall.TideGate);

@@ -91,6 +91,10 @@ namespace isis_to_xpx_lib.Converter
 
         private IsisToSwmmResult ReadDat(string datPath)
         {
+            _units.Clear();
+            _joined.Clear();
+            _entranceLoss.Clear();
+            _exitLoss.Clear();
             var reader = new FileReader();
             if (!reader.Initialise(datPath)) return IsisToSwmmResult.DatFileNotFound;
             try

@@ -536,6 +536,11 @@ namespace LandXMLLib
                                     ReadCircStructAttributes(reader, circStruct);
                                     reader.MoveToElement();
                                 }
+                                if (reader.IsEmptyElement && structure != null)
+                                {
+                                    structure.ItemElementName = StructItemsType.CircStruct;
+                                    structure.Item = circStruct;
+                                }
                             }
                             if (reader.Name == "RectStruct")
                             {
@@ -545,18 +550,38 @@ namespace LandXMLLib
                                     ReadRectStructAttributes(reader, rectStruct);
                                     reader.MoveToElement();
                                 }
+                                if (reader.IsEmptyElement && structure != null)
+                                {
+                                    structure.ItemElementName = StructItemsType.RectStruct;
+                                    structure.Item = rectStruct;
+                                }
                             }
                             if (reader.Name == "InletStruct")
                             {
                                 inletStruct = new InletStruct();
+                                if (reader.IsEmptyElement && structure != null)
+                                {
+                                    structure.ItemElementName = StructItemsType.InletStruct;
+                                    structure.Item = inletStruct;
+                                }
                             }
                             if (reader.Name == "OutletStruct")
                             {
                                 outletStruct = new OutletStruct();
+                                if (reader.IsEmptyElement && structure != null)
+                                {
+                                    structure.ItemElementName = StructItemsType.OutletStruct;
+                                    structure.Item = outletStruct;
+                                }
                             }
                             if (reader.Name == "Connection")
                             {
                                 connection = new Connection();
+                                if (reader.IsEmptyElement && structure != null)
+                                {
+                                    structure.ItemElementName = StructItemsType.Connection;
+                                    structure.Item = connection;
+                                }
                             }
                             if (reader.Name == "Center")
                             {
@@ -574,6 +599,10 @@ namespace LandXMLLib
                                 {
                                     ReadStructFlowAttributes(reader, structFlow);
                                     reader.MoveToElement();
+                                }
+                                if (reader.IsEmptyElement && structure != null)
+                                {
+                                    structure.StructFlow = structFlow;
                                 }
                             }
                             if (reader.Name == "XPCatchmentPolygons")
