@@ -107,6 +107,13 @@ namespace CADConnect.DWGdirect {
                 => true;
             public virtual Point3D this[int index]
             {
+                get {
+                    unsafe {
+                        OdGePoint3d point;
+                        Module1.GetPolylinePointAt(entity.DWGPolyline, startIndex + index, &point);
+                        return new Point3D(point.x, point.y, point.z);
+                    }
+                }
                 set {throw new NotSupportedException("void __clrcall CADConnect::DWGdirect::Polyline_DWG::GraphicalPolyline::default::set(int,class CADConnect::Geometry::Point3D ^)"+
                     ": can't set element in read only collection!");}
             }
@@ -123,6 +130,22 @@ namespace CADConnect.DWGdirect {
         */
         private class GraphicalPolylineArcSegment : ICircularArc, ICircle, IDisposable
         {
+            public unsafe GraphicalPolylineArcSegment(Polyline_DWG entity, int index)
+            {
+                this.entity = entity;
+                drawStyle = new DrawStyle_DWG(entity);
+                arc = Module1.GetPolylineArcSegAt(entity.DWGPolyline, index, (OdGeCircArc3d*)Module1.@new((ulong)sizeof(OdGeCircArc3d)));
+                angleOffset = 0.0;
+                arcDirection = Module1.GetPolylineBulgeAt(entity.DWGPolyline, index) < 0 ? IArc.ArcDirection.Clockwise : IArc.ArcDirection.CounterClockwise;
+            }
+            public virtual unsafe Point3D Centre { get {
+                OdGePoint3d centre = Module1.GetArcCentre(arc);
+                return new Point3D(centre.x, centre.y, centre.z);
+            }}
+            public virtual unsafe Vector3D Normal { get {
+                OdGeVector3d normal = Module1.GetArcNormal(arc);
+                return new Vector3D(normal.x, normal.y, normal.z);
+            }}
             public virtual unsafe double StartAngle { get {
                 double startAngle = Module1.gyt(arc)+angleOffset;
 
@@ -206,6 +229,16 @@ namespace CADConnect.DWGdirect {
                 drawStyle = new DrawStyle_DWG(entity);
                 Module1.hae(entity.DWGPolyline);
             }
+            public virtual unsafe Point3D StartPoint { get {
+                OdGePoint3d point;
+                Module1.GetPolylinePointAt(entity.DWGPolyline, Module1.hae(entity.DWGPolyline) - 1, &point);
+                return new Point3D(point.x, point.y, point.z);
+            }}
+            public virtual unsafe Point3D EndPoint { get {
+                OdGePoint3d point;
+                Module1.GetPolylinePointAt(entity.DWGPolyline, 0, &point);
+                return new Point3D(point.x, point.y, point.z);
+            }}
             public virtual IDrawStyle DrawStyle => drawStyle;
             Polyline_DWG entity;
             DrawStyle_DWG drawStyle;

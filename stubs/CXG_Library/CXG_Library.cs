@@ -3,6 +3,7 @@
 // Module1 functions in Module1.Canvas.cs. This canvas draws nothing: it records each drawing call made on it, with the
 // handler's stroke colour, fill colour and dash pattern at that moment, so that a caller can read back what was drawn.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace CXG_Library
 {
@@ -66,12 +67,20 @@ namespace CXG_Library
         public float[] DashPattern;
         public string Text;
 
+        // For printing: the kind, text, geometry (the first eight numbers of a long one), colours and dash pattern.
         public override string ToString()
         {
             string text = this.Text == null ? "" : " \"" + this.Text + "\"";
-            string dash = this.DashPattern == null ? "solid" : "dash [" + string.Join(" ", this.DashPattern) + "]";
-            return this.Kind + text + " (" + string.Join(", ", System.Array.ConvertAll(this.Geometry, v => v.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture))) + ")"
-                + " stroke [" + string.Join(" ", this.StrokeColour) + "] " + dash + (this.Kind == "Polygon" ? " fill [" + string.Join(" ", this.FillColour) + "]" : "");
+            string geometry = CXG_DrawnItem.Join(this.Geometry.Length > 10 ? this.Geometry.Take(8) : this.Geometry, ", ")
+                + (this.Geometry.Length > 10 ? ", … " + this.Geometry.Length / 2 + " points" : "");
+            string dash = this.DashPattern == null ? "solid" : "dash [" + CXG_DrawnItem.Join(this.DashPattern.Select(v => (double)v), " ") + "]";
+            string fill = this.Kind == "Polygon" ? " fill [" + CXG_DrawnItem.Join(this.FillColour.Select(v => (double)v), " ") + "]" : "";
+            return this.Kind + text + " (" + geometry + ") stroke [" + CXG_DrawnItem.Join(this.StrokeColour.Select(v => (double)v), " ") + "] " + dash + fill;
+        }
+
+        private static string Join(IEnumerable<double> values, string separator)
+        {
+            return string.Join(separator, values.Select(v => v.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture)));
         }
     }
 }

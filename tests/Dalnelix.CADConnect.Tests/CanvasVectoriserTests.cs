@@ -22,6 +22,12 @@ public unsafe class CanvasVectoriserTests
     private class LineType : List<LineTypeSegment>, ICADLineType
     {
         public string Name => "test";
+        public string ID => "1";
+        public string Type => "LineType";
+        public ICADObjectCollection WrapInCollection() => null;
+        public System.Collections.IEnumerator GetNonGenericEnumerator() => this.GetEnumerator();
+        public double Length => this.Sum(s => s.length);
+        public bool IsScaledToFit => false;
         public bool IsContinuous => this.Count == 0;
 
         public LineType(params double[] lengths)
@@ -43,7 +49,7 @@ public unsafe class CanvasVectoriserTests
         public double LineWeight { get; set; }
     }
 
-    private class Shape : ILineSegment, IPoint, ICircle, ICircularArc, IEllipse, IEllipticalArc, IText, IPolygon, ITextStyle
+    private class Shape : ILineSegment, IPoint, ICircle, ICircularArc, IEllipse, IEllipticalArc
     {
         public IDrawStyle DrawStyle { get; set; }
         public Point3D StartPoint { get; set; }
@@ -60,23 +66,6 @@ public unsafe class CanvasVectoriserTests
         public Vector3D MajorAxis { get; set; }
         public double MajorRadius { get; set; }
         public double MinorRadius { get; set; }
-        public string Text { get; set; }
-        public ITextStyle TextStyle => this;
-        public AxisAlignedBox2D Extents2D => new AxisAlignedBox2D(new Point2D(this.Position.X, this.Position.Y), new Point2D(this.Position.X + 10, this.Position.Y + this.Height));
-        public string WindowsFontName => "Arial";
-        public bool IsBold => false;
-        public bool IsItalic => false;
-        public double Height { get; set; }
-        public double Angle { get; set; }
-        public double WidthFactor => 1;
-        public IPolyline Perimeter { get; set; }
-        public bool Outlined { get; set; }
-        public bool Filled { get; set; }
-    }
-
-    private class Polyline : List<Point3D>, IPolyline
-    {
-        public IDrawStyle DrawStyle { get; set; }
     }
 
     private static readonly Style Red = new Style { Colour = new Colour { Red = 1 } };
@@ -91,35 +80,61 @@ public unsafe class CanvasVectoriserTests
         return CXG_Canvas.GetDrawnItems(canvas);
     }
 
-    private static void AssertOnEllipse(CXG_DrawnItem item, double cx, double cy, double a, double b)
+    private static void AssertOnEllipse(CXG_DrawnItem item, double cx, double cy, double radiusX, double radiusY)
     {
-        // The ellipse below has its major axis along Y.
         for (int i = 0; i < item.Geometry.Length; i += 2)
         {
-            double u = (item.Geometry[i + 1] - cy) / a;
-            double v = (item.Geometry[i] - cx) / b;
+            double u = (item.Geometry[i] - cx) / radiusX;
+            double v = (item.Geometry[i + 1] - cy) / radiusY;
             Assert.Equal(1.0, u * u + v * v, 6);
         }
     }
 
     [Fact]
-    public void ACachedDrawingReplaysOntoTheCanvasWithColourDashAndGeometry()
+    public void ADrawingVectorisedThroughTheCacheArrivesOnTheCanvas()
+    {
+        CXPN_CADCanvasCachingVectoriser vectoriser = new CXPN_CADCanvasCachingVectoriser();
+        using (ICADDrawing drawing = CADManager.Instance.CreateDrawing(true))
+        {
+            ICADLayer layer = drawing.GetLayers().Cast<ICADLayer>().Single();
+            drawing.AddPolyline(layer, new[] { P(0, 0), P(10, 0), P(10, 5) }, 1, 0, 0, 1, null);
+            drawing.AddEllipse(layer, 5, 2, 0, 8, 4, 0, 1, 0, 1, false, null);
+            drawing.AddText(layer, 1, 6, 0, "Weir", 2.5, 0, 0, 1, 1);
+            drawing.AddPolygon(layer, new[] { P(0, 0), P(1, 0), P(1, 1) }, 1, 1, 0, 1, true, null);
+            drawing.Vectorise(vectoriser);
+        }
+
+        List<CXG_DrawnItem> items = Replay(vectoriser);
+        Assert.Equal(new[] { "PolyLine", "PolyLine", "Text", "PolyLine", "Polygon" }, items.Select(i => i.Kind));
+        Assert.Equal(new double[] { 0, 0, 10, 0, 10, 5 }, items[0].Geometry);
+        Assert.Equal(new float[] { 1, 0, 0, 1 }, items[0].StrokeColour);
+        Assert.Null(items[0].DashPattern);
+        AssertOnEllipse(items[1], 5, 2, 4, 2);
+        Assert.Equal(new float[] { 0, 1, 0, 1 }, items[1].StrokeColour);
+        Assert.Equal(new double[] { 1, 6, 2.5, 0 }, items[2].Geometry);
+        Assert.Equal(new float[] { 0, 0, 1, 1 }, items[2].StrokeColour);
+        // The polygon's outline (closed) and its hatch, filled in its colour.
+        Assert.Equal(new double[] { 0, 0, 1, 0, 1, 1, 0, 0 }, items[3].Geometry);
+        Assert.Equal(new double[] { 0, 0, 1, 0, 1, 1 }, items[4].Geometry);
+        Assert.Equal(new float[] { 1, 1, 0, 1 }, items[4].FillColour);
+
+        // The cache can be painted again, with the same result.
+        Assert.Equal(items.Select(i => i.ToString()), Replay(vectoriser).Select(i => i.ToString()));
+    }
+
+    [Fact]
+    public void EachKindOfPrimitiveIsReplayedWithItsColourDashPatternAndGeometry()
     {
         Style dashed = new Style { Colour = new Colour { Green = 1, Alpha = 0.5 }, LineType = new LineType(2, -1), LineTypeScale = 0.5 };
         CXPN_CADCanvasCachingVectoriser vectoriser = new CXPN_CADCanvasCachingVectoriser();
         vectoriser.DrawLineSegment(new Shape { DrawStyle = dashed, StartPoint = P(0, 0), EndPoint = P(10, 5) });
         vectoriser.DrawCircle(new Shape { DrawStyle = Foreground, Centre = P(3, 4), Radius = 2 });
         vectoriser.DrawCircularArc(new Shape { DrawStyle = Red, Centre = P(1, 1), Radius = 5, StartAngle = 0, EndAngle = Math.PI / 2 });
-        vectoriser.DrawEllipse(new Shape { DrawStyle = Red, Centre = P(10, 20), MajorAxis = new Vector3D(0, 4, 0), MajorRadius = 4, MinorRadius = 2 });
         vectoriser.DrawEllipticalArc(new Shape { DrawStyle = Red, Centre = P(10, 20), MajorAxis = new Vector3D(0, 4, 0), MajorRadius = 4, MinorRadius = 2, StartAngle = 0, EndAngle = Math.PI / 2 });
-        Polyline square = new Polyline { P(0, 0), P(1, 0), P(1, 1), P(0, 1) };
-        square.DrawStyle = Red;
-        vectoriser.DrawPolygon(new Shape { DrawStyle = Red, Perimeter = square, Filled = true, Outlined = true });
         vectoriser.DrawPoint(new Shape { DrawStyle = Red, Position = P(7, 8) });
-        vectoriser.DrawText(new Shape { DrawStyle = Red, Position = P(2, 3), Text = "Weir", Height = 1.5, Angle = Math.PI / 2 });
 
         List<CXG_DrawnItem> items = Replay(vectoriser);
-        Assert.Equal(new[] { "Line", "Arc", "Arc", "PolyLine", "PolyLine", "Polygon", "PolyLine", "Line", "Text" }, items.Select(i => i.Kind));
+        Assert.Equal(new[] { "Line", "Arc", "Arc", "PolyLine", "Line" }, items.Select(i => i.Kind));
         Assert.Equal(new double[] { 0, 0, 10, 5 }, items[0].Geometry);
         Assert.Equal(new float[] { 0, 1, 0, 0.5f }, items[0].StrokeColour);
         Assert.Equal(new float[] { 1, 0.5f }, items[0].DashPattern);
@@ -128,20 +143,11 @@ public unsafe class CanvasVectoriserTests
         Assert.Null(items[1].DashPattern);
         Assert.Equal(new double[] { 1, 1, 5, 0, 90 }, items[2].Geometry);
         Assert.Equal(new float[] { 1, 0, 0, 1 }, items[2].StrokeColour);
-        AssertOnEllipse(items[3], 10, 20, 4, 2);
-        AssertOnEllipse(items[4], 10, 20, 4, 2);
-        // The arc is the quarter between the ends of the minor axis (8, 20) and of the major axis (10, 24).
-        Assert.Equal(new[] { 8.0, 20 }, items[4].Geometry.Take(2).Select(v => Math.Round(v, 6)));
-        Assert.Equal(new[] { 10.0, 24 }, items[4].Geometry.Skip(items[4].Geometry.Length - 2).Select(v => Math.Round(v, 6)));
-        Assert.Equal(new double[] { 0, 0, 1, 0, 1, 1, 0, 1 }, items[5].Geometry);
-        Assert.Equal(new float[] { 1, 0, 0, 1 }, items[5].FillColour);
-        Assert.Equal(items[5].Geometry, items[6].Geometry);
-        Assert.Equal(new double[] { 7, 8, 7, 8 }, items[7].Geometry);
-        Assert.Equal("Weir", items[8].Text);
-        Assert.Equal(new double[] { 2, 3, 1.5, 90 }, items[8].Geometry);
-
-        // The cache can be painted again, with the same result.
-        Assert.Equal(items.Select(i => i.ToString()), Replay(vectoriser).Select(i => i.ToString()));
+        // The elliptical arc is the quarter between the ends of the minor axis (8, 20) and of the major axis (10, 24).
+        AssertOnEllipse(items[3], 10, 20, 2, 4);
+        Assert.Equal(new[] { 8.0, 20 }, items[3].Geometry.Take(2).Select(v => Math.Round(v, 6)));
+        Assert.Equal(new[] { 10.0, 24 }, items[3].Geometry.Skip(items[3].Geometry.Length - 2).Select(v => Math.Round(v, 6)));
+        Assert.Equal(new double[] { 7, 8, 7, 8 }, items[4].Geometry);
     }
 
     [Fact]
@@ -160,6 +166,35 @@ public unsafe class CanvasVectoriserTests
         vectoriser.DrawCircle(new Shape { DrawStyle = new Style(), Centre = P(0, 0), Radius = 1 });
         vectoriser.DrawCircle(new Shape { DrawStyle = new Style { Colour = new Colour(), LineType = null }, Centre = P(0, 0), Radius = 1 });
         Assert.Empty(Replay(vectoriser));
+    }
+
+    private class Image : IRasterImage
+    {
+        public string SourceFileName { get; set; }
+        public Point3D Origin => P(100, 200);
+        public Vector3D WidthVector => new Vector3D(20, 0, 0);
+        public Vector3D HeightVector => new Vector3D(0, 10, 0);
+        public int PixelWidth => 2;
+        public int PixelHeight => 2;
+    }
+
+    [Fact]
+    public void ARasterImageIsDrawnAsShadedTrianglesBetweenItsPixelCentresAndAMissingFileIsNotDrawn()
+    {
+        string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+        using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(2, 2))
+        {
+            bitmap.SetPixel(0, 1, System.Drawing.Color.Red);
+            bitmap.Save(file);
+        }
+        CXPN_CADCanvasCachingVectoriser vectoriser = new CXPN_CADCanvasCachingVectoriser();
+        vectoriser.DrawRasterImage(new Image { SourceFileName = file });
+        vectoriser.DrawRasterImage(new Image { SourceFileName = file + ".missing" });
+
+        CXG_DrawnItem triangles = Replay(vectoriser).Single();
+        Assert.Equal("2 triangles", triangles.Text);
+        Assert.Equal(new double[] { 100, 200, 120, 200, 100, 210, 120, 210 }, triangles.Geometry);
+        System.IO.File.Delete(file);
     }
 
     [Fact]

@@ -53,6 +53,7 @@ namespace CADConnect {
 
 		void Vectorise(ICADEntityVectoriser vectoriser);
 		void Vectorise(ICADEntityVectoriser vectoriser, bool excludeInvisibleEntities);
+		void Save(string fileName, CADManager.CADFileFormat fileFormat);
 
 		ICADEntity AddEllipse(ICADLayer layer, double x1, double y1, double z1, double width, double height,
 			double red, double green, double blue, double alpha, bool filled, ICADLineType lineType, double angle);

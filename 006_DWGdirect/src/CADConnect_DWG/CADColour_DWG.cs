@@ -7,6 +7,12 @@ namespace CADConnect.DWGdirect {
 		private OdCmTransparency* odTransparency;
 
 		//==============================================================================================================
+		public CADColour_DWG(OdCmEntityColor* colour, OdCmTransparency* transparency) {
+			this.odColour = colour;
+			this.odTransparency = transparency;
+		}
+
+		//==============================================================================================================
 		#region IDisposable Support
 		
 		[HandleProcessCorruptedStateExceptions]

@@ -2,10 +2,8 @@ using System;
 using System.Runtime.ExceptionServices;
 
 namespace CADConnect.DWGdirect {
-	using Matrix3D = CADConnect.Geometry.Matrix3D;
 	using Point3D = CADConnect.Geometry.Point3D;
 	using Vector3D = CADConnect.Geometry.Vector3D;
-	using BoundingBox = CADConnect.Geometry.BoundingBox;
 	using IDrawStyle = CADConnect.GraphicalObjects.IDrawStyle;
 	using IGraphicalObject = CADConnect.GraphicalObjects.IGraphicalObject;
 
@@ -60,6 +58,19 @@ namespace CADConnect.DWGdirect {
 			public GraphicalLine(Line_DWG entity) {
 				this.entity = entity;
 				this.drawStyle = new DrawStyle_DWG(entity);
+			}
+
+			//==========================================================================================================
+			public virtual unsafe Point3D StartPoint {
+				get {
+					return AcDbUtilityMethods.GetPoint((IntPtr)entity.DWGEntity, "start");
+				}
+			}
+			//--------------------------------------------------------------------------------------------------------------
+			public virtual unsafe Point3D EndPoint {
+				get {
+					return AcDbUtilityMethods.GetPoint((IntPtr)entity.DWGEntity, "end");
+				}
 			}
 			
 			//==========================================================================================================

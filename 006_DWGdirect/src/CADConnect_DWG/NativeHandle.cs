@@ -9,6 +9,10 @@ namespace CADConnect.DWGdirect {
 		public NativeHandle() {
 			this.val = null;
 		}
+		//--------------------------------------------------------------------------------------------------------------
+		public NativeHandle(NativeObjectPointer* o) {
+			this.val = o;
+		}
 
 		//==============================================================================================================
 		private void ReleasePointer() {

@@ -1,6 +1,7 @@
 using CADConnect.Geometry;
 using System;
 using System.Collections.Generic;
+using ILineType = CADConnect.ICADLineType;
 
 namespace CADConnect.DWGdirect
 {

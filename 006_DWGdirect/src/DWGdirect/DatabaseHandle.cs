@@ -38,6 +38,11 @@ namespace CADConnect.DWGdirect
             ptr = null;
         }
 
+        public unsafe DatabaseHandle(NativeBlock028* o)
+        {
+            ptr = o;
+        }
+
         public unsafe bool IsNull()
         {
             return ptr == null || Module1.IsObjectPtrNull((OdBaseObjectPtr*)ptr);

@@ -15,6 +15,11 @@ namespace CADConnect.DWGdirect
             }
         }
 
+        public unsafe Matrix_DWG()
+        {
+            dwgMatrix = (OdGeMatrix3d*)Module1.@new(128uL);
+        }
+
         ~Matrix_DWG()
         {
             Dispose(false);

@@ -63,6 +63,11 @@ namespace CADConnect.DWGdirect
             }
         }
 
+        public void Release()
+        {
+            ReleasePointer();
+        }
+
         public unsafe ObjectHandle op_Assign(ObjectHandle o)
         {
             ReleasePointer();

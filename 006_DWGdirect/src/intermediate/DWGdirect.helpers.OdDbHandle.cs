@@ -8,6 +8,17 @@ namespace CADConnect.DWGdirect
   {
     private unsafe OdDbObjectId* dwgObjectId;
 
+    public unsafe OdDbObjectIdManaged(OdDbObjectId* objectId)
+    {
+      this.dwgObjectId = (OdDbObjectId*) Module1.@new(8ul);
+      *this.dwgObjectId = *objectId;
+    }
+
+    public override unsafe int GetHashCode()
+    {
+      return Module1.gxc(Module1.GetObjectIdHandle(this.dwgObjectId)).GetHashCode();
+    }
+
     private void disposeManaged()
     {
       this.disposeUnmanaged();

@@ -70,6 +70,11 @@ namespace CADConnect.DWGdirect
       return other != null && Module1.gxe(this.dwgHandle, Module1.gxc(other.dwgHandle));
     }
 
+    public override unsafe int GetHashCode()
+    {
+      return Module1.gxc(this.dwgHandle).GetHashCode();
+    }
+
     [HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {

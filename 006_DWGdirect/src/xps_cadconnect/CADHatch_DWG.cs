@@ -18,6 +18,13 @@ namespace CADConnect.DWGdirect
             DrawStyle_DWG drawStyle;
             List<Point3D> points;
 
+            public GraphicalPolyline(CADHatch_DWG entity, List<Point3D> points)
+            {
+                this.entity = entity;
+                this.drawStyle = new DrawStyle_DWG(entity);
+                this.points = points;
+            }
+
             #region IList<Point3D> Members
 
             public void Add(Point3D point)
@@ -214,10 +221,10 @@ namespace CADConnect.DWGdirect
             unsafe private void FreeResources()
             {
                 if (this.ParentPoint != null)
-                    NativeRuntime.Delete((void*)this.ParentPoint, 16);
+                    Module1.delete((void*)this.ParentPoint, 16);
 
                 if (this.LocalPoint != null)
-                    NativeRuntime.Delete((void*)this.LocalPoint, 16);
+                    Module1.delete((void*)this.LocalPoint, 16);
             }
 
             [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -290,6 +297,13 @@ namespace CADConnect.DWGdirect
         }
 
         unsafe static double ApproxEps = 0;
+
+        protected override unsafe void VectoriseImpl(ICADEntityVectoriser vectoriser, CADEntityVectorisationContext_DWG context)
+        {
+            int loops = AcDbUtilityMethods.GetHatchLoopCount((IntPtr)this.DWGEntity);
+            for (int i = 0; i < loops; i++)
+                vectoriser.DrawPolygon(new FilledPolygon(new GraphicalPolyline(this, AcDbUtilityMethods.GetHatchLoop((IntPtr)this.DWGEntity, i))));
+        }
 
         public CADHatch_DWG(CADDrawing_DWG drawing, OdDbObjectIdManaged objectId)
             : base(drawing, objectId)

@@ -22,6 +22,56 @@ namespace CADConnect.DWGdirect
 
             #region ITextStyle Members
 
+            public ITextStyle.FontType TypeOfFont
+            {
+                get { return owner.TextStyle.TypeOfFont; }
+            }
+
+            public string FontFileName
+            {
+                get { return owner.TextStyle.FontFileName; }
+            }
+
+            public string BigFontFileName
+            {
+                get { return owner.TextStyle.BigFontFileName; }
+            }
+
+            public string WindowsFontName
+            {
+                get { return owner.TextStyle.WindowsFontName; }
+            }
+
+            public bool IsBold
+            {
+                get { return owner.TextStyle.IsBold; }
+            }
+
+            public bool IsItalic
+            {
+                get { return owner.TextStyle.IsItalic; }
+            }
+
+            public int WindowsCharSet
+            {
+                get { return owner.TextStyle.WindowsCharSet; }
+            }
+
+            public unsafe double ObliquingAngle
+            {
+                get { return fragment->obliqueAngle; }
+            }
+
+            public unsafe double WidthFactor
+            {
+                get { return fragment->widthFactor; }
+            }
+
+            public unsafe double Height
+            {
+                get { return fragment->height; }
+            }
+
             public int WindowsPitchAndFamily
             {
                 get { return 0; }
@@ -45,6 +95,11 @@ namespace CADConnect.DWGdirect
             #endregion
 
             #region IGraphicalDrawStyle Members
+
+            public ICADColour Colour
+            {
+                get { return owner.Colour; }
+            }
 
             public ICADLineType LineType
             {

@@ -18,6 +18,11 @@ namespace CADConnect.DWGdirect
 
             #region IGraphicalPoint Members
 
+            public unsafe Geometry.Point3D Position
+            {
+                get { return AcDbUtilityMethods.GetPoint((System.IntPtr)entity.DWGEntity, "position"); }
+            }
+
             public IDrawStyle DrawStyle
             {
                 get { return drawStyle; }

@@ -183,6 +183,28 @@ namespace CADConnect.DWGdirect
 				}
 			}
 
+			/// <summary>
+			/// This method returns the centre of the arc.
+			/// </summary>
+			public CADConnect.Geometry.Point3D Centre
+			{
+				get
+				{
+					return AcDbUtilityMethods.GetCentre( entity.DWGArc );
+				}
+			}
+
+			/// <summary>
+			/// This method returns the normal of the plane of the arc.
+			/// </summary>
+			public CADConnect.Geometry.Vector3D Normal
+			{
+				get
+				{
+					return AcDbUtilityMethods.GetNormal( entity.DWGArc );
+				}
+			}
+
 			#region ICADDrawableProperty Members
 
 			/// <summary>

@@ -121,7 +121,7 @@ namespace CADConnect.DWGdirect
 		public virtual Int32 IndexOf(LineTypeSegment segment)
 		{
 			for (Int32 i = 0; i < Count; ++i)
-				if (this[i] == segment)
+				if (this[i].Equals((ValueType)segment))
 					return i;
 			return -1;
 		}
@@ -199,8 +199,8 @@ namespace CADConnect.DWGdirect
 			{
 				double length = AcDbUtilityMethods.GetLinetypeDashLengthAt( DWGLinetypeTableRecord, index );
 				// should be bigger than 0 if drawn and smaller if it's spaced
-				bool isDrawn = (length > 0);
-				return new LineTypeSegment( Math.Abs( length ), isDrawn );
+				bool isDrawn = (length >= 0);
+				return new LineTypeSegment( LineTypeSegment.SegmentType.PenMovement, isDrawn ? LineTypeSegment.PenPosition.PenDown : LineTypeSegment.PenPosition.PenUp, Math.Abs( length ) );
 			}
 			set
 			{

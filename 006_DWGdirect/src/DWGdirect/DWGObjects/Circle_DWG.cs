@@ -136,6 +136,28 @@ namespace CADConnect.DWGdirect
 
 			#endregion
 
+			/// <summary>
+			/// This method returns the centre of the circle.
+			/// </summary>
+			public CADConnect.Geometry.Point3D Centre
+			{
+				get
+				{
+					return AcDbUtilityMethods.GetCentre( entity.DWGCircle );
+				}
+			}
+
+			/// <summary>
+			/// This method returns the normal of the plane of the circle.
+			/// </summary>
+			public CADConnect.Geometry.Vector3D Normal
+			{
+				get
+				{
+					return AcDbUtilityMethods.GetNormal( entity.DWGCircle );
+				}
+			}
+
 			#region ICADDrawableProperty Members
 
 			/// <summary>

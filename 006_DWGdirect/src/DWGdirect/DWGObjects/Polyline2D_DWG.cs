@@ -247,6 +247,25 @@ namespace CADConnect.DWGdirect
 			private Double endAngle;
 			private IArc.ArcDirection arcDirection;
 
+			public unsafe Graphical2dPolylineArcSegment( Polyline2D_DWG entity, CADConnect.Geometry.Point3D startPoint,
+				CADConnect.Geometry.Point3D endPoint, Double bulge )
+			{
+				this.drawStyle = new DrawStyle_DWG( entity );
+				// the middle of the arc lies at the sagitta (bulge * half chord) right of the chord
+				Double chord = startPoint.DistanceTo( endPoint );
+				Double sagitta = bulge * chord / 2.0;
+				Double midX = ( startPoint.X + endPoint.X ) / 2.0 + ( endPoint.Y - startPoint.Y ) / chord * sagitta;
+				Double midY = ( startPoint.Y + endPoint.Y ) / 2.0 - ( endPoint.X - startPoint.X ) / chord * sagitta;
+				Double x, y, r;
+				entity.Drawing.Determine2DCircleBy3Points( startPoint.X, startPoint.Y, midX, midY, endPoint.X, endPoint.Y, &x, &y, &r );
+				this.radius = r;
+				this.centre = new CADConnect.Geometry.Point3D( x, y, startPoint.Z );
+				this.normal = new CADConnect.Geometry.Vector3D( 0, 0, 1 );
+				this.startAngle = Math.Atan2( startPoint.Y - y, startPoint.X - x );
+				this.endAngle = Math.Atan2( endPoint.Y - y, endPoint.X - x );
+				this.arcDirection = ( bulge < 0 ) ? IArc.ArcDirection.Clockwise : IArc.ArcDirection.CounterClockwise;
+			}
+
 			#region ICircularArc Members
 			public Double StartAngle
 			{
