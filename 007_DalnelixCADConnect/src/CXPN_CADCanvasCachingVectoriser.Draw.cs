@@ -57,8 +57,6 @@ public partial class CXPN_CADCanvasCachingVectoriser
         }
     }
 
-    // IText gives the text's box and style but not its string or insertion point: the text is placed at the bottom-left
-    // corner of its box, and has no string.
     public virtual void DrawText(CADConnect.GraphicalObjects.IText text)
     {
         if (this.SetDrawStyle(text.DrawStyle))
@@ -66,8 +64,8 @@ public partial class CXPN_CADCanvasCachingVectoriser
             CADConnect.GraphicalObjects.ITextStyle textStyle = text.TextStyle;
             CADConnect.Geometry.AxisAlignedBox2D extents = text.Extents2D;
             CXPN_DrawTextAction action = new CXPN_DrawTextAction();
-            action.x = extents.MinPoint.X;
-            action.y = extents.MinPoint.Y;
+            action.x = text.Position.X;
+            action.y = text.Position.Y;
             action.angle = textStyle.Angle * 57.29577951308232;
             action.textEmHeight = textStyle.Height;
             action.textCharacterHeight = textStyle.Height;
@@ -75,7 +73,7 @@ public partial class CXPN_CADCanvasCachingVectoriser
             action.aabbTop = extents.MaxPoint.Y;
             action.aabbRight = extents.MaxPoint.X;
             action.aabbBottom = extents.MinPoint.Y;
-            action.text = "";
+            action.text = text.Text;
             action.typeface = textStyle.WindowsFontName;
             action.bold = textStyle.IsBold;
             action.italic = textStyle.IsItalic;

@@ -208,14 +208,13 @@ public partial class CXPN_CADCanvasVectoriser
         return nativePolyline;
     }
 
-    // As CXPN_CADCanvasCachingVectoriser.DrawText: at the bottom-left corner of the text's box, with no string.
     public virtual unsafe void DrawText(CADConnect.GraphicalObjects.IText text)
     {
         if (this.SetDrawStyle(text.DrawStyle))
         {
-            fixed (char* characters = "")
+            fixed (char* characters = text.Text)
             {
-                Module1.DrawAnchoredText(this.c_handler, text.Extents2D.MinPoint.X, text.Extents2D.MinPoint.Y, characters, (float)text.TextStyle.Height, (float)(text.TextStyle.Angle * 57.29577951308232), CXG_Library.XG_TextAnchorPosition.XG_TEXT_ANCHOR_BOTTOM_LEFT);
+                Module1.DrawAnchoredText(this.c_handler, text.Position.X, text.Position.Y, characters, (float)text.TextStyle.Height, (float)(text.TextStyle.Angle * 57.29577951308232), CXG_Library.XG_TextAnchorPosition.XG_TEXT_ANCHOR_BOTTOM_LEFT);
             }
         }
         System.GC.KeepAlive(this);

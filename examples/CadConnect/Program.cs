@@ -36,7 +36,16 @@ namespace CadConnectExample
                     foreach (ICADEntity entity in drawing.GetEntities())
                         Console.WriteLine("Entity " + entity.ID + " " + entity.Type + " on layer " + entity.Layer.Name);
                     drawing.Vectorise(new PrintingVectoriser(), true);
+
+                    // 007: record the drawing through the caching vectoriser, then replay it onto the canvas
+                    // stand-in (stubs/CXG_Library) and print what the canvas received.
+                    using (var cachingVectoriser = new CXPN_CADCanvasCachingVectoriser())
+                    {
+                        drawing.Vectorise(cachingVectoriser, true);
+                        CanvasHost.DrawAndPrint(cachingVectoriser);
+                    }
                 }
+                IntervalTreeHost.Run();
                 return 0;
             }
             finally
@@ -71,5 +80,66 @@ namespace CadConnectExample
         public void DrawShell(IShell s) { Console.WriteLine("  DrawShell"); }
         public void DrawRasterImage(IRasterImage r) { Console.WriteLine("  DrawRasterImage " + r.SourceFileName); }
         public void DrawMetafile(IMetafile m) { Console.WriteLine("  DrawMetafile"); }
+    }
+
+    /// <summary>
+    /// 007's host part for the canvas: replays a caching vectoriser onto a canvas and prints what the canvas received.
+    /// </summary>
+    internal static unsafe class CanvasHost
+    {
+        public static void DrawAndPrint(CXPN_CADCanvasCachingVectoriser vectoriser)
+        {
+            CXG_Library.CXG_Canvas* canvas = CXG_Library.CXG_Canvas.Create();
+            vectoriser.DrawCache(canvas);
+            foreach (CXG_Library.CXG_DrawnItem item in CXG_Library.CXG_Canvas.GetDrawnItems(canvas))
+                Console.WriteLine("  canvas: " + item);
+        }
+    }
+
+    /// <summary>
+    /// 007's interval tree as its host used it: boxes (an x and a y interval each) in a 2-D tree, then the boxes
+    /// that hold a point.
+    /// </summary>
+    internal class IntervalTreeHost : IntervalAccessor
+    {
+        private readonly double[] minima, maxima;
+        private IntervalTreeHost(double[] minima, double[] maxima) { this.minima = minima; this.maxima = maxima; }
+        public override double GetIntervalMinimum(int interval) { return minima[interval]; }
+        public override double GetIntervalMaximum(int interval) { return maxima[interval]; }
+
+        public static void Run()
+        {
+            // Box 0 = [0,10]x[0,10], box 1 = [5,15]x[5,15], box 2 = [20,30]x[0,5].
+            var x = new IntervalTreeHost(new double[] { 0, 5, 20 }, new double[] { 10, 15, 30 });
+            var y = new IntervalTreeHost(new double[] { 0, 5, 0 }, new double[] { 10, 15, 5 });
+            var minAscending = new IntervalList();
+            var maxDescending = new IntervalList();
+            for (int i = 0; i < 3; i++)
+            {
+                minAscending.insert_node(minAscending._Myhead, 1, i);
+                maxDescending.insert_node(maxDescending._Myhead, 1, i);
+            }
+            minAscending.anl(x.MinOrderPredicate);
+            maxDescending.anl(x.MaxOrderPredicate);
+            var minEnd = new ListPosition { _Mynode = minAscending._Myhead };
+            minEnd--;
+            var maxEnd = new ListPosition { _Mynode = maxDescending._Myhead };
+            maxEnd--;
+            using (var tree = new IntervalTree2D())
+            {
+                tree.BuildTree(x, y, minAscending, maxDescending, minAscending.begin(), minEnd, maxDescending.begin(), maxEnd, 3, null);
+                foreach (var point in new[] { new[] { 7.0, 6.0 }, new[] { 25.0, 1.0 }, new[] { 18.0, 2.0 } })
+                {
+                    var found = new IntervalList();
+                    int count = tree.FindAllIntersectingIntervals(x, y, point[0], point[1], found);
+                    var boxes = new System.Collections.Generic.List<int>();
+                    var end = new ListPosition { _Mynode = found._Myhead };
+                    for (var position = found.begin(); !position.equal_to(ref end); position++)
+                        boxes.Add(position._Mynode._Value);
+                    boxes.Sort();
+                    Console.WriteLine("Interval tree: " + count + " box(es) hold (" + point[0] + ", " + point[1] + "): " + string.Join(" ", boxes));
+                }
+            }
+        }
     }
 }

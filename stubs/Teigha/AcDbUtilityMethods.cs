@@ -43,6 +43,7 @@ namespace CADConnect.DWGdirect
         public static double GetEllipseEndAngle(IntPtr e) { return Of(e).D("endAngle", 2 * Math.PI); }
         public static Vector3D GetEllipseMajorAxis(IntPtr e) { return Vector(Of(e), "majorAxis", 1, 0, 0); }
         public static Point3D GetPoint(IntPtr e, string key) { return Point(Of(e), key); }
+        public static string GetString(IntPtr e, string key) { return Of(e).S(key); }
 
         // Vertices of a 2-D/3-D polyline (its vertex objects) with their bulges, or of a hatch loop.
         public static List<Point3D> GetVertices(IntPtr e, List<double> bulges)

@@ -33,7 +33,7 @@ namespace CADConnect.Tests
             public void DrawEllipticalArc(IEllipticalArc a) { Calls.Add("EllipticalArc " + P(a.Ellipse.Centre) + " " + a.StartAngle + " " + a.EndAngle); }
             public void DrawPolyline(IPolyline p) { LastPolyline = p; Calls.Add("Polyline " + string.Join(" ", Enumerable.Range(0, p.Count).Select(i => P(p[i])))); }
             public void DrawPolygon(IPolygon p) { Calls.Add("Polygon filled=" + p.Filled + " " + string.Join(" ", Enumerable.Range(0, p.Perimeter.Count).Select(i => P(p.Perimeter[i])))); }
-            public void DrawText(IText t) { Calls.Add("Text " + t.TextStyle.Height + " " + P(t.Extents3D.MinPoint)); }
+            public void DrawText(IText t) { Calls.Add("Text " + t.Text + " at " + P(t.Position) + " " + t.TextStyle.Height + " " + P(t.Extents3D.MinPoint)); }
             public void DrawNURBSCurve(INURBSCurve c) { }
             public void DrawMesh(IMesh m) { }
             public void DrawShell(IShell s) { }
@@ -90,7 +90,7 @@ namespace CADConnect.Tests
                 Assert.Equal(new[] {
                     "Circle 1,1 1",
                     "Ellipse 0,0 3 1",
-                    "Text 2 3,4",
+                    "Text T at 3,4 2 3,4",
                     "Polygon filled=False 0,0 2,0 2,2 0,2 0,0",
                     "Polygon filled=True 0,0 2,0 2,2 0,2",
                     "Polyline 0,0 2,0" }, recorder.Calls);
@@ -133,7 +133,7 @@ namespace CADConnect.Tests
                     "Point 5,6",
                     "Arc 0,0 2 0 1.5 CounterClockwise",
                     "EllipticalArc 0,0 0 1",
-                    "Text 3 1,1",
+                    "Text M at 1,1 3 1,1",
                     "Polyline 0,0 2,0",
                     "Arc 2,1 1 4.712 1.571 CounterClockwise",
                     "Arc 1,0 1 3.142 0 Clockwise",

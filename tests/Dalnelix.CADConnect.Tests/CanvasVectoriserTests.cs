@@ -112,6 +112,7 @@ public unsafe class CanvasVectoriserTests
         AssertOnEllipse(items[1], 5, 2, 4, 2);
         Assert.Equal(new float[] { 0, 1, 0, 1 }, items[1].StrokeColour);
         Assert.Equal(new double[] { 1, 6, 2.5, 0 }, items[2].Geometry);
+        Assert.Equal("Weir", items[2].Text);
         Assert.Equal(new float[] { 0, 0, 1, 1 }, items[2].StrokeColour);
         // The polygon's outline (closed) and its hatch, filled in its colour.
         Assert.Equal(new double[] { 0, 0, 1, 0, 1, 1, 0, 0 }, items[3].Geometry);

@@ -149,6 +149,16 @@ namespace CADConnect.DWGdirect
                 get { return this; }
             }
 
+            public unsafe string Text
+            {
+                get { return AcDbUtilityMethods.GetString((IntPtr)owner.DWGEntity, "text"); }
+            }
+
+            public unsafe CADConnect.Geometry.Point3D Position
+            {
+                get { return AcDbUtilityMethods.GetPoint((IntPtr)owner.DWGEntity, "position"); }
+            }
+
             #endregion
         }
 

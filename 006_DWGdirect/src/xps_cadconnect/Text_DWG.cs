@@ -113,6 +113,16 @@ namespace CADConnect.DWGdirect
                 get { return this.drawStyle; }
             }
 
+            public unsafe string Text
+            {
+                get { return AcDbUtilityMethods.GetString((System.IntPtr)entity.DWGEntity, "text"); }
+            }
+
+            public unsafe Geometry.Point3D Position
+            {
+                get { return AcDbUtilityMethods.GetPoint((System.IntPtr)entity.DWGEntity, "position"); }
+            }
+
             #endregion
         }
 

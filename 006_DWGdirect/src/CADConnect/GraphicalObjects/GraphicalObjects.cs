@@ -74,6 +74,8 @@ namespace CADConnect.GraphicalObjects {
 		AxisAlignedBox2D Extents2D { get; }
 		AxisAlignedBox3D Extents3D { get; }
 		ITextStyle TextStyle { get; }
+		string Text { get; }
+		Point3D Position { get; }
 	}
 	//------------------------------------------------------------------------------------------------------------------
 	public interface ITextStyle {
