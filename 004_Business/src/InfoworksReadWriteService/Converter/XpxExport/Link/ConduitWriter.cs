@@ -15,30 +15,31 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport.Links
 
             _writer.WriteData("LEN", linkName, gno, conduit.Length);
             _writer.WriteData("ROUGH", linkName, gno, conduit.N);
-            _writer.WriteData("ZP1", linkName, gno, GetInvert(conduit.FromNode, conduit.Z1));
-            _writer.WriteData("ZP2", linkName, gno, GetInvert(conduit.ToNode, conduit.Z2));
+            _writer.WriteData("ZP1", linkName, gno, GetInvert(_data, conduit.FromNode, conduit.Z1));
+            _writer.WriteData("ZP2", linkName, gno, GetInvert(_data, conduit.ToNode, conduit.Z2));
         }
 
-        private double GetInvert(string nodeName, double offset)
+        //the elevation at a node of a link offset (a conduit end, a weir crest)
+        internal static double GetInvert(EpaSwmmInpData data, string nodeName, double offset)
         {
             //with LINK_OFFSETS ELEVATION the offset already is the invert elevation
-            if (_data.Options.LinkOffsets == LinkOffsets.Elevation)
+            if (data.Options.LinkOffsets == LinkOffsets.Elevation)
             {
                 return offset;
             }
 
             double ret = offset;
-            if (_data.NodeData.Junctions.ContainsKey(nodeName))
+            if (data.NodeData.Junctions.ContainsKey(nodeName))
             {
-                ret = _data.NodeData.Junctions[nodeName].Elev + offset;
+                ret = data.NodeData.Junctions[nodeName].Elev + offset;
             }
-            else if (_data.NodeData.Storages.ContainsKey(nodeName))
+            else if (data.NodeData.Storages.ContainsKey(nodeName))
             {
-                ret = _data.NodeData.Storages[nodeName].Elevation + offset;
+                ret = data.NodeData.Storages[nodeName].Elevation + offset;
             }
-            else if (_data.NodeData.Outfalls.ContainsKey(nodeName))
+            else if (data.NodeData.Outfalls.ContainsKey(nodeName))
             {
-                ret = _data.NodeData.Outfalls[nodeName].Elevation + offset;
+                ret = data.NodeData.Outfalls[nodeName].Elevation + offset;
             }
 
             return ret;
