@@ -95,8 +95,8 @@ namespace CADConnect.DWGdirect {
 				}
 				if( cachedCADColour == null ) {
 					var colour = Module1.GetEntityColor( DWGEntity );
-					if( Module1.IsColorByLayer( colour ) || ( Module1.IsColorByBlock( colour ) && blockReference != null ) ) {
-						bool byLayer = Module1.IsColorByLayer( colour );
+					bool byLayer = Module1.IsColorByLayer( colour );
+					if( byLayer || ( Module1.IsColorByBlock( colour ) && blockReference != null ) ) {
 						Module1.gxi( colour );
 						return byLayer ? ( (CADLayer_DWG) Layer ).Colour : blockReference.Colour;
 					}

@@ -198,14 +198,15 @@ namespace CADConnect.DWGdirect
             else
             {
                 // The major axis is the longer one; the angles are measured from it.
-                double axisAngle = angle + (height > width ? Math.PI / 2 : 0.0);
+                double axisOffset = height > width ? Math.PI / 2 : 0.0;
+                double axisAngle = angle + axisOffset;
                 double majorRadius = Math.Max(width, height) / 2;
                 Module1.SetPoints(entity, "majorAxis", majorRadius * Math.Cos(axisAngle), majorRadius * Math.Sin(axisAngle), 0.0);
                 Module1.SetValue(entity, "radiusRatio", Math.Min(width, height) / Math.Max(width, height));
                 if (!full)
                 {
-                    Module1.SetValue(entity, "startAngle", startAngle - (height > width ? Math.PI / 2 : 0.0));
-                    Module1.SetValue(entity, "endAngle", endAngle - (height > width ? Math.PI / 2 : 0.0));
+                    Module1.SetValue(entity, "startAngle", startAngle - axisOffset);
+                    Module1.SetValue(entity, "endAngle", endAngle - axisOffset);
                 }
             }
             if (filled)
