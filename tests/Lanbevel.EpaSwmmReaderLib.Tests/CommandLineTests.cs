@@ -111,6 +111,22 @@ namespace Lanbevel.EpaSwmmReaderLib.Tests
         }
 
         [Fact]
+        public void RainTimesCountFromTheSimulationStart()
+        {
+            // START_TIME 06:00: the undated series TS1 is timed from the start, the dated TS2 from its dates
+            string inp = Path.Combine(_dir, "six.inp");
+            File.WriteAllText(inp, Inp().Replace("START_TIME 00:00:00", "START_TIME 06:00:00")
+                .Replace("TIMESERIES TS1", "TIMESERIES TS1" + Environment.NewLine + "RG2 INTENSITY 0:30 1.0 TIMESERIES TS2")
+                .Replace("[TIMESERIES]", "[TIMESERIES]" + Environment.NewLine + "TS2 01/01/2020 07:00 5.0" + Environment.NewLine + "TS2 01/01/2020 07:30 2.0"));
+
+            Assert.True(CommandLineHelper.RunFromArgs(new[] { "-f", inp }));
+
+            string[] xpx = File.ReadAllLines(Path.Combine(_dir, "six.xpx"));
+            Assert.Contains("GLDBDATA R_TRAIN \"Rainfall\" \"RG1\" 3 0.00 0.25 0.50", xpx);
+            Assert.Contains("GLDBDATA R_TRAIN \"Rainfall\" \"RG2\" 2 1.00 1.50", xpx);
+        }
+
+        [Fact]
         public void MissingInputFileGivesFalse()
         {
             Assert.False(CommandLineHelper.RunFromArgs(new[] { "-f", Path.Combine(_dir, "none.inp") }));

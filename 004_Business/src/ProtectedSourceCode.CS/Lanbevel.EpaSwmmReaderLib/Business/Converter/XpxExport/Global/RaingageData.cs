@@ -27,6 +27,8 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport.Global
         {
             int startDate = data.Options.StartDate.JulianDate();
             Time startTime = data.Options.StartTime ?? new Time();
+            // rows before the series' first dated row are timed from the simulation start
+            bool dated = false;
 
             foreach (TimeseriesEntry entry in timeseries.Entries)
             {
@@ -34,7 +36,12 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport.Global
 
                 Rain.Add(entry.Value);
                 Drain.Add(raingage.Intvl.DecimalHours);
-                if (startDate == 0 || date == 0)
+                dated |= entry.DateWasFromInput;
+                if (!dated)
+                {
+                    Train.Add(entry.Time.DecimalHours);
+                }
+                else if (startDate == 0 || date == 0)
                 {
                     Train.Add(entry.Time.DecimalHours - startTime.DecimalHours);
                 }
