@@ -58,6 +58,7 @@ namespace isis_to_xpx_lib.Tests
             "CONDUIT", "CIRCULAR", L("C1"), F(20.0), "MANNING", F(9.8, 1.2), F(0.015, 0.013),
             "CONDUIT", "CIRCULAR", L("C2"), F(0.0), "MANNING", F(9.6, 1.2), F(0.015, 0.013),
             "CULVERT", "OUTLET", L("C2", "RS2"), F(1.0),
+            "JUNCTION", "OPEN", L("RS2", "RS2a"),
             "RIVER", "SECTION", L("RS2"), F(0.0), F(2), F(0.0, 11.0, 0.04, 1.0), F(3.0, 9.0, 0.04, 1.0)
         };
 
@@ -74,12 +75,14 @@ namespace isis_to_xpx_lib.Tests
             Assert.Equal(IsisToSwmmResult.Success, converter.Convert(dat, nodes, null, xpx));
 
             var lines = File.ReadAllLines(xpx);
-            Assert.Equal(new[] { "NODE 134 \"dummy0\" 110 200 ", "NODE 134 \"RS1\" 100 200 ", "NODE 134 \"RS2\" 130 240 " },
+            Assert.Equal(new[] { "NODE 134 \"dummy0\" 110 200 ", "NODE 134 \"RS1\" 100 200 ", "NODE 134 \"dummy6\" 140 240 ", "NODE 134 \"RS2\" 130 240 " },
                 lines.Where(l => l.StartsWith("NODE")));
             Assert.Equal(new[] { "LINK 136 \"L_RS1\" \"RS1\" \"RS2\" " }, lines.Where(l => l.StartsWith("LINK")));
             Assert.Contains("DATA Z \"RS1\" 0 1 10", lines);
             Assert.Contains("DATA GRELEV \"RS1\" 0 1 12.5", lines);
             Assert.Contains("DATA Z \"dummy0\" 0 1 10", lines);
+            // a junction after the culvert outlet is placed by the river section after it
+            Assert.Contains("DATA Z \"dummy6\" 0 1 9", lines);
             Assert.Contains("DATA NKLASS \"L_RS1\" 0 1 1 ", lines);
             Assert.Contains("DATA LEN \"L_RS1\" 0 1 20 ", lines);
             Assert.Contains("DATA ZP1 \"L_RS1\" 0 1 9.8 ", lines);

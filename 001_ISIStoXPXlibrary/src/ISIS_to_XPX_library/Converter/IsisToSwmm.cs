@@ -44,7 +44,10 @@ namespace isis_to_xpx_lib.Converter
             for (var i = 0; i < _units.Count; i++)
             {
                 if (!(_units[i] is IsisSkipSection skip) || _units.Count < 2) continue;
-                skip.UpdateFromOtherNode(Reference(i > 0 ? i - 1 : i + 1, out _));
+                // placed by the nearest unit written as a node (culvert inlets/outlets and joined labels are not), the one before first
+                var k = Enumerable.Range(1, _units.Count).SelectMany(d => new[] { i - d, i + d })
+                    .First(j => j >= 0 && j < _units.Count && IsNode(j) && !_joined.ContainsKey(_units[j].Name));
+                skip.UpdateFromOtherNode(Reference(k, out _));
                 skip.SetCoord(new Coord(skip.GisCoord.X + Params.DuplicateShiftEast, skip.GisCoord.Y + Params.DuplicateShiftNorth), IsisGisSource.ArtificiallyManipulated);
             }
 
