@@ -140,7 +140,7 @@ namespace LandXmlLib.Tests
             exporter.Export(reader, Path.Combine(_dir, "out"));
 
             Assert.Equal(new[] { "Ground0.csv", "Ground1.csv", "Ground2.csv" }, exporter.DtmFilenames.Select(Path.GetFileName));
-            Assert.Equal("100 200 10 1\n100 210 11 1\n110 205 12 1\n100 200 10 1\n", File.ReadAllText(exporter.DtmFilenames[0]));
+            Assert.Equal("200 100 10 1\n210 100 11 1\n205 110 12 1\n200 100 10 1\n", File.ReadAllText(exporter.DtmFilenames[0]));
             Assert.Equal(new[] { "1 2 3", "4 5 6" }, File.ReadAllLines(exporter.DtmFilenames[1]));
             Assert.Equal(new[] { "1 2 7", "3 4 7" }, File.ReadAllLines(exporter.DtmFilenames[2]));
             Assert.Equal(new[] { "2 1 0 -1", "4 3 0 -1", "2 1 3 2" }, File.ReadAllLines(exporter.GullyBreaklineFilenames.Single()));

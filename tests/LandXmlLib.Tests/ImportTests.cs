@@ -24,6 +24,7 @@ namespace LandXmlLib.Tests
 
         private const string Network =
             "<Units><Metric areaUnit=\"squareMeter\" linearUnit=\"meter\" volumeUnit=\"cubicMeter\" temperatureUnit=\"celsius\" pressureUnit=\"HPA\"/></Units>" +
+            "<CoordinateSystem name=\"GDA94 / MGA zone 56\" epsgCode=\"28356\"/>" +
             "<Project name=\"Demo\" desc=\"test\"/>" +
             "<Application name=\"Tool\" manufacturer=\"Me\" version=\"1\" timeStamp=\"2024-05-01T10:00:00\"/>" +
             "<PipeNetworks><PipeNetwork name=\"Net\" pipeNetType=\"storm\"><Structs>" +
@@ -82,7 +83,8 @@ namespace LandXmlLib.Tests
         public void ReadLandXml_ReadsUnitsProjectNetworkAndSurface()
         {
             var reader = new LandXmlReader();
-            reader.ReadLandXml(Write(_dir, "net.xml", Network + Surface));
+            // a valid file with LandXML content the library does not read (CoordinateSystem) opens no schema message
+            Assert.Empty(ClosingWindows(() => reader.ReadLandXml(Write(_dir, "net.xml", Network + Surface))));
 
             Assert.Equal("", reader.WarningMessages.ToString() + reader.ErrorMessages);
             Assert.Equal(MetricLinear.meter, ((MetricUnits)reader.GetUnits().Item).LinearUnit);

@@ -320,7 +320,7 @@ namespace LandXmlLib
             writer.WriteStartElement("P");
             if (p.Id != null)
                 writer.WriteAttributeString("id", p.Id);
-            writer.WriteString($"{p.Y} {p.X} {p.Z}");
+            writer.WriteString($"{p.X} {p.Y} {p.Z}");
             writer.WriteEndElement();
         }
 

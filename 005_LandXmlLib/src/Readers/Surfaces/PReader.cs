@@ -27,8 +27,8 @@ internal class PReader : BaseListSurfacesReader<P>
     protected internal override void ReadText(string text)
     {
         var values = text.Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-        XmlPoco.Y = double.Parse(values[0]);
-        XmlPoco.X = double.Parse(values[1]);
+        XmlPoco.X = double.Parse(values[0]);
+        XmlPoco.Y = double.Parse(values[1]);
         if (values.Length > 2)
             XmlPoco.Z = double.Parse(values[2]);
     }
