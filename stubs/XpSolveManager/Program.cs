@@ -18,11 +18,23 @@ namespace Lanbevel.XpSolveManager
                 Console.WriteLine("Solve Manager listening on {0}", SolveManager.Address);
                 if (args.Length > 0)
                 {
-                    while (!File.Exists(args[0])) Thread.Sleep(500);
-                    using (var reader = new StreamReader(args[0]))
+                    // the host creates the file before it writes it: read it once it exists and parses
+                    DatFileXmlList runs = null;
+                    while (runs == null)
                     {
-                        solveManager.Solve((DatFileXmlList)new XmlSerializer(typeof(DatFileXmlList)).Deserialize(reader));
+                        try
+                        {
+                            using (var reader = new StreamReader(args[0]))
+                            {
+                                runs = (DatFileXmlList)new XmlSerializer(typeof(DatFileXmlList)).Deserialize(reader);
+                            }
+                        }
+                        catch (Exception e) when (e is IOException || e is InvalidOperationException)
+                        {
+                            Thread.Sleep(500);
+                        }
                     }
+                    solveManager.Solve(runs);
                 }
                 Thread.Sleep(TimeSpan.FromSeconds(args.Length > 1 ? int.Parse(args[1]) : 10));
                 Console.WriteLine("Solve Manager stopping");
