@@ -44,9 +44,9 @@ namespace isis_to_xpx_lib.Converter
             for (var i = 0; i < _units.Count; i++)
             {
                 if (!(_units[i] is IsisSkipSection skip) || _units.Count < 2) continue;
-                // placed by the nearest unit written as a node (culvert inlets/outlets and joined labels are not), the one before first
+                // placed by the nearest unit written as a node, the one before first
                 var k = Enumerable.Range(1, _units.Count).SelectMany(d => new[] { i - d, i + d })
-                    .First(j => j >= 0 && j < _units.Count && IsNode(j) && !_joined.ContainsKey(_units[j].Name));
+                    .First(j => j >= 0 && j < _units.Count && IsWrittenNode(j));
                 skip.UpdateFromOtherNode(Reference(k, out _));
                 skip.SetCoord(new Coord(skip.GisCoord.X + Params.DuplicateShiftEast, skip.GisCoord.Y + Params.DuplicateShiftNorth), IsisGisSource.ArtificiallyManipulated);
             }
@@ -55,7 +55,7 @@ namespace isis_to_xpx_lib.Converter
             var xpxLinks = new List<XpxLinkAbstract>();
             for (var i = 0; i < _units.Count; i++)
             {
-                if (!IsNode(i) || _joined.ContainsKey(_units[i].Name)) continue;
+                if (!IsWrittenNode(i)) continue;
                 if (!_units[i].GisCoord.IsReal())
                 {
                     _logger.Log("No coordinates for node '{0}'", _units[i].Name);
@@ -233,6 +233,12 @@ namespace isis_to_xpx_lib.Converter
         private bool IsNode(int i)
         {
             return _units[i].Type != IsisNodeType.CulvertInlet && _units[i].Type != IsisNodeType.CulvertOutlet;
+        }
+
+        // culvert inlets/outlets and the labels they join into another are not written as nodes
+        private bool IsWrittenNode(int i)
+        {
+            return IsNode(i) && !_joined.ContainsKey(_units[i].Name);
         }
 
         private string NodeName(string label)
