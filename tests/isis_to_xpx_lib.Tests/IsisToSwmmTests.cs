@@ -88,7 +88,7 @@ namespace isis_to_xpx_lib.Tests
             Assert.Contains("DATA ZP1 \"L_RS1\" 0 1 9.8 ", lines);
             Assert.Contains("DATA ZP2 \"L_RS1\" 0 1 9.6 ", lines);
             Assert.Contains("DATA DEEP \"L_RS1\" 0 1 1.2 ", lines);
-            Assert.Contains("DATA PLC \"L_RS1\" 0 1 0.04 ", lines);
+            Assert.Contains("DATA PLC \"L_RS1\" 0 1 0.5 ", lines);
             Assert.Contains("DATA GEOFF \"L_RS1\" 0 1 1 ", lines);
             Assert.Contains("DATA LINK_LABEL_CENTERX \"L_RS1\" 0 1 115 ", lines);
             Assert.Contains(converter.GetLogLines, l => l.Contains("'BRIDGE' is an Unsupported unit type"));

@@ -185,7 +185,7 @@ namespace isis_to_xpx_lib.Converter
                 case "CULVERT INLET":
                     reader.GetNextLine(); // trash screen
                     _joined[labels[1]] = labels[0];
-                    _entranceLoss[labels[1]] = values[2];
+                    _entranceLoss[labels[1]] = values.Count > 4 ? values[4] : values[2];
                     return new IsisCulvertInlet(labels[0], labels[1])
                     {
                         UnsubmergedInletControlLossCoefficient = values[0],
