@@ -114,6 +114,22 @@ namespace isis_to_xpx_lib.Tests
         }
 
         [Fact]
+        public void Convert_WritesPointDecimalsUnderCommaCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Convert_WritesNodesLinksAndData();
+                Convert_RiverReachGivesNaturalLinkPlacedByLinkShapefile();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void Convert_NodeWithoutShapefilePointTakesLowestCrossSectionPoint()
         {
             var dat = Dat("RIVER", "SECTION", L("RS1"), F(0.0), F(3),

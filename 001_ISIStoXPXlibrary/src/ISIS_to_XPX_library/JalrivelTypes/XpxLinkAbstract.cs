@@ -57,27 +57,27 @@ namespace isis_to_xpx_lib.JalrivelTypes
         {
             var retLines = new List<string>
             {
-                $"DATA LINK_LABEL_CENTERY \"{LinkName}\" 0 1 {Midpoint.Y} ",
-                $"DATA LINK_LABEL_CENTERX \"{LinkName}\" 0 1 {Midpoint.X} ",
-                $"DATA NKLASS \"{LinkName}\" 0 1 {Nklass} ",
-                $"DATA LEN \"{LinkName}\" 0 1 {Length} ",
-                $"DATA ZP2 \"{LinkName}\" 0 1 {DsInvertElevation} ",
-                $"DATA ZP1 \"{LinkName}\" 0 1 {UsInvertElevation} ",
+                System.FormattableString.Invariant($"DATA LINK_LABEL_CENTERY \"{LinkName}\" 0 1 {Midpoint.Y} "),
+                System.FormattableString.Invariant($"DATA LINK_LABEL_CENTERX \"{LinkName}\" 0 1 {Midpoint.X} "),
+                System.FormattableString.Invariant($"DATA NKLASS \"{LinkName}\" 0 1 {Nklass} "),
+                System.FormattableString.Invariant($"DATA LEN \"{LinkName}\" 0 1 {Length} "),
+                System.FormattableString.Invariant($"DATA ZP2 \"{LinkName}\" 0 1 {DsInvertElevation} "),
+                System.FormattableString.Invariant($"DATA ZP1 \"{LinkName}\" 0 1 {UsInvertElevation} "),
                 "DATA LOCMODE \"" + LinkName + "\" 0 1 \"1\" ",
-                $"DATA ROUGH \"{LinkName}\" 0 1 {Roughness} "
+                System.FormattableString.Invariant($"DATA ROUGH \"{LinkName}\" 0 1 {Roughness} ")
             };
             //.............................DEPTH FACTOR
             if (Factors.UseDepthVaryingFriction)
             {
-                retLines.Add($"DATA RDEP \"{LinkName}\" 0 1 {Factors.DepthAtWhichRoughnessChanges} ");
-                retLines.Add($"DATA RRAT \"{LinkName}\" 0 1 {Factors.LowFlowRoughnessFactor} ");
+                retLines.Add(System.FormattableString.Invariant($"DATA RDEP \"{LinkName}\" 0 1 {Factors.DepthAtWhichRoughnessChanges} "));
+                retLines.Add(System.FormattableString.Invariant($"DATA RRAT \"{LinkName}\" 0 1 {Factors.LowFlowRoughnessFactor} "));
             }
             //....................ENTRANCE & EXIT LOSSES
             if (Factors.UseEntranceExitLoss)
             {
                 retLines.Add($"DATA LOSSTYPE \"{LinkName}\" 0 1 {Factors.LossEquation} ");
-                retLines.Add($"DATA PLC \"{LinkName}\" 0 1 {Factors.EntranceLossCoefficient} ");
-                retLines.Add($"DATA GEOFF \"{LinkName}\" 0 1 {Factors.ExitLossCoefficient} ");
+                retLines.Add(System.FormattableString.Invariant($"DATA PLC \"{LinkName}\" 0 1 {Factors.EntranceLossCoefficient} "));
+                retLines.Add(System.FormattableString.Invariant($"DATA GEOFF \"{LinkName}\" 0 1 {Factors.ExitLossCoefficient} "));
             }
             return retLines;
         }

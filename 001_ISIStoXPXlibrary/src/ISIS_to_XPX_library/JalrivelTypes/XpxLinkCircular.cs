@@ -25,7 +25,7 @@ namespace isis_to_xpx_lib.JalrivelTypes
         public override List<string> XPXString_DATA()
         {
             List<string> retLines = XPXString_GeneralData();
-            retLines.Add($"DATA DEEP \"{LinkName}\" 0 1 {_deep} ");
+            retLines.Add(System.FormattableString.Invariant($"DATA DEEP \"{LinkName}\" 0 1 {_deep} "));
             return retLines;
         }
     }

@@ -120,15 +120,15 @@ namespace isis_to_xpx_lib.JalrivelTypes
             {
                 "GLDBITEM \"Natural Section Shape\" \"" + _shapeName + "\" ",
 
-                $"GLDBDATA NSGD_XNCH \"Natural Section Shape\" \"{_shapeName}\" 1 {_frictionChannel} ",
+                System.FormattableString.Invariant($"GLDBDATA NSGD_XNCH \"Natural Section Shape\" \"{_shapeName}\" 1 {_frictionChannel} "),
 
-                $"GLDBDATA NSGD_XNR \"Natural Section Shape\" \"{_shapeName}\" 1 {_frictionRightBank} ",
+                System.FormattableString.Invariant($"GLDBDATA NSGD_XNR \"Natural Section Shape\" \"{_shapeName}\" 1 {_frictionRightBank} "),
 
-                $"GLDBDATA NSGD_XNL \"Natural Section Shape\" \"{_shapeName}\" 1 {_frictionLeftBank} ",
+                System.FormattableString.Invariant($"GLDBDATA NSGD_XNL \"Natural Section Shape\" \"{_shapeName}\" 1 {_frictionLeftBank} "),
 
-                $"GLDBDATA NSGD_STCHR \"Natural Section Shape\" \"{_shapeName}\" 1 {_stationRightBank} ",
+                System.FormattableString.Invariant($"GLDBDATA NSGD_STCHR \"Natural Section Shape\" \"{_shapeName}\" 1 {_stationRightBank} "),
 
-                $"GLDBDATA NSGD_STCHL \"Natural Section Shape\" \"{_shapeName}\" 1 {_stationLeftBank} "
+                System.FormattableString.Invariant($"GLDBDATA NSGD_STCHL \"Natural Section Shape\" \"{_shapeName}\" 1 {_stationLeftBank} ")
             };
 
             var str = new StringBuilder();
@@ -139,7 +139,7 @@ namespace isis_to_xpx_lib.JalrivelTypes
             foreach (var val in _shapeElevation)
             {
                 var fl = (float)(val);
-                str.Append($"{fl} ");
+                str.Append(System.FormattableString.Invariant($"{fl} "));
             }
             retLines.Add(str.ToString());
             str.Clear();
@@ -149,7 +149,7 @@ namespace isis_to_xpx_lib.JalrivelTypes
             foreach (var val in _shapeChainage)
             {
                 var fl = (float)(val);
-                str.Append($"{fl} ");
+                str.Append(System.FormattableString.Invariant($"{fl} "));
             }
             retLines.Add(str.ToString());
 

@@ -32,8 +32,8 @@ namespace isis_to_xpx_lib.JalrivelTypes
         public override List<string> XPXString_DATA()
         {
             List<string> retLines = XPXString_GeneralData();
-            retLines.Add($"DATA DEEP \"{LinkName}\" 0 1 {_deep} ");
-            retLines.Add($"DATA WIDE \"{LinkName}\" 0 1 {_wide} ");
+            retLines.Add(System.FormattableString.Invariant($"DATA DEEP \"{LinkName}\" 0 1 {_deep} "));
+            retLines.Add(System.FormattableString.Invariant($"DATA WIDE \"{LinkName}\" 0 1 {_wide} "));
             return retLines;
         }
     }

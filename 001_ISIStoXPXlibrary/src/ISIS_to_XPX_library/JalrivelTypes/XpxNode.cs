@@ -26,15 +26,15 @@ namespace isis_to_xpx_lib.JalrivelTypes
 
         public string XPXString_NODE()
         {
-            return $"NODE 134 \"{_nodeName}\" {_location.X} {_location.Y} ";
+            return System.FormattableString.Invariant($"NODE 134 \"{_nodeName}\" {_location.X} {_location.Y} ");
         }
 
         public List<string> XPXString_DATA()
         {
             return new List<string>
             {
-                $"DATA Z \"{_nodeName}\" 0 1 {_invertElevation}",
-                $"DATA GRELEV \"{_nodeName}\" 0 1 {_groundElevation}",
+                System.FormattableString.Invariant($"DATA Z \"{_nodeName}\" 0 1 {_invertElevation}"),
+                System.FormattableString.Invariant($"DATA GRELEV \"{_nodeName}\" 0 1 {_groundElevation}"),
                 "DATA LOCMODE \"" + _nodeName + "\" 0 1 \"1\""
             };
         }
