@@ -81,6 +81,8 @@ namespace ObdeTo.StormGenerator.Presentation.ViewModels.Projects.Arr.ProjectComp
     public void LoadFromArrInputData()
     {
       _aeps.Clear();
+      _notes.Clear();
+      RaisePropertyChanged(nameof(AepNotes));
       HasSelectedAll = true;
       foreach (var aep in _services.Data.ArrData.AEPs.OrderByDescending(x => x.AsPercentage))
       {
