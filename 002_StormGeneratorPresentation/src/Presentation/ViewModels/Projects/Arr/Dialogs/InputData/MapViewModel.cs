@@ -105,6 +105,7 @@ namespace ObdeTo.StormGenerator.Presentation.ViewModels.Projects.Arr.Dialogs.Inp
             catch (Exception ex)
             {
                 _services.Progress.Message("Error downloading for selecting location: " + ex.Message);
+                _services.Progress.Stop();
             }
         }
 
