@@ -90,8 +90,8 @@ namespace Lanbevel.NOAA14ReaderLib.Business.Converter
         {
             var rteInp = rainfall.RainfallType;
             builder.AppendLine($"$RainfallOpts       3 {rainfall.Name,-30}  {rainfall.Description}");
-            builder.Append($"                       {rainfall.TimeOption} {rainfall.TimeMinHourOption} {rainfall.UseRainInterfaceFile} {rteInp} {rainfall.TimeInput}");
-            builder.AppendLine($" {rainfall.MultiplierInput} {rainfall.RainfallOption}");
+            builder.Append($"                       {System.Convert.ToInt32(rainfall.TimeOption)} {System.Convert.ToInt32(rainfall.TimeMinHourOption)} {rainfall.UseRainInterfaceFile} {System.Convert.ToInt32(rteInp)} {rainfall.TimeInput}");
+            builder.AppendLine($" {rainfall.MultiplierInput} {System.Convert.ToInt32(rainfall.RainfallOption)}");
             builder.Append($"^{rainfall.StartDate.Day,2} {rainfall.StartDate.ToString("MMMM")} {rainfall.StartDate.Year}");
             foreach (var datum in rainfall.RainfallInputs)
             {
