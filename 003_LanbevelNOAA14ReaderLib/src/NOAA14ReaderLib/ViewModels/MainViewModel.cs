@@ -148,9 +148,9 @@ namespace Lanbevel.NOAA14ReaderLib.ViewModels
         {
             try
             {
-                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(fileName));
+                System.IO.Directory.CreateDirectory(fileName);
             }
-            catch (ArgumentException exception)
+            catch (Exception exception)
             {
                 System.Windows.MessageBox.Show($"Invalid File Name: {fileName}{Environment.NewLine}Exception: {exception.Message}", "Error");
                 return false;
