@@ -29,7 +29,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.EpaParser.SectionParsers
             var res = new TimeseriesItem();
             res.Name = fields[0];
             var index = 2;
-            if (fields.Count == 3)
+            if (fields.Count % 2 == 1)
             {
                 index = 1;
             }
