@@ -51,7 +51,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Model.Common
             }
 
             var timeSpan = TimeSpan.FromSeconds(hoursOrSeconds);
-            this.Hours = timeSpan.Hours;
+            this.Hours = timeSpan.Days * 24 + timeSpan.Hours;
             this.Minutes = timeSpan.Minutes;
             this.Seconds = timeSpan.Seconds;
 
