@@ -127,6 +127,24 @@ namespace Lanbevel.EpaSwmmReaderLib.Tests
         }
 
         [Fact]
+        public void SeriesOfSeveralPairsAndLongStepsAreRead()
+        {
+            // TS3 holds two time/value pairs on one undated line and follows the dated TS2; a step of more than a day in seconds
+            string inp = Path.Combine(_dir, "pairs.inp");
+            File.WriteAllText(inp, Inp().Replace("REPORT_STEP", "DRY_STEP 90000.0" + Environment.NewLine + "REPORT_STEP")
+                .Replace("TIMESERIES TS1", "TIMESERIES TS1" + Environment.NewLine + "RG2 VOLUME 0:30 1.0 TIMESERIES TS3")
+                .Replace("[TIMESERIES]", "[TIMESERIES]" + Environment.NewLine + "TS2 02/01/2020 07:00 5.0" + Environment.NewLine + "TS3 0:00 1.0 0:30 2.0"));
+
+            Assert.True(CommandLineHelper.RunFromArgs(new[] { "-f", inp }));
+
+            string[] xpx = File.ReadAllLines(Path.Combine(_dir, "pairs.xpx"));
+            Assert.Contains("GLDBDATA R_RAIN \"Rainfall\" \"RG2\" 2 1.0000 2.0000", xpx);
+            Assert.Contains("GLDBDATA R_TRAIN \"Rainfall\" \"RG2\" 2 0.00 0.50", xpx);
+            Assert.Contains("GLDBDATA R_BDATE \"Rainfall\" \"RG2\" 2 2020001 2020001", xpx);
+            Assert.Contains("DATA R_DRY \"\" 0 1 90000.000", xpx);
+        }
+
+        [Fact]
         public void MissingInputFileGivesFalse()
         {
             Assert.False(CommandLineHelper.RunFromArgs(new[] { "-f", Path.Combine(_dir, "none.inp") }));

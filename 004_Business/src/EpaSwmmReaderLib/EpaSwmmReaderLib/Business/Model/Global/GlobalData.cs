@@ -95,6 +95,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Model.Global
 		{
 			if (!TimeSeriesByName.ContainsKey(name))
 			{
+				_lastTimeseriesDate = null;
 				TimeSeriesByName[name] = new Timeseries
 				{
 					Name = name,
