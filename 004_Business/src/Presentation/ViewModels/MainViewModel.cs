@@ -206,7 +206,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Presentation.ViewModels
             {
                 System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(fileName));
             }
-            catch (ArgumentException e)
+            catch (Exception e)
             {
                 MessageBox.Show("Invalid File Name: " + fileName + Environment.NewLine + "Exception: " + e.Message, "Error");
                 return false;
