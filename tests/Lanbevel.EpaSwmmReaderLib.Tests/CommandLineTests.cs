@@ -145,6 +145,29 @@ namespace Lanbevel.EpaSwmmReaderLib.Tests
         }
 
         [Fact]
+        public void NumbersAreWrittenWithPointsUnderCommaCulture()
+        {
+            string inp = Path.Combine(_dir, "de.inp");
+            File.WriteAllText(inp, Inp());
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.True(CommandLineHelper.RunFromArgs(new[] { "-f", inp }));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            string[] xpx = File.ReadAllLines(Path.Combine(_dir, "de.xpx"));
+            Assert.Contains("GLDBDATA R_TRAIN \"Rainfall\" \"RG1\" 3 0.00 0.25 0.50", xpx);
+            Assert.Contains("GLDBDATA R_RAIN \"Rainfall\" \"RG1\" 3 0.0000 12.5000 4.0000", xpx);
+            Assert.Contains("NODE 133 \"SU1\" 200.000 250.000", xpx);
+            Assert.Contains("DATA DELT \"\" 0 1 30.000", xpx);
+        }
+
+        [Fact]
         public void MissingInputFileGivesFalse()
         {
             Assert.False(CommandLineHelper.RunFromArgs(new[] { "-f", Path.Combine(_dir, "none.inp") }));

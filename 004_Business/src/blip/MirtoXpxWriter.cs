@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -53,7 +54,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport
         }
         public void WriteGldbDataFormatted(string fieldName, string gldbType, string gldbName, string numberFormat, params double[] values)
         {
-            var formatted = values.Select(v => v.ToString(numberFormat)).ToArray();
+            var formatted = values.Select(v => v.ToString(numberFormat, CultureInfo.InvariantCulture)).ToArray();
             WriteGldbData(fieldName, gldbType, gldbName, formatted);
         }
 
@@ -65,7 +66,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport
 
         public void WriteNodeDeclaration(int nodeType, string nodeName, double x, double y)
         {
-            _writer.WriteLine(string.Format("NODE {0} {1} {2} {3}", nodeType, nodeName.AddQuotes(), x.ToString(DefaultDoubleFormat), y.ToString(DefaultDoubleFormat)));
+            _writer.WriteLine(string.Format("NODE {0} {1} {2} {3}", nodeType, nodeName.AddQuotes(), x.ToString(DefaultDoubleFormat, CultureInfo.InvariantCulture), y.ToString(DefaultDoubleFormat, CultureInfo.InvariantCulture)));
         }
 
         public void WriteLinkDeclaration(int linkType, string linkName, string fromNode, string toNode)
@@ -95,12 +96,12 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport
 
         public void WriteData(string fieldName, string objectName, double value)
         {
-            WriteDataUnquoted(fieldName, objectName, value.ToString(DefaultDoubleFormat));
+            WriteDataUnquoted(fieldName, objectName, value.ToString(DefaultDoubleFormat, CultureInfo.InvariantCulture));
         }
 
         public void WriteData(string fieldName, string objectName, int instance, double value)
         {
-            WriteDataUnquoted(fieldName, objectName, instance, 1, value.ToString(DefaultDoubleFormat));
+            WriteDataUnquoted(fieldName, objectName, instance, 1, value.ToString(DefaultDoubleFormat, CultureInfo.InvariantCulture));
         }
 
         public void WriteData(string fieldName, string objectName, int instance, int value)
@@ -120,7 +121,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport
 
         public void WriteData(string fieldName, double value)
         {
-            WriteDataUnquoted(fieldName, "", value.ToString(DefaultDoubleFormat));
+            WriteDataUnquoted(fieldName, "", value.ToString(DefaultDoubleFormat, CultureInfo.InvariantCulture));
         }
 
         public void WriteData(string fieldName, params double[] values)
@@ -130,7 +131,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport
 
         public void WriteData(string fieldName, string objectName, string numberFormat, params double[] values)
         {
-            var valueString = string.Join(" ", values.Select(val => val.ToString(numberFormat)));
+            var valueString = string.Join(" ", values.Select(val => val.ToString(numberFormat, CultureInfo.InvariantCulture)));
             WriteDataUnquoted(fieldName, objectName, 0, values.Length, valueString);
         }
 
@@ -157,7 +158,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport
             double roundedX = System.Math.Round(x, 2);
             double roundedY = System.Math.Round(y, 2);
             string numberFormat = DoubleFormat2Places;
-            _writer.WriteLine(roundedX.ToString(numberFormat) + " " + roundedY.ToString(numberFormat));
+            _writer.WriteLine(roundedX.ToString(numberFormat, CultureInfo.InvariantCulture) + " " + roundedY.ToString(numberFormat, CultureInfo.InvariantCulture));
         }
 
         public void WriteVertexEnd()
@@ -173,8 +174,8 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport
 
         public void WritePoint(Point pt)
         {
-            var x = pt.X.ToString(DoubleFormat2Places);
-            var y = pt.Y.ToString(DoubleFormat2Places);
+            var x = pt.X.ToString(DoubleFormat2Places, CultureInfo.InvariantCulture);
+            var y = pt.Y.ToString(DoubleFormat2Places, CultureInfo.InvariantCulture);
             _writer.WriteLine("             " + x + " " + y);
         }
     }

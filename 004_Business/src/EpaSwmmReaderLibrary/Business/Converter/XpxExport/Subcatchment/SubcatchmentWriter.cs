@@ -106,7 +106,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport.Subcatchments
 
             _writer.WriteData("R_WQTAG", subcatch.OutID, subcatch.Gno, 1);
             _writer.WriteData("R_WQLU", subcatch.OutID, subcatch.Gno, 1, coverage.LandusePercentages[0].LanduseName);
-            _writer.WriteDataUnquoted("R_WQPAR", subcatch.OutID, subcatch.Gno, 1, coverage.LandusePercentages[0].Percent.ToString("0.00"));
+            _writer.WriteDataUnquoted("R_WQPAR", subcatch.OutID, subcatch.Gno, 1, coverage.LandusePercentages[0].Percent.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 using Lanbevel.EpaSwmmReaderLib.Business.Model;
@@ -71,7 +72,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.EpaParser
             {
                 // decimal value
                 double time;
-                if (double.TryParse(value, out time))
+                if (double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out time))
                 {
                     return new Time(time, isHours);
                 }

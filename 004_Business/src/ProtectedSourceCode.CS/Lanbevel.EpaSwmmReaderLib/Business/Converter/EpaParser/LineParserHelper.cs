@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.EpaParser
 {
@@ -22,7 +23,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.EpaParser
         public static double ToDouble(string field)
         {
             double value;
-            if (Double.TryParse(field, out value))
+            if (Double.TryParse(field, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value))
             {
                 return value;
             }
@@ -34,7 +35,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.EpaParser
         public static Int32 ToInt32(string field)
         {
             double value;
-            if (Double.TryParse(field, out value))
+            if (Double.TryParse(field, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value))
             {
                 return Convert.ToInt32(value);
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 using Lanbevel.EpaSwmmReaderLib.Business.Model.Common;
@@ -120,7 +121,7 @@ namespace Lanbevel.EpaSwmmReaderLib.Business.Converter.XpxExport.Global
             {
                 if (!_opts.RoutingStep.Contains(":"))
                 {
-                    routingSteps = double.Parse(_opts.RoutingStep);
+                    routingSteps = double.Parse(_opts.RoutingStep, CultureInfo.InvariantCulture);
                 }
                 else
                 {
