@@ -53,7 +53,7 @@ internal class ChainReader : BaseObjectReader<Chain, IList<object>>
                 XmlPoco.Role = role;
                 break;
             case "station":
-                XmlPoco.Station = double.Parse(attributeValue);
+                XmlPoco.Station = double.Parse(attributeValue, System.Globalization.CultureInfo.InvariantCulture);
                 break;
             case "zone":
                 XmlPoco.Zone = attributeValue;
