@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using LandXmlLib.LandXMLClasses.Enums;
 using LandXmlLib.LandXMLClasses.Geometry.Points;
 
@@ -48,25 +49,25 @@ public static class PointTypeReaderHelper
                 pointType.DeterminedTimeStamp = DateTime.Parse(attributeValue);
                 break;
             case "ellipsoidHeight":
-                pointType.EllipsoidHeight = double.Parse(attributeValue);
+                pointType.EllipsoidHeight = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
             case "latitude":
-                pointType.Latitude = double.Parse(attributeValue);
+                pointType.Latitude = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
             case "longitude":
-                pointType.Longitude = double.Parse(attributeValue);
+                pointType.Longitude = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
             case "zone":
                 pointType.Zone = attributeValue;
                 break;
             case "northingStdError":
-                pointType.NorthingStdError = double.Parse(attributeValue);
+                pointType.NorthingStdError = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
             case "eastingStdError":
-                pointType.EastingStdError = double.Parse(attributeValue);
+                pointType.EastingStdError = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
             case "elevationStdError":
-                pointType.ElevationStdError = double.Parse(attributeValue);
+                pointType.ElevationStdError = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
         }
     }
