@@ -25,7 +25,7 @@ namespace LandXmlLib.LandXMLClasses.Survey.ControlChecks
         public double MeanHorizAngle { get; set; }
         [XmlAttribute("horizStdDeviation")]
         public double HorizStdDeviation { get; set; }
-        [XmlAttribute("meanzenithAngle")]
+        [XmlAttribute("meanZenithAngle")]
         public double MeanZenithAngle { get; set; }
         [XmlAttribute("vertStdDeviation")]
         public double VertStdDeviation { get; set; }
