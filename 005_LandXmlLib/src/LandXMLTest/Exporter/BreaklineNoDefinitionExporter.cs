@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -41,7 +42,7 @@ namespace LandXmlLib.Exporter
                                 continue;
                             }
 
-                            var coordStrings = nodeString.Trim().Split(' ');
+                            var coordStrings = nodeString.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
                             for (var i = 0; i < coordStrings.Length; i += 3)
                             {
