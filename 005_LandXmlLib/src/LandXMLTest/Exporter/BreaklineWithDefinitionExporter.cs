@@ -43,7 +43,7 @@ namespace LandXmlLib.Exporter
                                 continue;
                             }
 
-                            var coordStrings = nodeString.Trim().Split(' ');
+                            var coordStrings = nodeString.Trim().Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries);
 
                             for (var i = 0; i < coordStrings.Length; i += 2)
                             {
@@ -63,7 +63,7 @@ namespace LandXmlLib.Exporter
                                 continue;
                             }
 
-                            var coordStrings = nodeString.Trim().Split(' ');
+                            var coordStrings = nodeString.Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries);
 
                             for (var i = 0; i < coordStrings.Length; i += 3)
                             {
