@@ -217,7 +217,7 @@ namespace LandXMLLib
                         rainDrop.RainIndex = Int32.Parse(reader.Value);
                         break;
                     case "R":
-                        rainDrop.RainDepth = double.Parse(reader.Value);
+                        rainDrop.RainDepth = double.Parse(reader.Value, System.Globalization.CultureInfo.InvariantCulture);
                         break;
                 }
             }
