@@ -25,7 +25,7 @@ namespace LandXmlLib.LandXMLClasses.Alignments.CrossSections
         [System.Xml.Serialization.XmlAttributeAttribute("state")]
         public StateType State { get; set; }
 
-        [System.Xml.Serialization.XmlAttributeAttribute("sideofRoadType")]
+        [System.Xml.Serialization.XmlAttributeAttribute("side")]
         public Enums.SideOfRoadType SideOfRoad { get; set; }
 
         [System.Xml.Serialization.XmlAttributeAttribute("material")]
