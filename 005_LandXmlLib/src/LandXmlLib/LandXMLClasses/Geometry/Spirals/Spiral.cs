@@ -67,7 +67,7 @@ namespace LandXmlLib.LandXMLClasses.Geometry.Spirals
         [Xml.XmlAttributeAttribute("totalY")]
         public double TotalY { get; set; }
 
-        [Xml.XmlAttributeAttribute()]
+        [Xml.XmlAttributeAttribute("totalX")]
         public double TotalX { get; set; }
 
         [Xml.XmlAttributeAttribute("staStart")]
