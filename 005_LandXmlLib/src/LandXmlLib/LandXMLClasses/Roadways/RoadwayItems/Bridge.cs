@@ -28,7 +28,7 @@ namespace LandXmlLib.LandXMLClasses.Roadways.RoadwayItems.Bridge
         public double Width { get; set; }
 
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute]
+        [System.Xml.Serialization.XmlAttributeAttribute("projectType")]
         public BridgeProjectType ProjectType { get; set; }
     }
 }
