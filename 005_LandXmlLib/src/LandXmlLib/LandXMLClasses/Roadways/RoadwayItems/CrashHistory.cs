@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 using LandXmlLib.LandXMLClasses.Feature;
 
@@ -16,8 +17,16 @@ namespace LandXmlLib.LandXMLClasses.Roadways.RoadwayItems.CrashData
         public Feature.Feature[] Items { get; set; }
 
         /// <remarks/>
-        [XmlAttribute(AttributeName = "year", DataType = "date")]
+        [XmlIgnore]
         public DateTime Year { get; set; }
+
+        /// <remarks/>
+        [XmlAttribute(AttributeName = "year", DataType = "gYear")]
+        public string YearText
+        {
+            get => Year.Year.ToString("D4", CultureInfo.InvariantCulture);
+            set => Year = new DateTime(int.Parse(value.Substring(0, 4), CultureInfo.InvariantCulture), 1, 1);
+        }
 
         [System.Xml.Serialization.XmlAttributeAttribute("location-1")]
         public double Location1 { get; set; }
