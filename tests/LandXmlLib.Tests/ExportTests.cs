@@ -161,6 +161,22 @@ namespace LandXmlLib.Tests
         }
 
         [Fact]
+        public void SurfacesExporter_PointListsOverSeveralLines_KeepTheCoordinatesInStep()
+        {
+            var reader = new LandXmlReader();
+            reader.ReadLandXml(ImportTests.Write(_dir, "lines.xml", "<Surfaces><Surface name=\"A\"><SourceData><DataPoints><PntList3D>1 2 3\n  4 5 6</PntList3D></DataPoints>" +
+                "<Contours><Contour elev=\"7\"><PntList2D>1 2\n  3 4</PntList2D></Contour></Contours><Breaklines><Breakline><PntList2D>1 2\n  3 4</PntList2D></Breakline>" +
+                "<Breakline><PntList3D>1 2 3\n  4 5 6</PntList3D></Breakline></Breaklines></SourceData></Surface>" +
+                "<Surface name=\"B\"><SourceData><Breaklines><Breakline><PntList3D>1 2 3\n  4 5 6</PntList3D></Breakline></Breaklines></SourceData></Surface></Surfaces>"));
+            var exporter = new SurfacesExporter();
+
+            exporter.Export(reader, Path.Combine(_dir, "out"));
+
+            Assert.Equal(new[] { "1 2 3", "4 5 6", "1 2 7", "3 4 7", "1 2 3", "4 5 6" }, exporter.DtmFilenames.SelectMany(File.ReadAllLines));
+            Assert.Equal(new[] { "2 1 0 -1", "4 3 0 -1", "2 1 3 2", "5 4 6 2" }, File.ReadAllLines(exporter.GullyBreaklineFilenames.Single()));
+        }
+
+        [Fact]
         public void InitRedxXML_ReadsProfileAndRainfall()
         {
             var path = Path.Combine(_dir, "rain.xml");

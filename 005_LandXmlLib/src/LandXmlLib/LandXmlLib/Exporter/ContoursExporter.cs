@@ -27,9 +27,9 @@ namespace LandXmlLib.Exporter
                     {
                         if (string.IsNullOrEmpty(contour.PntList2D))
                             continue;
-                        var coordStrings = contour.PntList2D.Trim().Split(' ');
+                        var coordStrings = contour.PntList2D.Trim().Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries);
 
-                        for (var i = 0; i < coordStrings.Length; i += 2)
+                        for (var i = 0; i + 1 < coordStrings.Length; i += 2)
                         {
                             var x = coordStrings[i];
                             var y = coordStrings[i + 1];

@@ -31,7 +31,7 @@ namespace LandXmlLib.Exporter
                                 if (string.IsNullOrEmpty(list))
                                     continue;
 
-                                var coordStrings = list.Trim().Split(' ');
+                                var coordStrings = list.Trim().Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries);
 
                                 for (var i = 0; i < coordStrings.Length; i += 3)
                                 {
