@@ -11,10 +11,10 @@ namespace LandXmlLib.Writers.Features
 
         protected override void InnerWrite()
         {
-            WriteProperty("area", XmlPoco.Area.ToString(CultureInfo.CurrentCulture));
+            WriteProperty("area", XmlPoco.Area.ToString(CultureInfo.InvariantCulture));
             if (!string.IsNullOrEmpty(XmlPoco.Impervious)) { WriteProperty("impervious", XmlPoco.Impervious); }
-            WriteProperty("slope", XmlPoco.Slope.ToString(CultureInfo.CurrentCulture));
-            WriteProperty("width", XmlPoco.Width.ToString(CultureInfo.CurrentCulture));
+            WriteProperty("slope", XmlPoco.Slope.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("width", XmlPoco.Width.ToString(CultureInfo.InvariantCulture));
             WriteProperty("catchmentRoutingMethod", XmlPoco.CatchmentRoutingMethod.ToString());
             if (XmlPoco.RoutingMethod is SCSHydrology) { WriteFeature("SCSHydrology", XmlPoco.RoutingMethod); }
             else if (XmlPoco.RoutingMethod is UnitHydrograph) { WriteFeature("UnitHydrograph", XmlPoco.RoutingMethod); }
