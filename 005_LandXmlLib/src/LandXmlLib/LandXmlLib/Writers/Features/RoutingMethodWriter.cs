@@ -11,8 +11,8 @@ namespace LandXmlLib.Writers.Features
 
         protected override void InnerWrite()
         {
-            WriteProperty("PerviousCurveNumber", XmlPoco.PerviousCurveNumber.ToString(CultureInfo.CurrentCulture));
-            WriteProperty("TimeOfConcentration", XmlPoco.TimeOfConcentration.ToString(CultureInfo.CurrentCulture));
+            WriteProperty("PerviousCurveNumber", XmlPoco.PerviousCurveNumber.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("TimeOfConcentration", XmlPoco.TimeOfConcentration.ToString(CultureInfo.InvariantCulture));
         }
     }
 }
