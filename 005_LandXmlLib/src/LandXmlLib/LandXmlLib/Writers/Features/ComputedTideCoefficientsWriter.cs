@@ -1,4 +1,5 @@
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
+using System.Globalization;
 using System.Xml;
 namespace LandXmlLib.Writers.Features
 {
@@ -10,8 +11,8 @@ namespace LandXmlLib.Writers.Features
 
         protected override void InnerWrite()
         {
-            WriteProperty("convergenceCriterion", XmlPoco.ConvergenceCriterion.ToString());
-            WriteProperty("tidalPeriod", XmlPoco.TidalPeriod.ToString());
+            WriteProperty("convergenceCriterion", XmlPoco.ConvergenceCriterion.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("tidalPeriod", XmlPoco.TidalPeriod.ToString(CultureInfo.InvariantCulture));
             WriteProperty("echoResults", XmlPoco.EchoResults.ToString());
             if (XmlPoco.Item is StageHistory sh && sh.TimeStagePoint != null && sh.TimeStagePoint.Length > 0) { WriteFeature("StageHistory", sh); }
         }

@@ -1,4 +1,5 @@
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
+using System.Globalization;
 using System.Xml;
 namespace LandXmlLib.Writers.Features
 {
@@ -8,6 +9,6 @@ namespace LandXmlLib.Writers.Features
         {
         }
 
-        protected override void InnerWrite() => WriteProperty("areaStorage", XmlPoco.AreaStorage.ToString());
+        protected override void InnerWrite() => WriteProperty("areaStorage", XmlPoco.AreaStorage.ToString(CultureInfo.InvariantCulture));
     }
 }

@@ -1,4 +1,5 @@
 using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes.jalrivelPipes;
+using System.Globalization;
 using System.Xml;
 namespace LandXmlLib.Writers.Features
 {
@@ -10,8 +11,8 @@ namespace LandXmlLib.Writers.Features
 
         protected override void InnerWrite()
         {
-            WriteProperty("x", XmlPoco.X.ToString());
-            WriteProperty("stage", XmlPoco.Stage.ToString());
+            WriteProperty("x", XmlPoco.X.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("stage", XmlPoco.Stage.ToString(CultureInfo.InvariantCulture));
         }
     }
 }

@@ -1,4 +1,5 @@
 using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes.jalrivelPipes;
+using System.Globalization;
 using System.Xml;
 namespace LandXmlLib.Writers.Features
 {
@@ -12,8 +13,8 @@ namespace LandXmlLib.Writers.Features
         protected override void InnerWrite()
         {
 
-            WriteProperty("entranceLoss", XmlPoco.EntranceLoss.ToString());
-            WriteProperty("exitLoss", XmlPoco.ExitLoss.ToString());
+            WriteProperty("entranceLoss", XmlPoco.EntranceLoss.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("exitLoss", XmlPoco.ExitLoss.ToString(CultureInfo.InvariantCulture));
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
 namespace LandXmlLib.Writers.Features
@@ -13,7 +14,7 @@ namespace LandXmlLib.Writers.Features
         protected override void InnerWrite()
         {
             WriteProperty("depthCriterion", XmlPoco.DepthCriterion.ToString());
-            WriteProperty("backwater", XmlPoco.Backwater.ToString());
+            WriteProperty("backwater", XmlPoco.Backwater.ToString(CultureInfo.InvariantCulture));
         }
     }
 }

@@ -1,4 +1,5 @@
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
+using System.Globalization;
 using System.Xml;
 namespace LandXmlLib.Writers.Features
 {
@@ -11,8 +12,8 @@ namespace LandXmlLib.Writers.Features
 
         protected override void InnerWrite()
         {
-            WriteProperty("stage", XmlPoco.Stage.ToString());
-            WriteProperty("flow", XmlPoco.Flow.ToString());
+            WriteProperty("stage", XmlPoco.Stage.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("flow", XmlPoco.Flow.ToString(CultureInfo.InvariantCulture));
         }
     }
 }

@@ -1,5 +1,6 @@
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
 using System;
+using System.Globalization;
 using System.Xml;
 namespace LandXmlLib.Writers.Features
 {
@@ -12,7 +13,7 @@ namespace LandXmlLib.Writers.Features
         protected override void InnerWrite()
         {
             WriteProperty("Crossfall", XmlPoco.CrossfallName);
-            WriteProperty("LongSlope", Math.Round(XmlPoco.LongSlope, 2).ToString());
+            WriteProperty("LongSlope", Math.Round(XmlPoco.LongSlope, 2).ToString(CultureInfo.InvariantCulture));
             WriteProperty("HEC22Type", XmlPoco.HEC22Name);
         }
     }

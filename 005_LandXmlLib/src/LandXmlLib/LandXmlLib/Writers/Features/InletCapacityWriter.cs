@@ -1,4 +1,5 @@
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
+using System.Globalization;
 using System.Xml;
 namespace LandXmlLib.Writers.Features
 {
@@ -10,8 +11,8 @@ namespace LandXmlLib.Writers.Features
 
         protected override void InnerWrite()
         {
-            WriteProperty("EfficiencyFactory", XmlPoco.EfficiencyFactory.ToString());
-            WriteProperty("MaximumCapacity", XmlPoco.MaximumCapacity.ToString());
+            WriteProperty("EfficiencyFactory", XmlPoco.EfficiencyFactory.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("MaximumCapacity", XmlPoco.MaximumCapacity.ToString(CultureInfo.InvariantCulture));
             var it = XmlPoco.InletCapacityType;
             if (it is HEC22) { WriteFeature("HEC22 Inlets", it); }
         }

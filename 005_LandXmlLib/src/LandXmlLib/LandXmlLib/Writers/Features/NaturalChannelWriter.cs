@@ -1,4 +1,5 @@
 using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes.jalrivelPipes;
+using System.Globalization;
 using System.Xml;
 namespace LandXmlLib.Writers.Features
 {
@@ -10,10 +11,10 @@ namespace LandXmlLib.Writers.Features
 
         protected override void InnerWrite()
         {
-            WriteProperty("maxDepth", XmlPoco.MaxDepth.ToString());
-            WriteProperty("leftOverbank", XmlPoco.LeftOverbank.ToString());
-            WriteProperty("rightOverbank", XmlPoco.RightOverbank.ToString());
-            WriteProperty("mainChannel", XmlPoco.MainChannel.ToString());
+            WriteProperty("maxDepth", XmlPoco.MaxDepth.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("leftOverbank", XmlPoco.LeftOverbank.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("rightOverbank", XmlPoco.RightOverbank.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("mainChannel", XmlPoco.MainChannel.ToString(CultureInfo.InvariantCulture));
             if (XmlPoco.NaturalSectionShape != null)
             {
                 WriteFeature("NaturalSectionShape",XmlPoco.NaturalSectionShape);

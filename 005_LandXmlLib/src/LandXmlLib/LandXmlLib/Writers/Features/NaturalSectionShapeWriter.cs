@@ -1,4 +1,5 @@
 using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes.jalrivelPipes;
+using System.Globalization;
 using System.Xml;
 namespace LandXmlLib.Writers.Features
 {
@@ -10,11 +11,11 @@ namespace LandXmlLib.Writers.Features
 
         protected override void InnerWrite()
         {
-            WriteProperty("leftOverbankStation", XmlPoco.LeftOverbankStation.ToString());
-            WriteProperty("rightOverbankStation", XmlPoco.RightOverbankStation.ToString());
-            WriteProperty("leftOverbankMannings", XmlPoco.LeftOverbankMannings.ToString());
-            WriteProperty("rightOverbankMannings", XmlPoco.RightOverbankMannings.ToString());
-            WriteProperty("centerChannelMannings", XmlPoco.CenterChannelMannings.ToString());
+            WriteProperty("leftOverbankStation", XmlPoco.LeftOverbankStation.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("rightOverbankStation", XmlPoco.RightOverbankStation.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("leftOverbankMannings", XmlPoco.LeftOverbankMannings.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("rightOverbankMannings", XmlPoco.RightOverbankMannings.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("centerChannelMannings", XmlPoco.CenterChannelMannings.ToString(CultureInfo.InvariantCulture));
             WriteProperty("name", XmlPoco.Name);
             WriteFeatures("DistanceStagePoint", XmlPoco.DistanceStagePoint);
         }

@@ -1,4 +1,5 @@
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
+using System.Globalization;
 using System.Xml;
 namespace LandXmlLib.Writers.Features
 {
@@ -10,8 +11,8 @@ namespace LandXmlLib.Writers.Features
 
         protected override void InnerWrite()
         {
-            WriteProperty("coefficient", XmlPoco.Coefficient.ToString());
-            WriteProperty("exponent", XmlPoco.Exponent.ToString());
+            WriteProperty("coefficient", XmlPoco.Coefficient.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("exponent", XmlPoco.Exponent.ToString(CultureInfo.InvariantCulture));
         }
     }
 }

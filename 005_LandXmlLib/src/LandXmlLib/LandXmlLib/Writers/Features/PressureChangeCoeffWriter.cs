@@ -1,4 +1,5 @@
 using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes.jalrivelPipes;
+using System.Globalization;
 using System.Xml;
 namespace LandXmlLib.Writers.Features
 {
@@ -10,8 +11,8 @@ namespace LandXmlLib.Writers.Features
 
         protected override void InnerWrite()
         {
-            WriteProperty("Ku", XmlPoco.Ku.ToString());
-            WriteProperty("B", XmlPoco.B.ToString());
+            WriteProperty("Ku", XmlPoco.Ku.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("B", XmlPoco.B.ToString(CultureInfo.InvariantCulture));
         }
     }
 }

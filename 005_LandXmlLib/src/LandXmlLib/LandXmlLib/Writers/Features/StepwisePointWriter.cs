@@ -1,4 +1,5 @@
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
+using System.Globalization;
 using System.Xml;
 namespace LandXmlLib.Writers.Features
 {
@@ -10,8 +11,8 @@ namespace LandXmlLib.Writers.Features
 
         protected override void InnerWrite()
         {
-            WriteProperty("depth", XmlPoco.Depth.ToString());
-            WriteProperty("surfaceArea", XmlPoco.SurfaceArea.ToString());
+            WriteProperty("depth", XmlPoco.Depth.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("surfaceArea", XmlPoco.SurfaceArea.ToString(CultureInfo.InvariantCulture));
         }
     }
 }

@@ -1,4 +1,5 @@
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
+using System.Globalization;
 using System.Xml;
 namespace LandXmlLib.Writers.Features
 {
@@ -11,7 +12,7 @@ namespace LandXmlLib.Writers.Features
         {
             WriteProperty("measureDepthFrom", XmlPoco.MeasureDepthFrom.ToString());
             WriteProperty("surchargeElevation", XmlPoco.SurchargeElevation.ToString());
-            WriteProperty("nodeSurchargeElevation", XmlPoco.NodeSurchargeElevation.ToString());
+            WriteProperty("nodeSurchargeElevation", XmlPoco.NodeSurchargeElevation.ToString(CultureInfo.InvariantCulture));
             if (XmlPoco.Item is StepwiseLinear) { WriteFeature("StepwiseLinear", XmlPoco.Item); }
             else if (XmlPoco.Item is PowerFunction) { WriteFeature("PowerFunction", XmlPoco.Item); }
             else if (XmlPoco.Item is Constant) { WriteFeature("Constant", XmlPoco.Item); }

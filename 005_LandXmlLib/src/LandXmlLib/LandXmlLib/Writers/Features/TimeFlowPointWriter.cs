@@ -1,4 +1,5 @@
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
+using System.Globalization;
 using System.Xml;
 namespace LandXmlLib.Writers.Features
 {
@@ -10,8 +11,8 @@ namespace LandXmlLib.Writers.Features
 
         protected override void InnerWrite()
         {
-            WriteProperty("time", XmlPoco.Time.ToString());
-            WriteProperty("flow", XmlPoco.Flow.ToString());
+            WriteProperty("time", XmlPoco.Time.ToString(CultureInfo.InvariantCulture));
+            WriteProperty("flow", XmlPoco.Flow.ToString(CultureInfo.InvariantCulture));
         }
     }
 }
