@@ -23,7 +23,7 @@ internal class FixedBackwaterReader : BaseFeatureReader<FixedBackwater, Outfall>
                 XmlPoco.DepthCriterion = depthCriterion;
                 break;
             case "backwater":
-                XmlPoco.Backwater = double.Parse(propertyValue);
+                XmlPoco.Backwater = double.Parse(propertyValue, System.Globalization.CultureInfo.InvariantCulture);
                 break;
         }
     }
