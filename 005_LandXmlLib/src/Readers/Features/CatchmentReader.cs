@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
 
@@ -15,16 +16,16 @@ namespace LandXmlLib.Readers.Features
             switch (propertyName)
             {
                 case "area":
-                    XmlPoco.Area = double.Parse(propertyValue);
+                    XmlPoco.Area = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                     break;
                 case "impervious":
                     XmlPoco.Impervious = propertyValue;
                     break;
                 case "slope":
-                    XmlPoco.Slope = double.Parse(propertyValue);
+                    XmlPoco.Slope = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                     break;
                 case "width":
-                    XmlPoco.Width = double.Parse(propertyValue);
+                    XmlPoco.Width = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                     break;
                 case "catchmentRoutingMethod":
                     if (Enum.TryParse(propertyValue, out CatchmentRoutingMethod catchmentRoutingMethod))

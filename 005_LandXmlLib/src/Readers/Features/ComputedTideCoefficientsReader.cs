@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
 
@@ -14,10 +15,10 @@ class ComputedTideCoefficientsReader : BaseFeatureReader<ComputedTideCoefficient
         switch (propertyName)
         {
             case "convergenceCriterion":
-                XmlPoco.ConvergenceCriterion = double.Parse(propertyValue);
+                XmlPoco.ConvergenceCriterion = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "tidalPeriod":
-                XmlPoco.TidalPeriod = double.Parse(propertyValue);
+                XmlPoco.TidalPeriod = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "echoResults":
                 XmlPoco.EchoResults = bool.Parse(propertyValue);

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
 
@@ -14,7 +15,7 @@ class ConstantReader : BaseFeatureReader<Constant, Storage>
         switch (propertyName)
         {
             case "areaStorage":
-                XmlPoco.AreaStorage = double.Parse(propertyValue);
+                XmlPoco.AreaStorage = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
         }
     }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes.jalrivelPipes;
 
@@ -15,10 +16,10 @@ class
         switch (propertyName)
         {
             case "stage":
-                XmlPoco.Stage = double.Parse(propertyValue);
+                XmlPoco.Stage = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "x":
-                XmlPoco.X = double.Parse(propertyValue);
+                XmlPoco.X = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
         }
     }

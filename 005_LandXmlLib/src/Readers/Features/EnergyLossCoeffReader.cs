@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes.jalrivelPipes;
 
@@ -15,10 +16,10 @@ class
         switch (propertyName)
         {
             case "entranceLoss":
-                XmlPoco.EntranceLoss = double.Parse(propertyValue);
+                XmlPoco.EntranceLoss = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "exitLoss":
-                XmlPoco.ExitLoss = double.Parse(propertyValue);
+                XmlPoco.ExitLoss = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
         }
     }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
 
@@ -17,7 +18,7 @@ class HEC22Reader : BaseFeatureReader<HEC22, InletCapacity>
                 XmlPoco.CrossfallName = attributeValue;
                 break;
             case "LongSlope":
-                XmlPoco.LongSlope = double.Parse(attributeValue);
+                XmlPoco.LongSlope = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
             case "HEC22Type":
                 XmlPoco.HEC22Name = attributeValue;

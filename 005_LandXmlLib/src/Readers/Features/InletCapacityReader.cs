@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
 
@@ -14,10 +15,10 @@ class InletCapacityReader : BaseFeatureReader<InletCapacity, HydraulicNode>
         switch (attributeName)
         {
             case "MaximumCapacity":
-                XmlPoco.MaximumCapacity = double.Parse(attributeValue);
+                XmlPoco.MaximumCapacity = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
             case "EfficiencyFactory":
-                XmlPoco.EfficiencyFactory = double.Parse(attributeValue);
+                XmlPoco.EfficiencyFactory = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
         }
     }

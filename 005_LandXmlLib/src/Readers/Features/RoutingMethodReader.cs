@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
 
@@ -19,10 +20,10 @@ namespace LandXmlLib.Readers.Features;
         switch (propertyName)
         {
             case "PerviousCurveNumber":
-                XmlPoco.PerviousCurveNumber = double.Parse(propertyValue);
+                XmlPoco.PerviousCurveNumber = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "TimeOfConcentration":
-                XmlPoco.TimeOfConcentration = double.Parse(propertyValue);
+                XmlPoco.TimeOfConcentration = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
         }
     }

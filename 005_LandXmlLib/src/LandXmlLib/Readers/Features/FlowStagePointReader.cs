@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
@@ -20,10 +21,10 @@ internal class FlowStagePointReader : BaseListFeatureReader<FlowStagePoint>
         switch (propertyName)
         {
             case "stage":
-                XmlPoco.Stage = double.Parse(propertyValue);
+                XmlPoco.Stage = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "flow":
-                XmlPoco.Flow = double.Parse(propertyValue);
+                XmlPoco.Flow = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
         }
     }

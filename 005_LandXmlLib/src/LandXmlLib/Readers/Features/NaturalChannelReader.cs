@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes.jalrivelPipes;
@@ -41,16 +42,16 @@ internal class NaturalChannelReader : BaseFeatureReader<NaturalChannel, Pipe>
         switch (propertyName)
         {
             case "maxDepth":
-                XmlPoco.MaxDepth = double.Parse(propertyValue);
+                XmlPoco.MaxDepth = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "leftOverbank":
-                XmlPoco.LeftOverbank = double.Parse(propertyValue);
+                XmlPoco.LeftOverbank = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "rightOverbank":
-                XmlPoco.RightOverbank = double.Parse(propertyValue);
+                XmlPoco.RightOverbank = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "mainChannel":
-                XmlPoco.MainChannel = double.Parse(propertyValue);
+                XmlPoco.MainChannel = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
         }
     }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
@@ -18,10 +19,10 @@ internal class PowerFunctionReader : BaseFeatureReader<PowerFunction, Storage>
         switch (propertyName)
         {
             case "coefficient":
-                XmlPoco.Coefficient = double.Parse(propertyValue);
+                XmlPoco.Coefficient = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "exponent":
-                XmlPoco.Exponent = double.Parse(propertyValue);
+                XmlPoco.Exponent = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
         }
     }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes.jalrivelPipes;
@@ -18,10 +19,10 @@ internal class PressureChangeCoeffReader : BaseFeatureReader<PressureChangeCoeff
         switch (propertyName)
         {
             case "Ku":
-                XmlPoco.Ku = double.Parse(propertyValue);
+                XmlPoco.Ku = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "B":
-                XmlPoco.B = double.Parse(propertyValue);
+                XmlPoco.B = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
         }
     }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
@@ -18,10 +19,10 @@ internal class StepwisePointReader : BaseListFeatureReader<StepwisePoint>
         switch (propertyName)
         {
             case "depth":
-                XmlPoco.Depth = double.Parse(propertyValue);
+                XmlPoco.Depth = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "surfaceArea":
-                XmlPoco.SurfaceArea = double.Parse(propertyValue);
+                XmlPoco.SurfaceArea = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
@@ -27,7 +28,7 @@ internal class StorageReader : BaseFeatureReader<Storage, HydraulicNode>
                 XmlPoco.SurchargeElevation = surchargeElevation;
                 break;
             case "nodeSurchargeElevation":
-                XmlPoco.NodeSurchargeElevation = double.Parse(propertyValue);
+                XmlPoco.NodeSurchargeElevation = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
         }
     }

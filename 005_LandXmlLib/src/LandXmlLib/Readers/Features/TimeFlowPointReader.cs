@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
@@ -18,10 +19,10 @@ internal class TimeFlowPointReader : BaseListFeatureReader<TimeFlowPoint>
         switch (propertyName)
         {
             case "time":
-                XmlPoco.Time = double.Parse(propertyValue);
+                XmlPoco.Time = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "flow":
-                XmlPoco.Flow = double.Parse(propertyValue);
+                XmlPoco.Flow = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
         }
     }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
@@ -18,10 +19,10 @@ internal class TimeStagePointReader : BaseListFeatureReader<TimeStagePoint>
         switch (propertyName)
         {
             case "time":
-                XmlPoco.Time = double.Parse(propertyValue);
+                XmlPoco.Time = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "stage":
-                XmlPoco.Stage = double.Parse(propertyValue);
+                XmlPoco.Stage = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
         }
     }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Structs.jalrivelStructs;
@@ -20,28 +21,28 @@ internal class UserTideCoefficientsReader : BaseFeatureReader<UserTideCoefficien
         switch (propertyName)
         {
             case "time":
-                XmlPoco.Time = double.Parse(propertyValue);
+                XmlPoco.Time = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "A1":
-                XmlPoco.A1 = double.Parse(propertyValue);
+                XmlPoco.A1 = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "A2":
-                XmlPoco.A2 = double.Parse(propertyValue);
+                XmlPoco.A2 = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "A3":
-                XmlPoco.A3 = double.Parse(propertyValue);
+                XmlPoco.A3 = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "A4":
-                XmlPoco.A4 = double.Parse(propertyValue);
+                XmlPoco.A4 = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "A5":
-                XmlPoco.A5 = double.Parse(propertyValue);
+                XmlPoco.A5 = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "A6":
-                XmlPoco.A6 = double.Parse(propertyValue);
+                XmlPoco.A6 = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "A7":
-                XmlPoco.A7 = double.Parse(propertyValue);
+                XmlPoco.A7 = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
         }
     }
