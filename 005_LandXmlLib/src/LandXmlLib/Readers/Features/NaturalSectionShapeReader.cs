@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.PipeNetworks.Pipes.jalrivelPipes;
@@ -34,19 +35,19 @@ internal class NaturalSectionShapeReader :
         switch (propertyName)
         {
             case "leftOverbankStation":
-                XmlPoco.LeftOverbankStation = double.Parse(propertyValue);
+                XmlPoco.LeftOverbankStation = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "rightOverbankStation":
-                XmlPoco.RightOverbankStation = double.Parse(propertyValue);
+                XmlPoco.RightOverbankStation = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "leftOverbankMannings":
-                XmlPoco.LeftOverbankMannings = double.Parse(propertyValue);
+                XmlPoco.LeftOverbankMannings = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "rightOverbankMannings":
-                XmlPoco.RightOverbankMannings = double.Parse(propertyValue);
+                XmlPoco.RightOverbankMannings = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "centerChannelMannings":
-                XmlPoco.CenterChannelMannings = double.Parse(propertyValue);
+                XmlPoco.CenterChannelMannings = double.Parse(propertyValue, CultureInfo.InvariantCulture);
                 break;
             case "name":
                 XmlPoco.Name = propertyValue;
