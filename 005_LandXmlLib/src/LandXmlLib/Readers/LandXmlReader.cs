@@ -26,6 +26,7 @@ using LandXmlLib.Readers.Surfaces;
 using LandXmlLib.Util;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -920,14 +921,14 @@ namespace LandXMLLib
                                     var textValues = value.Split(' ');
                                     if (textValues.Length == 3)
                                     {
-                                        center.North = double.Parse(textValues[0]);
-                                        center.East = double.Parse(textValues[1]);
-                                        center.Elevation = textValues[2] == string.Empty ? default(double?) : double.Parse(textValues[2]);
+                                        center.North = double.Parse(textValues[0], CultureInfo.InvariantCulture);
+                                        center.East = double.Parse(textValues[1], CultureInfo.InvariantCulture);
+                                        center.Elevation = textValues[2] == string.Empty ? default(double?) : double.Parse(textValues[2], CultureInfo.InvariantCulture);
                                     }
                                     else if (textValues.Length == 2)
                                     {
-                                        center.North = double.Parse(textValues[0]);
-                                        center.East = double.Parse(textValues[1]);
+                                        center.North = double.Parse(textValues[0], CultureInfo.InvariantCulture);
+                                        center.East = double.Parse(textValues[1], CultureInfo.InvariantCulture);
                                         center.Elevation = default(double?);
                                     }
 
@@ -1104,8 +1105,8 @@ namespace LandXMLLib
         public double GetLinkInvert(string linkName, string nodeName)
         {
             return GetPipeNetworks().SelectMany(pipeNetworks => pipeNetworks.PipeNetwork, (pipeNetworks, pipeNetwork) => new { pipeNetworks, pipeNetwork })
-            .SelectMany(e => e.pipeNetwork.Structs.Struct, (e, structs) => new { e, structs }).Where(e => e.structs.Name == nodeName)
-            .SelectMany(e => e.structs.Invert, (e, invert) => new { e, invert })
+            .SelectMany(e => e.pipeNetwork.Structs?.Struct ?? Enumerable.Empty<LandXmlLib.LandXMLClasses.PipeNetworks.Structs.Struct>(), (e, structs) => new { e, structs }).Where(e => e.structs.Name == nodeName)
+            .SelectMany(e => e.structs.Invert ?? Enumerable.Empty<Invert>(), (e, invert) => new { e, invert })
             .Where(e => e.invert.RefPipe != null && e.invert.RefPipe == linkName)
             .Select(e => e.invert.Elevation).FirstOrDefault();
         }
@@ -1447,10 +1448,10 @@ namespace LandXMLLib
                         structure.State = state;
                         break;
                     case "elevRim":
-                        structure.ElevRim = double.Parse(reader.Value);
+                        structure.ElevRim = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "elevSump":
-                        structure.ElevSump = double.Parse(reader.Value);
+                        structure.ElevSump = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "oID":
                         structure.oID = reader.Value;
@@ -1469,7 +1470,7 @@ namespace LandXMLLib
                         invert.Description = reader.Value;
                         break;
                     case "elev":
-                        invert.Elevation = double.Parse(reader.Value);
+                        invert.Elevation = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "flowDir":
                         Enum.TryParse(reader.Value, out InOut flow);
@@ -1492,19 +1493,19 @@ namespace LandXMLLib
                         circStruct.Description = reader.Value;
                         break;
                     case "diameter":
-                        circStruct.Diameter = double.Parse(reader.Value);
+                        circStruct.Diameter = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "inletCase":
                         circStruct.InletCase = reader.Value;
                         break;
                     case "lossCoeff":
-                        circStruct.LossCoeff = double.Parse(reader.Value);
+                        circStruct.LossCoeff = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "material":
                         circStruct.Material = reader.Value;
                         break;
                     case "thickness":
-                        circStruct.Thickness = double.Parse(reader.Value);
+                        circStruct.Thickness = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -1520,25 +1521,25 @@ namespace LandXMLLib
                         rectStruct.Description = reader.Value;
                         break;
                     case "length":
-                        rectStruct.Length = double.Parse(reader.Value);
+                        rectStruct.Length = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "lengthDir":
-                        rectStruct.LengthDir = double.Parse(reader.Value);
+                        rectStruct.LengthDir = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "width":
-                        rectStruct.Width = double.Parse(reader.Value);
+                        rectStruct.Width = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "inletCase":
                         rectStruct.InletCase = reader.Value;
                         break;
                     case "lossCoeff":
-                        rectStruct.LossCoeff = double.Parse(reader.Value);
+                        rectStruct.LossCoeff = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "material":
                         rectStruct.Material = reader.Value;
                         break;
                     case "thickness":
-                        rectStruct.Thickness = double.Parse(reader.Value);
+                        rectStruct.Thickness = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -1588,25 +1589,25 @@ namespace LandXMLLib
                         pointType.DeterminedTimeStamp = DateTime.Parse(reader.Value);
                         break;
                     case "ellipsoidHeight":
-                        pointType.EllipsoidHeight = double.Parse(reader.Value);
+                        pointType.EllipsoidHeight = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "latitude":
-                        pointType.Latitude = double.Parse(reader.Value);
+                        pointType.Latitude = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "longitude":
-                        pointType.Longitude = double.Parse(reader.Value);
+                        pointType.Longitude = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "zone":
                         pointType.Zone = reader.Value;
                         break;
                     case "northingStdError":
-                        pointType.NorthingStdError = double.Parse(reader.Value);
+                        pointType.NorthingStdError = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "eastingStdError":
-                        pointType.EastingStdError = double.Parse(reader.Value);
+                        pointType.EastingStdError = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "elevationStdError":
-                        pointType.ElevationStdError = double.Parse(reader.Value);
+                        pointType.ElevationStdError = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -1622,28 +1623,28 @@ namespace LandXMLLib
                         structFlow.Description = reader.Value;
                         break;
                     case "lossIn":
-                        structFlow.LossIn = double.Parse(reader.Value);
+                        structFlow.LossIn = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "lossOut":
-                        structFlow.LossOut = double.Parse(reader.Value);
+                        structFlow.LossOut = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "hglIn":
-                        structFlow.HglIn = double.Parse(reader.Value);
+                        structFlow.HglIn = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "hglOut":
-                        structFlow.HglOut = double.Parse(reader.Value);
+                        structFlow.HglOut = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "localDepression":
-                        structFlow.LocalDepression = double.Parse(reader.Value);
+                        structFlow.LocalDepression = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "slopeSurf":
-                        structFlow.SlopeSurf = double.Parse(reader.Value);
+                        structFlow.SlopeSurf = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "slopeGutter":
-                        structFlow.SlopeGutter = double.Parse(reader.Value);
+                        structFlow.SlopeGutter = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "widthGutter":
-                        structFlow.WidthGutter = double.Parse(reader.Value);
+                        structFlow.WidthGutter = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                   }
             }
@@ -1675,10 +1676,10 @@ namespace LandXMLLib
                         pipe.oID = reader.Value;
                         break;
                     case "length":
-                        pipe.Length = double.Parse(reader.Value);
+                        pipe.Length = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "slope":
-                        pipe.Slope = double.Parse(reader.Value);
+                        pipe.Slope = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                    }
             }
@@ -1697,16 +1698,16 @@ namespace LandXMLLib
                         circPipe.Material = reader.Value;
                         break;
                     case "diameter":
-                        circPipe.Diameter = double.Parse(reader.Value);
+                        circPipe.Diameter = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "hazenWilliams":
-                        circPipe.HazenWilliams = double.Parse(reader.Value);
+                        circPipe.HazenWilliams = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "mannings":
-                        circPipe.Mannings = double.Parse(reader.Value);
+                        circPipe.Mannings = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "thickness":
-                        circPipe.Thickness = double.Parse(reader.Value);
+                        circPipe.Thickness = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -1725,19 +1726,19 @@ namespace LandXMLLib
                         elliPipe.Material = reader.Value;
                         break;
                     case "height":
-                        elliPipe.Height = double.Parse(reader.Value);
+                        elliPipe.Height = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "hazenWilliams":
-                        elliPipe.HazenWilliams = double.Parse(reader.Value);
+                        elliPipe.HazenWilliams = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "mannings":
-                        elliPipe.Mannings = double.Parse(reader.Value);
+                        elliPipe.Mannings = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "thickness":
-                        elliPipe.Thickness = double.Parse(reader.Value);
+                        elliPipe.Thickness = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "span":
-                        elliPipe.Span = double.Parse(reader.Value);
+                        elliPipe.Span = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -1756,19 +1757,19 @@ namespace LandXMLLib
                         eggPipe.Material = reader.Value;
                         break;
                     case "height":
-                        eggPipe.Height = double.Parse(reader.Value);
+                        eggPipe.Height = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "hazenWilliams":
-                        eggPipe.HazenWilliams = double.Parse(reader.Value);
+                        eggPipe.HazenWilliams = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "mannings":
-                        eggPipe.Mannings = double.Parse(reader.Value);
+                        eggPipe.Mannings = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "thickness":
-                        eggPipe.Thickness = double.Parse(reader.Value);
+                        eggPipe.Thickness = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "span":
-                        eggPipe.Span = double.Parse(reader.Value);
+                        eggPipe.Span = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -1787,19 +1788,19 @@ namespace LandXMLLib
                         rectPipe.Material = reader.Value;
                         break;
                     case "height":
-                        rectPipe.Height = double.Parse(reader.Value);
+                        rectPipe.Height = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "hazenWilliams":
-                        rectPipe.HazenWilliams = double.Parse(reader.Value);
+                        rectPipe.HazenWilliams = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "mannings":
-                        rectPipe.Mannings = double.Parse(reader.Value);
+                        rectPipe.Mannings = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "thickness":
-                        rectPipe.Thickness = double.Parse(reader.Value);
+                        rectPipe.Thickness = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "width":
-                        rectPipe.Width = double.Parse(reader.Value);
+                        rectPipe.Width = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                   }
             }
@@ -1818,22 +1819,22 @@ namespace LandXMLLib
                         channel.Material = reader.Value;
                         break;
                     case "height":
-                        channel.Height = double.Parse(reader.Value);
+                        channel.Height = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "hazenWilliams":
-                        channel.HazenWilliams = double.Parse(reader.Value);
+                        channel.HazenWilliams = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "mannings":
-                        channel.Mannings = double.Parse(reader.Value);
+                        channel.Mannings = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "thickness":
-                        channel.Thickness = double.Parse(reader.Value);
+                        channel.Thickness = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "widthTop":
-                        channel.WidthTop = double.Parse(reader.Value);
+                        channel.WidthTop = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "widthBottom":
-                        channel.WidthBottom = double.Parse(reader.Value);
+                        channel.WidthBottom = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
@@ -1849,34 +1850,34 @@ namespace LandXMLLib
                         pipeFlow.Description = reader.Value;
                         break;
                     case "flowIn":
-                        pipeFlow.FlowIn = double.Parse(reader.Value);
+                        pipeFlow.FlowIn = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "areaCatchment":
-                        pipeFlow.AreaCatchment = double.Parse(reader.Value);
+                        pipeFlow.AreaCatchment = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "depthCritical":
-                        pipeFlow.DepthCritical = double.Parse(reader.Value);
+                        pipeFlow.DepthCritical = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "hglDown":
-                        pipeFlow.HglDown = double.Parse(reader.Value);
+                        pipeFlow.HglDown = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "hglUp":
-                        pipeFlow.HglUp = double.Parse(reader.Value);
+                        pipeFlow.HglUp = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "intensity":
-                        pipeFlow.Intensity = double.Parse(reader.Value);
+                        pipeFlow.Intensity = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "runoffCoeff":
-                        pipeFlow.RunoffCoeff = double.Parse(reader.Value);
+                        pipeFlow.RunoffCoeff = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "slopeCritical":
-                        pipeFlow.SlopeCritical = double.Parse(reader.Value);
+                        pipeFlow.SlopeCritical = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "timeInlet":
-                        pipeFlow.TimeInlet = double.Parse(reader.Value);
+                        pipeFlow.TimeInlet = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                     case "velocityCritical":
-                        pipeFlow.VelocityCritical = double.Parse(reader.Value);
+                        pipeFlow.VelocityCritical = double.Parse(reader.Value, CultureInfo.InvariantCulture);
                         break;
                 }
             }
