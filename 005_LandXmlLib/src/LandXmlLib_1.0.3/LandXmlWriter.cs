@@ -229,10 +229,10 @@ namespace LandXmlLib
         {
             writer.WriteStartElement("Definition");
             writer.WriteAttributeString("surfType", definition.SurfType.ToString());
-            writer.WriteAttributeString("area2DSurf", definition.Area2DSurf.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("area3DSurf", definition.Area3DSurf.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("elevMax", definition.ElevMax.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("elevMin", definition.ElevMin.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("area2DSurf", definition.Area2DSurf.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("area3DSurf", definition.Area3DSurf.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("elevMax", definition.ElevMax.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("elevMin", definition.ElevMin.ToString(System.Globalization.CultureInfo.InvariantCulture));
             if (definition.Pnts != null)
             {
                 foreach (var item in definition.Pnts)
@@ -320,7 +320,7 @@ namespace LandXmlLib
             writer.WriteStartElement("P");
             if (p.Id != null)
                 writer.WriteAttributeString("id", p.Id);
-            writer.WriteString($"{p.X} {p.Y} {p.Z}");
+            writer.WriteString(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1} {2}", p.X, p.Y, p.Z));
             writer.WriteEndElement();
         }
 
@@ -510,8 +510,8 @@ namespace LandXmlLib
             if (pipe.RefStart != null)
                 writer.WriteAttributeString("refStart", pipe.RefStart);
 
-            writer.WriteAttributeString("length", pipe.Length.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("slope", pipe.Slope.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("length", pipe.Length.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("slope", pipe.Slope.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             if (pipe.Item != null)
             {
@@ -578,16 +578,16 @@ namespace LandXmlLib
             if (pipeFlow.Description != null)
                 writer.WriteAttributeString("desc", pipeFlow.Description);
 
-            writer.WriteAttributeString("flowIn", pipeFlow.FlowIn.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("areaCatchment", pipeFlow.AreaCatchment.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("depthCritical", pipeFlow.DepthCritical.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("hglDown", pipeFlow.HglDown.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("hglUp", pipeFlow.HglUp.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("intensity", pipeFlow.Intensity.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("runoffCoeff", pipeFlow.RunoffCoeff.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("slopeCritical", pipeFlow.SlopeCritical.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("timeInlet", pipeFlow.TimeInlet.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("velocityCritical", pipeFlow.VelocityCritical.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("flowIn", pipeFlow.FlowIn.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("areaCatchment", pipeFlow.AreaCatchment.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("depthCritical", pipeFlow.DepthCritical.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("hglDown", pipeFlow.HglDown.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("hglUp", pipeFlow.HglUp.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("intensity", pipeFlow.Intensity.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("runoffCoeff", pipeFlow.RunoffCoeff.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("slopeCritical", pipeFlow.SlopeCritical.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("timeInlet", pipeFlow.TimeInlet.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("velocityCritical", pipeFlow.VelocityCritical.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             // Closing
             writer.WriteEndElement();
@@ -600,18 +600,18 @@ namespace LandXmlLib
             if (channel.Description != null)
                 writer.WriteAttributeString("desc", channel.Description);
 
-            writer.WriteAttributeString("height", channel.Height.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("widthTop", channel.WidthTop.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("widthBottom", channel.WidthBottom.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("hazenWilliams", channel.HazenWilliams.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("mannings", channel.Mannings.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("height", channel.Height.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("widthTop", channel.WidthTop.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("widthBottom", channel.WidthBottom.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("hazenWilliams", channel.HazenWilliams.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("mannings", channel.Mannings.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             if (channel.Material != null)
             {
                 writer.WriteAttributeString("material", channel.Material);
             }
 
-            writer.WriteAttributeString("thickness", channel.Thickness.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("thickness", channel.Thickness.ToString(System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteEndElement();
         }
 
@@ -621,15 +621,15 @@ namespace LandXmlLib
             if (elliPipe.Description != null)
                 writer.WriteAttributeString("desc", elliPipe.Description);
 
-            writer.WriteAttributeString("height", elliPipe.Height.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("span", elliPipe.Span.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("hazenWilliams", elliPipe.HazenWilliams.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("mannings", elliPipe.Mannings.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("height", elliPipe.Height.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("span", elliPipe.Span.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("hazenWilliams", elliPipe.HazenWilliams.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("mannings", elliPipe.Mannings.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             if (elliPipe.Material != null)
                 writer.WriteAttributeString("material", elliPipe.Material);
 
-            writer.WriteAttributeString("thickness", elliPipe.Thickness.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("thickness", elliPipe.Thickness.ToString(System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteEndElement();
         }
 
@@ -639,15 +639,15 @@ namespace LandXmlLib
             if (eggPipe.Description != null)
                 writer.WriteAttributeString("desc", eggPipe.Description);
 
-            writer.WriteAttributeString("height", eggPipe.Height.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("span", eggPipe.Span.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("hazenWilliams", eggPipe.HazenWilliams.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("mannings", eggPipe.Mannings.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("height", eggPipe.Height.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("span", eggPipe.Span.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("hazenWilliams", eggPipe.HazenWilliams.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("mannings", eggPipe.Mannings.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             if (eggPipe.Material != null)
                 writer.WriteAttributeString("material", eggPipe.Material);
 
-            writer.WriteAttributeString("thickness", eggPipe.Thickness.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("thickness", eggPipe.Thickness.ToString(System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteEndElement();
         }
 
@@ -657,15 +657,15 @@ namespace LandXmlLib
             if (rectangularPipe.Description != null)
                 writer.WriteAttributeString("desc", rectangularPipe.Description);
 
-            writer.WriteAttributeString("height", rectangularPipe.Height.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("width", rectangularPipe.Width.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("hazenWilliams", rectangularPipe.HazenWilliams.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("mannings", rectangularPipe.Mannings.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("height", rectangularPipe.Height.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("width", rectangularPipe.Width.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("hazenWilliams", rectangularPipe.HazenWilliams.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("mannings", rectangularPipe.Mannings.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             if (rectangularPipe.Material != null)
                 writer.WriteAttributeString("material", rectangularPipe.Material);
 
-            writer.WriteAttributeString("thickness", rectangularPipe.Thickness.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("thickness", rectangularPipe.Thickness.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WriteEndElement();
         }
@@ -676,14 +676,14 @@ namespace LandXmlLib
             if (circularPipe.Description != null)
                 writer.WriteAttributeString("desc", circularPipe.Description);
 
-            writer.WriteAttributeString("diameter", circularPipe.Diameter.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("hazenWilliams", circularPipe.HazenWilliams.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("mannings", circularPipe.Mannings.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("diameter", circularPipe.Diameter.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("hazenWilliams", circularPipe.HazenWilliams.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("mannings", circularPipe.Mannings.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             if (circularPipe.Material != null)
                 writer.WriteAttributeString("material", circularPipe.Material);
 
-            writer.WriteAttributeString("thickness", circularPipe.Thickness.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("thickness", circularPipe.Thickness.ToString(System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteEndElement();
         }
 
@@ -721,8 +721,8 @@ namespace LandXmlLib
 
             if (sStruct.State != LandXMLClasses.Enums.StateType.existing)
                 writer.WriteAttributeString("state", sStruct.State.ToString());
-            writer.WriteAttributeString("elevRim", sStruct.ElevRim.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("elevSump", sStruct.ElevSump.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("elevRim", sStruct.ElevRim.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("elevSump", sStruct.ElevSump.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             if (sStruct.oID != null)
                 writer.WriteAttributeString("oID", sStruct.oID);
@@ -874,16 +874,16 @@ namespace LandXmlLib
             if (circularStruct.Description != null)
                 writer.WriteAttributeString("desc", circularStruct.Description);
 
-            writer.WriteAttributeString("diameter", Math.Round(circularStruct.Diameter, 4).ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("diameter", Math.Round(circularStruct.Diameter, 4).ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             if (circularStruct.InletCase != null)
                 writer.WriteAttributeString("inletCase", circularStruct.InletCase);
-            writer.WriteAttributeString("lossCoeff", circularStruct.LossCoeff.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("lossCoeff", circularStruct.LossCoeff.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             if (circularStruct.Material != null)
                 writer.WriteAttributeString("material", circularStruct.Material);
 
-            writer.WriteAttributeString("thickness", circularStruct.Thickness.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("thickness", circularStruct.Thickness.ToString(System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteEndElement();
         }
 
@@ -894,18 +894,18 @@ namespace LandXmlLib
             if (rectangularStruct.Description != null)
                 writer.WriteAttributeString("desc", rectangularStruct.Description);
 
-            writer.WriteAttributeString("length", rectangularStruct.Length.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("lengthDir", rectangularStruct.LengthDir.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("width", rectangularStruct.Width.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("length", rectangularStruct.Length.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("lengthDir", rectangularStruct.LengthDir.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("width", rectangularStruct.Width.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             if (rectangularStruct.InletCase != null)
                 writer.WriteAttributeString("inletCase", rectangularStruct.InletCase);
-            writer.WriteAttributeString("lossCoeff", rectangularStruct.LossCoeff.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("lossCoeff", rectangularStruct.LossCoeff.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             if (rectangularStruct.Material != null)
                 writer.WriteAttributeString("material", rectangularStruct.Material);
 
-            writer.WriteAttributeString("thickness", rectangularStruct.Thickness.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("thickness", rectangularStruct.Thickness.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WriteEndElement();
         }
@@ -934,15 +934,15 @@ namespace LandXmlLib
             writer.WriteStartElement("StructFlow");
             if (structFlow.Description != null)
                 writer.WriteAttributeString("desc", structFlow.Description);
-            writer.WriteAttributeString("lossIn", structFlow.LossIn.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("lossOut", structFlow.LossOut.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("lossIn", structFlow.LossIn.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("lossOut", structFlow.LossOut.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
-            writer.WriteAttributeString("hglIn", structFlow.HglIn.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("hglOut", structFlow.HglOut.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("localDepression", structFlow.LocalDepression.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("slopeSurf", structFlow.SlopeSurf.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("slopeGutter", structFlow.SlopeGutter.ToString(System.Globalization.CultureInfo.CurrentCulture));
-            writer.WriteAttributeString("widthGutter", structFlow.WidthGutter.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("hglIn", structFlow.HglIn.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("hglOut", structFlow.HglOut.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("localDepression", structFlow.LocalDepression.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("slopeSurf", structFlow.SlopeSurf.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("slopeGutter", structFlow.SlopeGutter.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("widthGutter", structFlow.WidthGutter.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
             writer.WriteEndElement();
         }
@@ -954,7 +954,7 @@ namespace LandXmlLib
             if (invert.RefPipe != null)
                 writer.WriteAttributeString("refPipe", invert.RefPipe);
 
-            writer.WriteAttributeString("elev", invert.Elevation.ToString(System.Globalization.CultureInfo.CurrentCulture));
+            writer.WriteAttributeString("elev", invert.Elevation.ToString(System.Globalization.CultureInfo.InvariantCulture));
             writer.WriteAttributeString("flowDir", invert.FlowDir.ToString());
             writer.WriteEndElement();
 
@@ -963,7 +963,7 @@ namespace LandXmlLib
         {
             if (center.North != null && center.East != null)
             {
-                string value = $"{center.North} {center.East} " + (center.Elevation != null ? $"{center.Elevation}" : string.Empty);
+                string value = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1} ", center.North, center.East) + (center.Elevation != null ? string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}", center.Elevation) : string.Empty);
                 writer.WriteStartElement("Center");
                 writer.WriteString(value);
                 writer.WriteEndElement();
