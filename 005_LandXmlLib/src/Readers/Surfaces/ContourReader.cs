@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.Surfaces.Contours;
 using LandXmlLib.Readers.Geometry;
@@ -17,7 +18,7 @@ internal class ContourReader : BaseListSurfacesReader<Contour>
         switch (attributeName)
         {
             case "elev":
-                XmlPoco.Elev = double.Parse(attributeValue);
+                XmlPoco.Elev = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
         }
     }
