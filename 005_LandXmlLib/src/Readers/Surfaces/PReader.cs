@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.Surfaces.Points;
 using LandXmlLib.Readers.Geometry;
@@ -27,9 +28,9 @@ internal class PReader : BaseListSurfacesReader<P>
     protected internal override void ReadText(string text)
     {
         var values = text.Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-        XmlPoco.X = double.Parse(values[0]);
-        XmlPoco.Y = double.Parse(values[1]);
+        XmlPoco.X = double.Parse(values[0], CultureInfo.InvariantCulture);
+        XmlPoco.Y = double.Parse(values[1], CultureInfo.InvariantCulture);
         if (values.Length > 2)
-            XmlPoco.Z = double.Parse(values[2]);
+            XmlPoco.Z = double.Parse(values[2], CultureInfo.InvariantCulture);
     }
 }
