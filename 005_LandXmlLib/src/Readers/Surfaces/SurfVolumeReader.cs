@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.Surfaces.SurfVolumes;
 
@@ -28,13 +29,13 @@ internal class SurfVolumeReader : BaseListSurfacesReader<SurfVolume>
                 XmlPoco.SurfCompare = attributeValue;
                 break;
             case "volCut":
-                XmlPoco.VolCut = double.Parse(attributeValue);
+                XmlPoco.VolCut = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
             case "volFill":
-                XmlPoco.VolFill = double.Parse(attributeValue);
+                XmlPoco.VolFill = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
             case "volTotal":
-                XmlPoco.VolTotal = double.Parse(attributeValue);
+                XmlPoco.VolTotal = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
         }
     }

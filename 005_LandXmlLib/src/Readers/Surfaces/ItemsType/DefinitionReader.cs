@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.Surfaces.Enums;
 using LandXmlLib.LandXMLClasses.Surfaces.Faces;
@@ -30,16 +31,16 @@ internal class DefinitionReader : BaseListSurfacesReader<Definition>
                 XmlPoco.SurfType = surfType;
                 break;
             case "area2DSurf":
-                XmlPoco.Area2DSurf = double.Parse(attributeValue);
+                XmlPoco.Area2DSurf = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
             case "area3DSurf":
-                XmlPoco.Area3DSurf = double.Parse(attributeValue);
+                XmlPoco.Area3DSurf = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
             case "elevMax":
-                XmlPoco.ElevMax = double.Parse(attributeValue);
+                XmlPoco.ElevMax = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
             case "elevMin":
-                XmlPoco.ElevMin = double.Parse(attributeValue);
+                XmlPoco.ElevMin = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
             
         }
