@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -148,6 +149,48 @@ namespace LandXmlLib.Tests
             // Schema messages are warnings: the import goes on and ErrorMessages stays empty.
             Assert.Equal("", reader.ErrorMessages.ToString());
             Assert.Equal("N1", reader.GetPipeNetworks().Single().PipeNetwork.Single().Structs.Struct.Single().Name);
+        }
+
+        [Fact]
+        public void GetLinkInvert_NodeWithoutInvert_GivesZero()
+        {
+            var reader = new LandXmlReader();
+            reader.ReadLandXml(Write(_dir, "net.xml", Network.Replace("<Invert elev=\"4.2\" flowDir=\"in\" refPipe=\"L1\"/>", "")));
+
+            Assert.Equal(0, reader.GetLinkInvert("L1", "N2"));
+        }
+
+        [Fact]
+        public void ReadAndWriteLandXml_CommaDecimalCulture_KeepsDotDecimals()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var reader = new LandXmlReader();
+                reader.ReadLandXml(Write(_dir, "net.xml", Network.Replace("100 200 10", "100.5 200.25 10.5") + Surface.Replace("100 210 11", "100.5 210.25 11.5")));
+                var path = Path.Combine(_dir, "export.xml");
+                Assert.Empty(ClosingWindows(() => Assert.True(new LandXmlWriter().CreateLandXmlFile(reader.LandXml, path))));
+                reader = new LandXmlReader();
+                reader.ReadLandXml(path);
+
+                var network = reader.GetPipeNetworks().Single().PipeNetwork.Single();
+                var pipe = network.Pipes.Pipe.Single();
+                Assert.Equal(new[] { 0.026, 0.6, 0.013 }, new[] { pipe.Slope, ((CircularPipe)pipe.Item).Diameter, ((CircularPipe)pipe.Item).Mannings });
+                var n1 = network.Structs.Struct[0];
+                Assert.Equal(new double?[] { 100.5, 200.25, 10.5, 1.2, 5.5, 9.5 }, new[] { n1.Center.North, n1.Center.East, n1.Center.Elevation, ((CircularStruct)n1.Item).Diameter, n1.Invert[0].Elevation, n1.HydraulicNode.Storage.NodeSurchargeElevation });
+                Assert.Equal(new[] { 0.5, 0.9 }, ((UserStageHistory)network.Structs.Struct[1].HydraulicNode.Outfall.Item).TimeStagePoint.Select(p => p.Stage));
+                var point = reader.GetSurfaces().Single().Surface.Single().GetDefinitions().Single().Pnts.Single().P[1];
+                Assert.Equal(new[] { 100.5, 210.25, 11.5 }, new[] { point.X, point.Y, point.Z });
+
+                File.WriteAllText(path, "<RainfallProfile Title=\"Storm\"><P T=\"10\" Index=\"1\"><R Index=\"1\" R=\"0.5\"/></P></RainfallProfile>");
+                Assert.True(new RedxXMLReader().InitRedxXML(path, out var profile));
+                Assert.Equal(0.5, profile.RainfallData.Single().RainDrops.Single().RainDepth);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         private class StopCallback : IProgressBarCallback

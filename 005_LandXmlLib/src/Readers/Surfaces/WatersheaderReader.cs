@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using LandXmlLib.LandXMLClasses.Surfaces.SurfaceItemsType.Watersheds;
 using LandXmlLib.Readers.Geometry;
@@ -25,7 +26,7 @@ internal class WatershedReader : BaseListSurfacesReader<Watershed, Outlet>
                 XmlPoco.Description = attributeValue;
                 break;
             case "area":
-                XmlPoco.Area = double.Parse(attributeValue);
+                XmlPoco.Area = double.Parse(attributeValue, CultureInfo.InvariantCulture);
                 break;
         }
     }
