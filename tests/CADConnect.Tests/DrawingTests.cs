@@ -97,6 +97,21 @@ namespace CADConnect.Tests
             }
         }
 
+        [Fact]
+        public void Vectorise_ClosedPolylineWithoutVertices_IsAnEmptyPolygon()
+        {
+            using (var drawing = CADManager.Instance.CreateDrawing(false))
+            {
+                var layer = drawing.GetLayers().Cast<ICADLayer>().Single();
+                drawing.AddPolygon3d(layer, new Point3D[0], 0, 0, 0, 1, false, null, null);
+                var recorder = new Recorder();
+
+                drawing.Vectorise(recorder);
+
+                Assert.Equal(new[] { "Polygon filled=False " }, recorder.Calls);
+            }
+        }
+
         // A drawing file of the stand-in's own, written here: kinds that CADConnect cannot add.
         [Fact]
         public void Vectorise_LoadedEntities_ReachTheirDrawCalls()

@@ -139,7 +139,7 @@ namespace CADConnect.GraphicalObjects {
 			//==========================================================================================================
 			public virtual int Count {
 				get {
-					return openPolyline.Count + 1;
+					return (openPolyline.Count == 0) ? 0 : (openPolyline.Count + 1);
 				}
 			}
 			//--------------------------------------------------------------------------------------------------------------
