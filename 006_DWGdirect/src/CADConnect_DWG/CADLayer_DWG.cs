@@ -54,7 +54,9 @@ namespace CADConnect.DWGdirect {
 				return ! Module1.gzg( this.DWGLayer );
 			}
 			set {
+				BeginDWGObjectWrite();
 				Module1.gzh( this.DWGLayer, ! value );
+				EndDWGObjectWrite();
 			}
 		}
 		//--------------------------------------------------------------------------------------------------------------
