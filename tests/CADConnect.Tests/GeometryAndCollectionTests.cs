@@ -101,6 +101,28 @@ namespace CADConnect.Tests
 
         static string Names(IEnumerable<ICADObject> collection) => string.Join(",", collection.Select(o => o.Name));
 
+        // A collection of one leaf whose enumerators count their disposals (as one holding a native iterator frees it).
+        class Counted : Leaf, ICADObjectCollection
+        {
+            public int Disposed;
+            public Counted(string name) : base(name) { }
+            public IEnumerator<ICADObject> GetEnumerator() => new Enumerator(this);
+            public IEnumerator GetNonGenericEnumerator() => GetEnumerator();
+            IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+            class Enumerator : IEnumerator<ICADObject>
+            {
+                readonly Counted owner;
+                bool moved;
+                public Enumerator(Counted owner) { this.owner = owner; }
+                public ICADObject Current => new Leaf(owner.Name + "1");
+                object IEnumerator.Current => Current;
+                public bool MoveNext() => !moved && (moved = true);
+                public void Reset() => moved = false;
+                public void Dispose() => owner.Disposed++;
+            }
+        }
+
         [Fact]
         public void Hierarchical_LeafAndNonLeafEnumeration()
         {
@@ -122,6 +144,15 @@ namespace CADConnect.Tests
             Assert.Equal("a1,b1,a2", Names(composite));
             Assert.Equal("a1,a2", Names(filtered));
             Assert.Equal("", Names(new FilteredCADObjectCollection(composite, o => false)));
+        }
+
+        [Fact]
+        public void Enumerators_DisposeTheEnumeratorsTheyWrap()
+        {
+            var x = new Counted("x");
+
+            Assert.Equal("x1", Names(new FilteredCADObjectCollection(x, o => true)));
+            Assert.Equal(1, x.Disposed);
         }
     }
 }

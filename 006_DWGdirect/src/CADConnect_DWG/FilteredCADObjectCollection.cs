@@ -63,6 +63,9 @@ namespace CADConnect {
 			#region IDisposable Support
 			
 			protected virtual void Dispose(bool disposing) {
+				if( disposing && this.enumerator != null ) {
+					this.enumerator.Dispose();
+				}
 			}
 
 			public void Dispose() {
