@@ -61,6 +61,7 @@ namespace CADConnect {
                     {
                         return true;
                     }
+                    individualCollectionEnumerator.Dispose();
                     individualCollectionEnumerator=null;
                     return MoveNext();
                 }
@@ -86,6 +87,9 @@ namespace CADConnect {
             }
             private void ReleaseResources()
             {
+                individualCollectionEnumerator?.Dispose();
+                individualCollectionEnumerator = null;
+                compositeCollectionEnumerator?.Dispose();
             }
         }
         
@@ -166,6 +170,7 @@ namespace CADConnect {
                     {
                         return true;
                     }
+                    individualCollectionEnumerator.Dispose();
                     individualCollectionEnumerator=null;
                     return MoveNext();
                 }
@@ -211,6 +216,9 @@ namespace CADConnect {
             }
             private void ReleaseResources()
             {
+                individualCollectionEnumerator?.Dispose();
+                individualCollectionEnumerator = null;
+                topLevelCollectionEnumerator?.Dispose();
             }
         }
 

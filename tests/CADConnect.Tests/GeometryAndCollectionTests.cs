@@ -153,6 +153,13 @@ namespace CADConnect.Tests
 
             Assert.Equal("x1", Names(new FilteredCADObjectCollection(x, o => true)));
             Assert.Equal(1, x.Disposed);
+            var y = new Counted("y");
+            var composite = new CompositeCADObjectCollection();
+            composite.Add(x);
+            composite.Add(y);
+            Assert.Equal("x1,y1", Names(composite));
+            Assert.Equal("x1,y1", Names(new HierarchicalCADObjectCollection(new Node("root", x, y))));
+            Assert.Equal(new[] { 3, 2 }, new[] { x.Disposed, y.Disposed });
         }
     }
 }
