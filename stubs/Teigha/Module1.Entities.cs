@@ -103,6 +103,7 @@ internal unsafe partial class Module1
     {
         var o = OdStandInObject.Of(mtext);
         var fragment = (OdDbMTextFragment*)@new((ulong)sizeof(OdDbMTextFragment));
+        fragment->text.buffer = (char*)System.Runtime.InteropServices.Marshal.StringToHGlobalUni(o.S("text"));
         try
         {
             fragment->id = mtext->id;
@@ -113,6 +114,7 @@ internal unsafe partial class Module1
         }
         finally
         {
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)fragment->text.buffer);
             delete(fragment, 0);
         }
     }

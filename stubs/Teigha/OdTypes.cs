@@ -54,6 +54,15 @@ internal struct OdDbMTextFragment
     internal double height;
     internal double widthFactor;
     internal double obliqueAngle;
+    internal OdString text;
+}
+
+// A toolkit string: its characters in native memory.
+internal unsafe struct OdString
+{
+    internal char* buffer;
+
+    internal char* c_str() { return buffer; }
 }
 
 // Smart pointers (OdDbObjectPtr, OdDbDatabasePtr, iterator pointers): a block holding the pointer.

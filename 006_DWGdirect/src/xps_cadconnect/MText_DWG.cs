@@ -151,7 +151,7 @@ namespace CADConnect.DWGdirect
 
             public unsafe string Text
             {
-                get { return AcDbUtilityMethods.GetString((IntPtr)owner.DWGEntity, "text"); }
+                get { return new string(fragment->text.c_str()); }
             }
 
             public unsafe CADConnect.Geometry.Point3D Position
