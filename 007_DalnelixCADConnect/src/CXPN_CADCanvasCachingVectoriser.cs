@@ -223,7 +223,7 @@ public partial class CXPN_CADCanvasCachingVectoriser : CADConnect.ICADEntityVect
             CADConnect.GraphicalObjects.IEllipse ellipse = ellipticalArc.Ellipse;
             CADConnect.Geometry.Vector3D majorAxis;
             double secondAngle; double firstAngle; bool swapAngles; int swap;
-            if (ellipticalArc.Direction != CADConnect.GraphicalObjects.IArc.ArcDirection.Clockwise && !(ellipse.Normal.Z < 0))
+            if ((ellipticalArc.Direction == CADConnect.GraphicalObjects.IArc.ArcDirection.Clockwise) == (ellipse.Normal.Z < 0))
             {
                 swap = 0;
             }

@@ -138,7 +138,7 @@ public partial class CXPN_CADCanvasVectoriser
         if (this.SetDrawStyle(ellipticalArc.DrawStyle))
         {
             CADConnect.GraphicalObjects.IEllipse ellipse = ellipticalArc.Ellipse;
-            bool swapAngles = ellipticalArc.Direction == CADConnect.GraphicalObjects.IArc.ArcDirection.Clockwise || ellipse.Normal.Z < 0;
+            bool swapAngles = (ellipticalArc.Direction == CADConnect.GraphicalObjects.IArc.ArcDirection.Clockwise) != (ellipse.Normal.Z < 0);
             double firstAngle = swapAngles ? ellipticalArc.EndAngle : ellipticalArc.StartAngle;
             double secondAngle = swapAngles ? ellipticalArc.StartAngle : ellipticalArc.EndAngle;
             double startAngle = firstAngle;

@@ -210,4 +210,19 @@ public unsafe class CanvasVectoriserTests
         Assert.Equal(new double[] { 0, 0, 1, 0, 90 }, arc.Geometry);
         Assert.Equal(new float[] { 1, 0, 0, 1 }, arc.StrokeColour);
     }
+
+    [Fact]
+    public void AClockwiseEllipticalArcWithItsNormalDownKeepsItsSweep()
+    {
+        // Clockwise from 0 to 90 degrees is three quarters of the ellipse (55 points, one per 5 degrees), whichever way its normal points.
+        Shape arc = new Shape { DrawStyle = Red, Centre = P(0, 0), MajorAxis = new Vector3D(1, 0, 0), MajorRadius = 2, MinorRadius = 1, StartAngle = 0, EndAngle = Math.PI / 2, Direction = IArc.ArcDirection.Clockwise, Normal = new Vector3D(0, 0, -1) };
+        CXG_Canvas* canvas = CXG_Canvas.Create();
+        using (CXPN_CADCanvasVectoriser vectoriser = new CXPN_CADCanvasVectoriser(canvas))
+        {
+            vectoriser.DrawEllipticalArc(arc);
+        }
+        CXPN_CADCanvasCachingVectoriser caching = new CXPN_CADCanvasCachingVectoriser();
+        caching.DrawEllipticalArc(arc);
+        Assert.Equal(new[] { 55, 55 }, CXG_Canvas.GetDrawnItems(canvas).Concat(Replay(caching)).Select(i => i.Geometry.Length / 2));
+    }
 }
