@@ -317,6 +317,9 @@ public class CXPN_DrawImageAction : CXPN_CachedGraphicsAction, System.IDisposabl
 	// True if we managed to find an image that could be drawn.
 	public bool Drawable;
     
+    private int gridWidth;
+    private int gridHeight;
+    
     public CXPN_DrawImageAction()
     {
         this.FileName = null;
@@ -343,6 +346,8 @@ public class CXPN_DrawImageAction : CXPN_CachedGraphicsAction, System.IDisposabl
             {
                 int width = bitmap.Width;
                 int height = bitmap.Height;
+                this.gridWidth = width;
+                this.gridHeight = height;
                 this.NumVertices = width * height;
                 this.NumTriangles = (width - 1) * (height - 1) * 2;
                 this.Vertices = (_TRIVERTEX*)Module1.AllocateHeap((ulong)this.NumVertices * (ulong)sizeof(_TRIVERTEX));
@@ -387,9 +392,31 @@ public class CXPN_DrawImageAction : CXPN_CachedGraphicsAction, System.IDisposabl
         }
         if (this.Drawable)
         {
+            this.UpdateDeviceVertices(context);
             Module1.DrawGradientTriangles(context.c_handler, this.Vertices, (uint)this.NumVertices, this.Triangles, (uint)this.NumTriangles, 2);
         }
         System.GC.KeepAlive(this);
+    }
+    
+    private unsafe void UpdateDeviceVertices(CXPN_GraphicsContext context)
+    {
+        CXU_TransformationMatrix* transform = Module1.GetHandlerTransform(context.c_handler);
+        for (int row = 0; row < this.gridHeight; row++)
+        {
+            for (int column = 0; column < this.gridWidth; column++)
+            {
+                double u = this.gridWidth > 1 ? (double)column / (this.gridWidth - 1) : 0;
+                double v = this.gridHeight > 1 ? (double)row / (this.gridHeight - 1) : 0;
+                CXU_DPoint point;
+                point.x = this.OriginX + u * this.UX + v * this.VX;
+                point.y = this.OriginY + u * this.UY + v * this.VY;
+                CPoint device;
+                Module1.TransformPointToDevice(transform, &point, &device);
+                _TRIVERTEX* vertex = &this.Vertices[row * this.gridWidth + column];
+                vertex->x = device.x;
+                vertex->y = device.y;
+            }
+        }
     }
     
     private unsafe void ReleaseResources()
