@@ -1279,7 +1279,8 @@ unsafe internal partial class Module1
         long* mem = (long*)*(long*)b;
         if ( mem != null)
         {
-            Module1.delete(mem, 8);
+            Module1.ResetFile2DMBuckets((XN_File2DMBuckets*)mem);
+            Module1.delete(mem, 128);
             *(long*)b = 0;
         }
     }
