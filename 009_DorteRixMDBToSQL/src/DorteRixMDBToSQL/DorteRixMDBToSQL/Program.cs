@@ -6,6 +6,7 @@ using System.Transactions;
 using System.IO;
 using System.Data.Common;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace MDBToSQlite
 {
@@ -25,6 +26,7 @@ namespace MDBToSQlite
                 return 1;
             }
 
+            string mdbFileName = mdfFileName;
             mdfFileName = Path.GetFileNameWithoutExtension(mdfFileName);
 
             // create OLEDB factory
@@ -35,7 +37,7 @@ namespace MDBToSQlite
             // connect to the datasource
             using (var connection = factory.CreateConnection())
             {
-                connection.ConnectionString = String.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0}.mdb", mdfFileName);
+                connection.ConnectionString = String.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0}", mdbFileName);
 
                 var restrictions = new string[4];
                 restrictions[3] = "Table";
@@ -52,7 +54,7 @@ namespace MDBToSQlite
                     List<string> primary_keys = new List<string>();
 
                     string tableName = tables.Rows[i][2].ToString();
-                    string query = "SELECT * FROM " + tableName;
+                    string query = "SELECT * FROM [" + tableName + "]";
                     DataSet dataSet = new DataSet();
 
                     var dataAdapter = new OleDbDataAdapter(new OleDbCommand(query, connection as OleDbConnection));
@@ -89,7 +91,7 @@ namespace MDBToSQlite
                         DataColumnCollection columns = dataSet.Tables[tableName].Columns;
 
                         int colIdx = 0;
-                        string sql = "CREATE TABLE " + tableName + "(";
+                        string sql = "CREATE TABLE [" + tableName + "](";
                         foreach (DataColumn col in columns)
                         {
                             if (colIdx > 0)
@@ -98,7 +100,7 @@ namespace MDBToSQlite
                             Console.WriteLine("Column name[{0}] is {1}, of type {2}", colIdx++, col.ColumnName, col.DataType.ToString());
 
                             // write the columns with a specific datatype
-                            sql += col.ColumnName;
+                            sql += "[" + col.ColumnName + "]";
                             if (col.DataType == typeof(System.Int16) || col.DataType == typeof(System.Int32) || col.DataType == typeof(System.Int64))
                             {
                                 sql += " INTEGER";
@@ -126,7 +128,7 @@ namespace MDBToSQlite
                         // drop the table if one exists..
                         try
                         {
-                            using (var cmd = new SQLiteCommand(String.Format("DROP TABLE {0}", tableName), sqlite))
+                            using (var cmd = new SQLiteCommand(String.Format("DROP TABLE [{0}]", tableName), sqlite))
                             {
                                 cmd.ExecuteNonQuery();
                             }
@@ -148,18 +150,22 @@ namespace MDBToSQlite
                             foreach (DataRow dataRow in dataSet.Tables[tableName].Rows)
                             {
                                 colIdx = 0;
-                                sql = "INSERT INTO " + tableName + " VALUES(";
+                                sql = "INSERT INTO [" + tableName + "] VALUES(";
                                 var parameters = new List<SQLiteParameter>();
 
                                 foreach (DataColumn col in columns)
                                 {
                                     string val = "";
 
-                                    if (col.DataType == typeof(Int16))
+                                    if (dataRow.IsNull(colIdx) && col.DataType != typeof(string))
+                                    {
+                                        val = "NULL";
+                                    }
+                                    else if (col.DataType == typeof(Int16))
                                     {
                                         val = String.Format("{0}", dataRow.Field<Int16>(colIdx));
                                     }
-                                    if (col.DataType == typeof(Int32))
+                                    else if (col.DataType == typeof(Int32))
                                     {
                                         val = String.Format("{0}", dataRow.Field<Int32>(colIdx));
                                     }
@@ -169,12 +175,17 @@ namespace MDBToSQlite
                                     }
                                     else if (col.DataType == typeof(double))
                                     {
-                                        val = String.Format("{0}", dataRow.Field<Double>(colIdx));
+                                        val = String.Format(CultureInfo.InvariantCulture, "{0}", dataRow.Field<Double>(colIdx));
                                     }
                                     else if (col.DataType == typeof(string))
                                     {
                                         val = "@p" + colIdx;
                                         parameters.Add(new SQLiteParameter(val, dataRow.Field<string>(colIdx) ?? ""));
+                                    }
+                                    else
+                                    {
+                                        val = "@p" + colIdx;
+                                        parameters.Add(new SQLiteParameter(val, dataRow[colIdx]));
                                     }
 
                                     if (colIdx++ > 0)
