@@ -85,6 +85,12 @@ namespace SolveManagerBridge
                 {
                     break;
                 }
+                catch (Exception e) when (e is CommunicationException || e is TimeoutException)
+                {
+                    _state.OnSolveManagerInactive();
+                    Close();
+                    break;
+                }
             }
         }
     }

@@ -56,5 +56,19 @@ namespace SolveManagerBridge.Tests
                 Assert.False(handler.Done.IsSet);
             }
         }
+
+        [Fact]
+        public void SolveManagerServiceCloses_RaisesOnSolveManagerInactive()
+        {
+            var handler = new Handler();
+            using (var solveManager = new SolveManager())
+            {
+                solveManager.Solve(new DatFileXmlList("runs.xml", "1"));
+                new SolveManagerClient(handler);
+                Assert.True(handler.Done.Wait(TimeSpan.FromSeconds(20)));
+            }
+
+            Assert.True(handler.Inactive.Wait(TimeSpan.FromSeconds(20)));
+        }
     }
 }
