@@ -249,7 +249,7 @@ namespace Elvafen.BoxPlot.Lib.Views
             {
                 using (var stream = saveFileDialog.OpenFile())
                 {
-                    var fileType = saveFileDialog.SafeFileName.Split('.')[1];
+                    var fileType = System.IO.Path.GetExtension(saveFileDialog.SafeFileName).TrimStart('.');
                     var format = (ImageFormat)Enum.Parse(typeof(ImageFormat), fileType, true);
                     chart.SaveImage(stream, format);
                 }
