@@ -11,6 +11,8 @@ using ObdeTo.StormGenerator.Business.Projects.Arr.Parser;
 using ObdeTo.StormGenerator.Business.Projects.Arr.Persistence;
 using ObdeTo.StormGenerator.Business.Projects.Arr.Services.ProjectQuery;
 using Xunit;
+using PreBurstItem = ObdeTo.StormGenerator.Business.Projects.Arr.Models.Input.PreBurstItem;
+using PreBurstTable = ObdeTo.StormGenerator.Business.Projects.Arr.Models.Input.PreBurstTable;
 
 namespace ObdeTo.StormGenerator.Business.Tests
 {
@@ -104,6 +106,18 @@ namespace ObdeTo.StormGenerator.Business.Tests
         {
             var patterns = new TemporalPatternParser().Parse(TestData.TemporalPatterns + "301,one hour,15,ECsouth,rare,1,2\n");
             Assert.Equal(3, patterns.Count);
+        }
+
+        [Fact]
+        public void PreBurstBetweenTwoTabulatedDurationsIsInterpolated()
+        {
+            var table = new PreBurstTable();
+            table.InitAepColumns(new[] { "1" });
+            table.AddRow(60, new[] { new PreBurstItem(2.8, 0.05) });
+            table.AddRow(90, new[] { new PreBurstItem(5.8, 0.08) });
+            var item = table.GetPreBurstItem(70, 1);
+            Assert.Equal(3.8, item.Depth, 10);
+            Assert.Equal(0.06, item.Ratio, 10);
         }
     }
 }

@@ -102,11 +102,10 @@ namespace ObdeTo.StormGenerator.Business.Projects.Arr.Models.Input
                     var itemBefore = GetItem(rowIndexBefore, columnIndex);
                     var itemAfter = GetItem(rowIndexAfter, columnIndex);
 
-                    var totalDepth = (itemBefore.Depth + itemAfter.Depth);
-                    var totalRatio = (itemBefore.Ratio + itemAfter.Ratio);
+                    var fraction = (durationInMins - da) / (double)(db - da);
 
-                    result.Depth = totalDepth > 0 ? totalDepth / 2 : 0;
-                    result.Ratio = totalRatio > 0 ? totalRatio / 2 : 0;
+                    result.Depth = itemBefore.Depth + fraction * (itemAfter.Depth - itemBefore.Depth);
+                    result.Ratio = itemBefore.Ratio + fraction * (itemAfter.Ratio - itemBefore.Ratio);
                     break;
                 }
             }
