@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using ObdeTo.StormGenerator.Business.Infrastructure;
 using ObdeTo.StormGenerator.Business.Projects.Arr.Exporter;
 using ObdeTo.StormGenerator.Business.Projects.Arr.Exporter.Report;
@@ -99,6 +101,23 @@ namespace ObdeTo.StormGenerator.Business.Tests
             Assert.Equal(0.9, ArfCalculator.Calculate(coeffs, 100, 2880, 0.01), 10);          // long-duration formula
             Assert.Equal(0.9402, ArfCalculator.Calculate(coeffs, 5, 2880, 0.01), 4);          // 10 km² value scaled down
             Assert.Equal(0.9089, ArfCalculator.Calculate(coeffs, 100, 1080, 0.01), 4);         // 18 h: halfway between 12 h short (0.9179) and 24 h long (0.9)
+        }
+
+        [Fact]
+        public void BomIfdWithTrailingNoteIsReadOnACommaDecimalSystem()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                var ifds = new DesignRainfallParser().Parse(TestData.BomIfds + "\n\"# The 50% AEP IFD does not correspond statistically with the 2 year ARI IFD.\"\n");
+                Assert.Equal(72.8, ifds.Table.Lookup(60, 1));
+                Assert.Equal(20.1, ifds.Table.Lookup(30, 63.21));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using ObdeTo.StormGenerator.Business.Projects.Arr.Helpers;
 using ObdeTo.StormGenerator.Business.Projects.Arr.Models.Input;
@@ -54,6 +55,12 @@ namespace ObdeTo.StormGenerator.Business.Projects.Arr.Parser
         private void ParseAepRow(string line)
         {
             var columnValues = line.Split(Separators.Comma);
+            if (columnValues.Length < 2 || !int.TryParse(columnValues[1], out _))
+            {
+                _currentState = ReadState.ReadingHeaders;
+                return;
+            }
+
             if (columnValues.Length < _current.Table.AepCount + 2)
                 throw new ArgumentException("Data row does not have enough columns");
 
@@ -63,7 +70,7 @@ namespace ObdeTo.StormGenerator.Business.Projects.Arr.Parser
             string durationName = columnValues[0];
             for (int i = 2; i < columnValues.Length; i++)
             {
-                if (double.TryParse(columnValues[i], out double columnValue))
+                if (double.TryParse(columnValues[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double columnValue))
                 {
                     double depth = 1;
                     if (_ifdValueType == RainfallValueType.Depth)

@@ -167,7 +167,7 @@ namespace ObdeTo.StormGenerator.Business.Projects.Arr.Models.Input
 
         private static double GetAsDouble(string cleanAepName)
         {
-            if (double.TryParse(cleanAepName, out var result))
+            if (double.TryParse(cleanAepName, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out var result))
             {
                 return result;
             }
