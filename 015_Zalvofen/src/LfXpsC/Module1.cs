@@ -30,11 +30,16 @@ unsafe internal partial class Module1 {
                 XpsInfo info = new XpsInfo(pnWidth, pnHeight, pnTotalPages);
                 XpsInfo.m_pszFile = new string(pszFile);
                 XpsInfo.m_pageNumber = nPageNumber;
+                XpsInfo.m_failed = false;
                 ThreadStart start = new ThreadStart(XpsInfo.Run);
                 worker = new Thread(start);
                 worker.SetApartmentState(System.Threading.ApartmentState.STA);
                 worker.Start();
                 worker.Join();
+                if (XpsInfo.m_failed)
+                {
+                    return -9;
+                }
             }
         }
         catch (Exception)
@@ -57,11 +62,16 @@ unsafe internal partial class Module1 {
                 XpsLoad.m_XResFactor = nXResolution / 96.0;
                 XpsLoad.m_YResFactor = nYResolution / 96.0;
                 XpsLoad.m_pageNumber = nPageNumber;
+                XpsLoad.m_failed = false;
                 ThreadStart start = new ThreadStart(XpsLoad.Run);
                 worker = new Thread(start);
                 worker.SetApartmentState(System.Threading.ApartmentState.STA);
                 worker.Start();
                 worker.Join();
+                if (XpsLoad.m_failed)
+                {
+                    return -9;
+                }
             }
         }
         catch (Exception)
@@ -109,11 +119,16 @@ unsafe internal partial class Module1 {
                 XpsSaveJpgPage.m_xDPI = xDPI;
                 XpsSaveJpgPage.m_yDPI = yDPI;
                 XpsSaveJpgPage.m_bUseImageDPI = bUseImageDPI;
+                XpsSaveJpgPage.m_failed = false;
                 ThreadStart start = new ThreadStart(XpsSaveJpgPage.Run);
                 worker = new Thread(start);
                 worker.SetApartmentState(System.Threading.ApartmentState.STA);
                 worker.Start();
                 worker.Join();
+                if (XpsSaveJpgPage.m_failed)
+                {
+                    return -5;
+                }
             }
         }
         catch (Exception)
@@ -311,6 +326,7 @@ public unsafe class XpsInfo
     static public int* m_pImageWidth;
     static public int* m_pImageHeight;
     static public int* m_pTotalPages;
+    static public bool m_failed;
     unsafe public XpsInfo(int* pnWidth, int* pnHeight, int* pnTotalPages)
     {
         m_pImageWidth = pnWidth;
@@ -350,13 +366,16 @@ public unsafe class XpsInfo
             document.Close();
         }
         catch (Exception)
-        {}
+        {
+            m_failed = true;
+        }
     }
 }
 
 public class XpsLoad
 {
     static public string m_pszTempFileName;
+    static public bool m_failed;
     static public string m_pszFile;
     static public double m_XResFactor;
     static public double m_YResFactor;
@@ -406,13 +425,16 @@ public class XpsLoad
             document.Close();
         }
         catch (Exception)
-        {}
+        {
+            m_failed = true;
+        }
     }
 }
 
 public class XpsSaveJpgPage
 {
     static public string m_fileName;
+    static public bool m_failed;
     static public string m_imageFile;
     static public int m_imageWidth;
     static public int m_imageHeight;
@@ -459,6 +481,17 @@ public class XpsSaveJpgPage
             document.Close();
         }
         catch (Exception)
-        {}
+        {
+            m_failed = true;
+            if (document != null)
+            {
+                try
+                {
+                    document.Close();
+                }
+                catch (Exception)
+                {}
+            }
+        }
     }
 }
