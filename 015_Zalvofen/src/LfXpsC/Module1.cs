@@ -274,11 +274,16 @@ unsafe internal partial class Module1 {
                 AppendXpsPage.m_targetDocument = targetDocument;
                 AppendXpsPage.m_leadDocument = leadDocument;
                 AppendXpsPage.m_sourceDocument = sourceDocument;
+                AppendXpsPage.m_failed = false;
                 ThreadStart start = new ThreadStart(AppendXpsPage.Run);
                 worker = new Thread(start);
                 worker.SetApartmentState(System.Threading.ApartmentState.STA);
                 worker.Start();
                 worker.Join();
+                if (AppendXpsPage.m_failed)
+                {
+                    return -5;
+                }
             }
         }
         catch (Exception)

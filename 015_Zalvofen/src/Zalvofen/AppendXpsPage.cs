@@ -16,6 +16,7 @@ public class AppendXpsPage
     public static unsafe char* m_targetDocument;
     public static unsafe char* m_leadDocument;
     public static unsafe char* m_sourceDocument;
+    public static bool m_failed;
 
     [STAThread]
     public static unsafe void Run(){
@@ -54,6 +55,7 @@ public class AppendXpsPage
             package.Close();        
 		}
 		catch(Exception ){
+			m_failed = true;
 		};
     }
 }
