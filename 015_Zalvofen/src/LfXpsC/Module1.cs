@@ -203,11 +203,16 @@ unsafe internal partial class Module1 {
                 CreateXPSpages.m_leadDocument = leadDocument;
                 CreateXPSpages.m_origDocument = origDocument;
                 CreateXPSpages.m_pageNumber = pageNumber;
+                CreateXPSpages.m_failed = false;
                 ThreadStart start = new ThreadStart(CreateXPSpages.Run);
                 worker = new Thread(start);
                 worker.SetApartmentState(System.Threading.ApartmentState.STA);
                 worker.Start();
                 worker.Join();
+                if (CreateXPSpages.m_failed)
+                {
+                    return -5;
+                }
             }
         }
         catch (Exception)

@@ -19,6 +19,7 @@ public class CreateXPSpages
     public static unsafe char* m_leadDocument;
     public static unsafe char* m_origDocument;
     public static int m_pageNumber;
+    public static bool m_failed;
 
     [STAThread]
     public static unsafe void Run(){
@@ -38,12 +39,13 @@ public class CreateXPSpages
 			//start write xps
 			writerCollator = xw.CreateVisualsCollator();
 			writerCollator.BeginBatchWrite();
-			Module1.AddXPSDocument(m_leadDocument,m_origDocument,m_pageNumber,writerCollator);
+			if( Module1.AddXPSDocument(m_leadDocument,m_origDocument,m_pageNumber,writerCollator) != 1 ) m_failed = true;
 			writerCollator.EndBatchWrite();
             xpsd.Close();
             package.Close();         
 		}
 		catch(Exception ){
+			m_failed = true;
 			
 		};
 
