@@ -177,11 +177,16 @@ unsafe internal partial class Module1 {
                 RemoveXpsPage remover = new RemoveXpsPage();
                 RemoveXpsPage.m_FileName = new string(pszFile);
                 RemoveXpsPage.m_pageToRemove = pageToRemove;
+                RemoveXpsPage.m_failed = false;
                 ThreadStart start = new ThreadStart(RemoveXpsPage.Run);
                 worker = new Thread(start);
                 worker.SetApartmentState(System.Threading.ApartmentState.STA);
                 worker.Start();
                 worker.Join();
+                if (RemoveXpsPage.m_failed)
+                {
+                    return 0;
+                }
             }
         }
         catch (Exception)

@@ -15,6 +15,7 @@ public class RemoveXpsPage
 {
     public static string m_FileName;
     public static int m_pageToRemove;
+    public static bool m_failed;
 
     [STAThread]
     public static void Run(){
@@ -77,6 +78,7 @@ public class RemoveXpsPage
             package.Close();       
 		}
 		catch(Exception ){
+			m_failed = true;
 			
 		};
     }
