@@ -153,11 +153,16 @@ unsafe internal partial class Module1 {
                 SaveXpsPngPage.m_xDPI = xDPI;
                 SaveXpsPngPage.m_yDPI = yDPI;
                 SaveXpsPngPage.m_bUseImageDPI = bUseImageDPI;
+                SaveXpsPngPage.m_failed = false;
                 ThreadStart start = new ThreadStart(SaveXpsPngPage.Run);
                 worker = new Thread(start);
                 worker.SetApartmentState(System.Threading.ApartmentState.STA);
                 worker.Start();
                 worker.Join();
+                if (SaveXpsPngPage.m_failed)
+                {
+                    return -5;
+                }
             }
         }
         catch (Exception)

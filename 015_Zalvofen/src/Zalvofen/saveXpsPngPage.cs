@@ -21,6 +21,7 @@ public class SaveXpsPngPage
     public static int m_xDPI;
     public static int m_yDPI;
     public static int m_bUseImageDPI;
+    public static bool m_failed;
 
     [STAThread]
     public static void Run(){
@@ -72,7 +73,7 @@ public class SaveXpsPngPage
 			xpsd.Close();					
 		}
 		catch(Exception ){
-			
+			m_failed = true;
 		};
     }
 }
