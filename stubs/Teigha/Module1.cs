@@ -163,13 +163,13 @@ internal unsafe partial class Module1
 
     //==================================================================================================================
     // Layers.
-    internal static bool gze(OdDbLayerTableRecord* l) { return OdStandInObject.Of(l).B("off"); }
-    internal static bool gzc(OdDbLayerTableRecord* l) { return OdStandInObject.Of(l).B("frozen"); }
-    internal static void gzd(OdDbLayerTableRecord* l, bool value) { OdStandInObject.Of(l).Set("off", value); }
-    internal static void gzf(OdDbLayerTableRecord* l, bool value) { OdStandInObject.Of(l).Set("frozen", value); }
-    internal static bool gzg(OdDbLayerTableRecord* l) { return OdStandInObject.Of(l).B("locked"); }
-    internal static void gzh(OdDbLayerTableRecord* l, bool value) { OdStandInObject.Of(l).Set("locked", value); }
-    internal static OdDb.LineWeight gzj(OdDbLayerTableRecord* l) { return (OdDb.LineWeight)(int)OdStandInObject.Of(l).D("lineWeight", -3); }
+    internal static bool IsLayerOff(OdDbLayerTableRecord* l) { return OdStandInObject.Of(l).B("off"); }
+    internal static bool IsLayerFrozen(OdDbLayerTableRecord* l) { return OdStandInObject.Of(l).B("frozen"); }
+    internal static void SetLayerOff(OdDbLayerTableRecord* l, bool value) { OdStandInObject.Of(l).Set("off", value); }
+    internal static void SetLayerFrozen(OdDbLayerTableRecord* l, bool value) { OdStandInObject.Of(l).Set("frozen", value); }
+    internal static bool IsLayerLocked(OdDbLayerTableRecord* l) { return OdStandInObject.Of(l).B("locked"); }
+    internal static void SetLayerLocked(OdDbLayerTableRecord* l, bool value) { OdStandInObject.Of(l).Set("locked", value); }
+    internal static OdDb.LineWeight GetLayerLineWeight(OdDbLayerTableRecord* l) { return (OdDb.LineWeight)(int)OdStandInObject.Of(l).D("lineWeight", -3); }
     internal static OdCmEntityColor* GetLayerColor(OdDbLayerTableRecord* l) { return NewColour(OdStandInObject.Of(l).S("colour", "195,7,255,255,255")); }
     internal static void GetLayerLinetypeId(OdDbLayerTableRecord* l, OdDbObjectId* id) { id->id = OdStandInObject.Of(l).Ref("linetype"); }
 

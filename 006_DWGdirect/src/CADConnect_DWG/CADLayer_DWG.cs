@@ -39,30 +39,30 @@ namespace CADConnect.DWGdirect {
 		//==============================================================================================================
 		public virtual bool Visible {
 			get {
-				return !( Module1.gze( this.DWGLayer ) || Module1.gzc( this.DWGLayer ) );
+				return !( Module1.IsLayerOff( this.DWGLayer ) || Module1.IsLayerFrozen( this.DWGLayer ) );
 			}
 			set {
 				BeginDWGObjectWrite();
-				Module1.gzd( this.DWGLayer, ! value );
-				Module1.gzf( this.DWGLayer, ! value );
+				Module1.SetLayerOff( this.DWGLayer, ! value );
+				Module1.SetLayerFrozen( this.DWGLayer, ! value );
 				EndDWGObjectWrite();
 			}
 		}
 		//--------------------------------------------------------------------------------------------------------------
 		public virtual bool Editable {
 			get {
-				return ! Module1.gzg( this.DWGLayer );
+				return ! Module1.IsLayerLocked( this.DWGLayer );
 			}
 			set {
 				BeginDWGObjectWrite();
-				Module1.gzh( this.DWGLayer, ! value );
+				Module1.SetLayerLocked( this.DWGLayer, ! value );
 				EndDWGObjectWrite();
 			}
 		}
 		//--------------------------------------------------------------------------------------------------------------
 		public virtual double LineWeight {
 			get {
-				var lw = Module1.gzj( DWGLayer );
+				var lw = Module1.GetLayerLineWeight( DWGLayer );
 				return Drawing.ConvertLineWeightToMM( lw );
 			}
 		}
