@@ -187,21 +187,21 @@ internal unsafe partial class Module1
         return c;
     }
     internal static void AssignEntityColor(OdCmEntityColor* target, OdCmEntityColor* source) { *target = *source; }
-    internal static void gxi(OdCmEntityColor* c) { delete(c, 0); }
-    internal static short gxj(OdCmEntityColor* c) { return (short)c->index; }
-    internal static byte gxk(OdCmEntityColor* c) { return c->red; }
-    internal static byte gxl(OdCmEntityColor* c) { return c->green; }
-    internal static byte gxm(OdCmEntityColor* c) { return c->blue; }
-    internal static bool gxn(OdCmEntityColor* c) { return c->method == 0xC2; }
-    internal static bool gxo(OdCmEntityColor* c) { return c->method == 0xC3; }
-    internal static bool gxp(OdCmEntityColor* c) { return c->method == 0xC5 || (c->method == 0xC3 && c->index == 7); }
+    internal static void FreeEntityColor(OdCmEntityColor* c) { delete(c, 0); }
+    internal static short GetColorIndex(OdCmEntityColor* c) { return (short)c->index; }
+    internal static byte GetColorRed(OdCmEntityColor* c) { return c->red; }
+    internal static byte GetColorGreen(OdCmEntityColor* c) { return c->green; }
+    internal static byte GetColorBlue(OdCmEntityColor* c) { return c->blue; }
+    internal static bool IsColorByColor(OdCmEntityColor* c) { return c->method == 0xC2; }
+    internal static bool IsColorByACI(OdCmEntityColor* c) { return c->method == 0xC3; }
+    internal static bool IsColorForeground(OdCmEntityColor* c) { return c->method == 0xC5 || (c->method == 0xC3 && c->index == 7); }
     internal static bool IsColorByLayer(OdCmEntityColor* c) { return c->method == 0xC0; }
     internal static bool IsColorByBlock(OdCmEntityColor* c) { return c->method == 0xC1; }
-    internal static void gxu(OdCmTransparency* t) { }
-    internal static void gxt(OdCmTransparency* t) { delete(t, 0); }
-    internal static byte gxv(OdCmTransparency* t) { return t->alpha; }
+    internal static void DestroyTransparency(OdCmTransparency* t) { }
+    internal static void FreeTransparency(OdCmTransparency* t) { delete(t, 0); }
+    internal static byte GetTransparencyAlpha(OdCmTransparency* t) { return t->alpha; }
 
     // Colour index to RGB: the seven standard colours; other indices give grey.
     static readonly uint[] aciColours = { 0x000000, 0xFF0000, 0xFFFF00, 0x00FF00, 0x00FFFF, 0x0000FF, 0xFF00FF, 0xFFFFFF };
-    internal static uint gzm(byte aci) { return aci < aciColours.Length ? aciColours[aci] : 0x808080; }
+    internal static uint GetAciRgb(byte aci) { return aci < aciColours.Length ? aciColours[aci] : 0x808080; }
 }

@@ -27,7 +27,7 @@ namespace CADConnect.DWGdirect {
 		private void ReleaseDWGColour() {
 			var tempPtr = odColour;
 			if( tempPtr != null ) {
-				Module1.gxi( tempPtr );
+				Module1.FreeEntityColor( tempPtr );
 				odColour = null;
 			}
 			this.ReleaseDWGTransparency();
@@ -37,8 +37,8 @@ namespace CADConnect.DWGdirect {
 			var tempPtr = odTransparency;
 			if( tempPtr != null ) {
 				var disp = tempPtr;
-				Module1.gxu( disp );
-				Module1.gxt( disp );
+				Module1.DestroyTransparency( disp );
+				Module1.FreeTransparency( disp );
 				odTransparency = null;
 			}
 		}
@@ -54,7 +54,7 @@ namespace CADConnect.DWGdirect {
 		//==============================================================================================================
 		public virtual bool IsForeground {
 			get {
-				return Module1.gxp( odColour );
+				return Module1.IsColorForeground( odColour );
 			}
 		}
 		//--------------------------------------------------------------------------------------------------------------
@@ -68,12 +68,12 @@ namespace CADConnect.DWGdirect {
 		public virtual double Red {
 			get {
 				var DWGColour = this.DWGColour;
-				if ( Module1.gxn( DWGColour ) ) {
-					return ( Module1.gxk( odColour ) / 255.0 );
-				} else if ( Module1.gxo( DWGColour ) ) {
-					var aci = ( (ushort) Module1.gxj( DWGColour ) );
+				if ( Module1.IsColorByColor( DWGColour ) ) {
+					return ( Module1.GetColorRed( odColour ) / 255.0 );
+				} else if ( Module1.IsColorByACI( DWGColour ) ) {
+					var aci = ( (ushort) Module1.GetColorIndex( DWGColour ) );
 					if( aci != 257 ) {
-						return ( ( ( Module1.gzm( (byte) aci ) & 0xFF0000U ) >> 16 ) / 255.0 );
+						return ( ( ( Module1.GetAciRgb( (byte) aci ) & 0xFF0000U ) >> 16 ) / 255.0 );
 					}
 				}
 				return 0.0;
@@ -83,12 +83,12 @@ namespace CADConnect.DWGdirect {
 		public virtual double Green {
 			get {
 				var DWGColour = this.DWGColour;
-				if ( Module1.gxn( DWGColour ) ) {
-					return ( ( Module1.gxl( odColour ) / 255.0 ) );
-				} else if ( Module1.gxo( DWGColour ) ) {
-					var aci = ( (ushort) Module1.gxj( DWGColour ) );
+				if ( Module1.IsColorByColor( DWGColour ) ) {
+					return ( ( Module1.GetColorGreen( odColour ) / 255.0 ) );
+				} else if ( Module1.IsColorByACI( DWGColour ) ) {
+					var aci = ( (ushort) Module1.GetColorIndex( DWGColour ) );
 					if( aci != 257 ) {
-						return ( ( ( Module1.gzm( (byte) aci ) & 0xFF00U ) >> 8 ) / 255.0 );
+						return ( ( ( Module1.GetAciRgb( (byte) aci ) & 0xFF00U ) >> 8 ) / 255.0 );
 					}
 				}
 				return 0.0;
@@ -98,12 +98,12 @@ namespace CADConnect.DWGdirect {
 		public virtual double Blue {
 			get {
 				var DWGColour = this.DWGColour;
-				if ( Module1.gxn( DWGColour ) ) {
-					return ( Module1.gxm( odColour ) / 255.0 );
-				} else if ( Module1.gxo( DWGColour ) ) {
-					var aci = ( (ushort) Module1.gxj( DWGColour ) );
+				if ( Module1.IsColorByColor( DWGColour ) ) {
+					return ( Module1.GetColorBlue( odColour ) / 255.0 );
+				} else if ( Module1.IsColorByACI( DWGColour ) ) {
+					var aci = ( (ushort) Module1.GetColorIndex( DWGColour ) );
 					if( aci != 257 ) {
-						return ( ( Module1.gzm( (byte) aci ) & 0xFFU ) / 255.0 );
+						return ( ( Module1.GetAciRgb( (byte) aci ) & 0xFFU ) / 255.0 );
 					}
 				}
 				return 0.0;
@@ -113,7 +113,7 @@ namespace CADConnect.DWGdirect {
 		public virtual double Alpha {
 			get {
 				var val = this.odTransparency;
-				return ( ( val == null ) ? 1.0 : ( Module1.gxv( val ) / 255.0 ) );
+				return ( ( val == null ) ? 1.0 : ( Module1.GetTransparencyAlpha( val ) / 255.0 ) );
 			}
 		}
 	}

@@ -97,7 +97,7 @@ namespace CADConnect.DWGdirect {
 					var colour = Module1.GetEntityColor( DWGEntity );
 					bool byLayer = Module1.IsColorByLayer( colour );
 					if( byLayer || ( Module1.IsColorByBlock( colour ) && blockReference != null ) ) {
-						Module1.gxi( colour );
+						Module1.FreeEntityColor( colour );
 						return byLayer ? ( (CADLayer_DWG) Layer ).Colour : blockReference.Colour;
 					}
 					cachedCADColour = new CADColour_DWG( colour, Module1.GetEntityTransparency( DWGEntity ) );

@@ -902,12 +902,12 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteTransparency(OdCmTransparency* e, uint A_0)
 	{
-		Module1.gxu(e);
+		Module1.DestroyTransparency(e);
 		if ((A_0 & 1U) != 0U)
 		{
 			if ((A_0 & 4U) == 0U)
 			{
-				Module1.gxt((void*)e);
+				Module1.FreeTransparency((void*)e);
 			}
 			else
 			{
