@@ -77,11 +77,11 @@ internal unsafe partial class Module1
     //==================================================================================================================
     // Object ids and handles.
     internal static bool IsObjectIdNull(OdDbObjectId* id) { return id == null || id->id == 0; }
-    internal static bool gzs(OdDbObjectId* a, OdDbObjectId* b) { return (a == null ? 0 : a->id) == (b == null ? 0 : b->id); }
+    internal static bool IsObjectIdEqual(OdDbObjectId* a, OdDbObjectId* b) { return (a == null ? 0 : a->id) == (b == null ? 0 : b->id); }
     internal static OdDbHandle* GetObjectIdHandle(OdDbObjectId* id) { return OdStandInObject.Of(id->id).NativeHandle; }
     internal static OdDbHandle* AssignDbHandle(OdDbHandle* target, OdDbHandle* source) { target->value = source->value; return target; }
-    internal static ulong gxc(OdDbHandle* handle) { return handle->value; }
-    internal static bool gxe(OdDbHandle* handle, ulong value) { return handle->value == value; }
+    internal static ulong GetHandleValue(OdDbHandle* handle) { return handle->value; }
+    internal static bool IsHandleEqual(OdDbHandle* handle, ulong value) { return handle->value == value; }
 
     //==================================================================================================================
     // Objects: open, kind, open state, names, new objects.
@@ -89,9 +89,9 @@ internal unsafe partial class Module1
     internal static string GetObjectClassName(OdDbObject* o) { return OdStandInObject.Of(o).ClassName; }
     internal static bool IsEntityObject(OdDbObject* o) { return OdStandInObject.Of(o).IsEntity; }
     internal static string GetSymbolName(OdDbObject* o) { return OdStandInObject.Of(o).S("name"); }
-    internal static void gyv(OdDbObject* o) { OdStandInObject.Of(o).WriteEnabled = true; }
-    internal static void gyw(OdDbObject* o) { OdStandInObject.Of(o).WriteEnabled = false; }
-    internal static bool gyx(OdDbObject* o) { return OdStandInObject.Of(o).WriteEnabled; }
+    internal static void UpgradeOpen(OdDbObject* o) { OdStandInObject.Of(o).WriteEnabled = true; }
+    internal static void DowngradeOpen(OdDbObject* o) { OdStandInObject.Of(o).WriteEnabled = false; }
+    internal static bool IsWriteEnabled(OdDbObject* o) { return OdStandInObject.Of(o).WriteEnabled; }
 
     internal static OdDbObjectId* AddObject(OdDbObjectId* owner, string className, OdDbObjectId* newId)
     {
@@ -140,10 +140,10 @@ internal unsafe partial class Module1
 
     //==================================================================================================================
     // Entities.
-    internal static int GetEntityVisibility(OdDbEntity* e) { return (int)gza(e); }
-    internal static OdDb.Visibility gza(OdDbEntity* e) { return OdStandInObject.Of(e).B("invisible") ? OdDb.Visibility.kInvisible : OdDb.Visibility.kVisible; }
-    internal static double gyz(OdDbEntity* e) { return OdStandInObject.Of(e).D("ltscale", 1.0); }
-    internal static OdDb.LineWeight hnt(OdDbEntity* e) { return (OdDb.LineWeight)(int)OdStandInObject.Of(e).D("lineWeight", -1); }
+    internal static int GetEntityVisibility(OdDbEntity* e) { return (int)GetEntityVisibilityState(e); }
+    internal static OdDb.Visibility GetEntityVisibilityState(OdDbEntity* e) { return OdStandInObject.Of(e).B("invisible") ? OdDb.Visibility.kInvisible : OdDb.Visibility.kVisible; }
+    internal static double GetEntityLinetypeScale(OdDbEntity* e) { return OdStandInObject.Of(e).D("ltscale", 1.0); }
+    internal static OdDb.LineWeight GetEntityLineWeight(OdDbEntity* e) { return (OdDb.LineWeight)(int)OdStandInObject.Of(e).D("lineWeight", -1); }
     internal static void GetEntityLayerId(OdDbEntity* e, OdDbObjectId* id) { id->id = OdStandInObject.Of(e).Ref("layer"); }
     internal static void GetEntityLinetypeId(OdDbEntity* e, OdDbObjectId* id) { id->id = OdStandInObject.Of(e).Ref("linetype"); }
     internal static OdCmEntityColor* GetEntityColor(OdDbEntity* e) { return NewColour(OdStandInObject.Of(e).S("colour", "192,256,0,0,0")); }

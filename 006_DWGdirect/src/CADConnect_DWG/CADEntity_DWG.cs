@@ -76,7 +76,7 @@ namespace CADConnect.DWGdirect {
 				if( IsClonedEntity ) {
 					return this.ClonedFromEntity.LineTypeScale;
 				} else {
-					return Module1.gyz( DWGEntity );
+					return Module1.GetEntityLinetypeScale( DWGEntity );
 				}
 			}
 		}
@@ -98,7 +98,7 @@ namespace CADConnect.DWGdirect {
 				if ( ! Drawing.AreLineWeightsEnabled ) {
 					return 0.0;
 				}
-				var lw = Module1.hnt( DWGEntity );
+				var lw = Module1.GetEntityLineWeight( DWGEntity );
 				if ( lw == OdDb.LineWeight.kLnWtByLayer ) {
 					return this.Layer.LineWeight;
 				} else if ( lw == OdDb.LineWeight.kLnWtByBlock ) {
@@ -116,7 +116,7 @@ namespace CADConnect.DWGdirect {
 				if( IsClonedEntity ) {
 					return ClonedFromEntity.IsVisible;
 				}
-				return ( Module1.gza( DWGEntity ) == OdDb.Visibility.kVisible );
+				return ( Module1.GetEntityVisibilityState( DWGEntity ) == OdDb.Visibility.kVisible );
 			}
 		}
 		//--------------------------------------------------------------------------------------------------------------

@@ -18,7 +18,7 @@ namespace CADConnect.DWGdirect {
 		//==============================================================================================================
 		public virtual string ID {
 			get {
-				return Module1.gxc( Module1.GetObjectIdHandle( dwgObjectId ) ).ToString("X");
+				return Module1.GetHandleValue( Module1.GetObjectIdHandle( dwgObjectId ) ).ToString("X");
 			}
 		}
 		//--------------------------------------------------------------------------------------------------------------
@@ -113,10 +113,10 @@ namespace CADConnect.DWGdirect {
 				}
 				OdDbObjectId lineTypeId, byId;
 				Module1.GetEntityLinetypeId( DWGEntity, &lineTypeId );
-				if( Module1.IsObjectIdNull( &lineTypeId ) || Module1.gzs( &lineTypeId, Drawing.get_LineTypeByLayerId( &byId ) ) ) {
+				if( Module1.IsObjectIdNull( &lineTypeId ) || Module1.IsObjectIdEqual( &lineTypeId, Drawing.get_LineTypeByLayerId( &byId ) ) ) {
 					return ( (CADLayer_DWG) Layer ).LineType;
 				}
-				if( Module1.gzs( &lineTypeId, Drawing[ &byId ] ) && blockReference != null ) {
+				if( Module1.IsObjectIdEqual( &lineTypeId, Drawing[ &byId ] ) && blockReference != null ) {
 					return blockReference.LineType;
 				}
 				return Drawing.GetCADObject( &lineTypeId ) as ICADLineType;

@@ -10,10 +10,10 @@ namespace CADConnect.DWGdirect {
 		//==============================================================================================================
 		internal virtual void BeginDWGObjectWrite() {
 			using(var dwgObject = DWGObject) {
-				Module1.gyv( dwgObject.op_MemberSelection() );
+				Module1.UpgradeOpen( dwgObject.op_MemberSelection() );
 			}
 			using(var dwgObject = DWGObject) {
-				if( ! Module1.gyx(dwgObject.op_MemberSelection()) ) {
+				if( ! Module1.IsWriteEnabled(dwgObject.op_MemberSelection()) ) {
 					throw new Exception("Error obtaining write access on OdDbObject '" + Name + "' of type '" + Type + "'.");
 				}
 			}
@@ -21,10 +21,10 @@ namespace CADConnect.DWGdirect {
 		//--------------------------------------------------------------------------------------------------------------
 		internal virtual void EndDWGObjectWrite() {
 			using(var dwgObject = DWGObject) {
-				Module1.gyw( dwgObject.op_MemberSelection() );
+				Module1.DowngradeOpen( dwgObject.op_MemberSelection() );
 			}
 			using(var dwgObject = DWGObject) {
-				if( Module1.gyx(dwgObject.op_MemberSelection()) ) {
+				if( Module1.IsWriteEnabled(dwgObject.op_MemberSelection()) ) {
 					throw new Exception("Error releasing write access on OdDbObject '" + Name + "' of type '" + Type + "'.");
 				}
 			}

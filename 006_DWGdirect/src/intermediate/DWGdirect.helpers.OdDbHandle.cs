@@ -16,7 +16,7 @@ namespace CADConnect.DWGdirect
 
     public override unsafe int GetHashCode()
     {
-      return Module1.gxc(Module1.GetObjectIdHandle(this.dwgObjectId)).GetHashCode();
+      return Module1.GetHandleValue(Module1.GetObjectIdHandle(this.dwgObjectId)).GetHashCode();
     }
 
     private void disposeManaged()
@@ -51,7 +51,7 @@ namespace CADConnect.DWGdirect
     [return: MarshalAs(UnmanagedType.U1)]
     public virtual unsafe bool Equals(OdDbObjectIdManaged other)
     {
-      return other != null && Module1.gzs(this.dwgObjectId, other.dwgObjectId);
+      return other != null && Module1.IsObjectIdEqual(this.dwgObjectId, other.dwgObjectId);
     }
 
     [HandleProcessCorruptedStateExceptions]

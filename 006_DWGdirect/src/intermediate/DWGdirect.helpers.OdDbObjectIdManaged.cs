@@ -67,12 +67,12 @@ namespace CADConnect.DWGdirect
     [return: MarshalAs(UnmanagedType.U1)]
     public virtual unsafe bool Equals(OdDbHandleManaged other)
     {
-      return other != null && Module1.gxe(this.dwgHandle, Module1.gxc(other.dwgHandle));
+      return other != null && Module1.IsHandleEqual(this.dwgHandle, Module1.GetHandleValue(other.dwgHandle));
     }
 
     public override unsafe int GetHashCode()
     {
-      return Module1.gxc(this.dwgHandle).GetHashCode();
+      return Module1.GetHandleValue(this.dwgHandle).GetHashCode();
     }
 
     [HandleProcessCorruptedStateExceptions]
