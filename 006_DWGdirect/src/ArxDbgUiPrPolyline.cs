@@ -13,7 +13,7 @@ namespace CADConnect.DWGdirect {
         {
         }
         public override unsafe double LineWidth { get {
-            return Module1.had(DWGPolyline);
+            return Module1.GetPolylineWidth(DWGPolyline);
         } }
 
 
@@ -47,8 +47,8 @@ namespace CADConnect.DWGdirect {
                 this.startIndex = startIndex;
                 this.endIndex = endIndex;
 
-                if (startIndex >= 0) {Module1.hae(entity.DWGPolyline);}
-                if (endIndex >= 0) {Module1.hae(entity.DWGPolyline);}
+                if (startIndex >= 0) {Module1.GetPolylineVertexCount(entity.DWGPolyline);}
+                if (endIndex >= 0) {Module1.GetPolylineVertexCount(entity.DWGPolyline);}
             }
             
             public virtual void Add(Point3D point)
@@ -147,7 +147,7 @@ namespace CADConnect.DWGdirect {
                 return new Vector3D(normal.x, normal.y, normal.z);
             }}
             public virtual unsafe double StartAngle { get {
-                double startAngle = Module1.gyt(arc)+angleOffset;
+                double startAngle = Module1.GetCircArcStartAngle(arc)+angleOffset;
 
                 while (startAngle >= 2*Math.PI)
                 {
@@ -161,7 +161,7 @@ namespace CADConnect.DWGdirect {
                 return startAngle;
             }}
             public virtual unsafe double EndAngle { get {
-                double endAngle = Module1.gyu(arc)+angleOffset;
+                double endAngle = Module1.GetCircArcEndAngle(arc)+angleOffset;
 
                 while (endAngle >= 2*Math.PI)
                 {
@@ -179,7 +179,7 @@ namespace CADConnect.DWGdirect {
             public virtual ICircle Circle
                 => this;
             public virtual unsafe double Radius { get {
-                return Module1.gys(arc);
+                return Module1.GetCircArcRadius(arc);
             }}
             public virtual IDrawStyle DrawStyle
                 => drawStyle;
@@ -199,7 +199,7 @@ namespace CADConnect.DWGdirect {
                 OdGeCircArc3d* ptr;
                 ptr = arc;
                 if (ptr==null) {}
-                else {Module1.gzl((OdGeEntity3d*)ptr); Module1.gya((void*)ptr); arc = null;}
+                else {Module1.DestroyGeEntity((OdGeEntity3d*)ptr); Module1.FreeGeEntity((void*)ptr); arc = null;}
             }
 
             [HandleProcessCorruptedStateExceptions]
@@ -227,11 +227,11 @@ namespace CADConnect.DWGdirect {
             {
                 this.entity = entity;
                 drawStyle = new DrawStyle_DWG(entity);
-                Module1.hae(entity.DWGPolyline);
+                Module1.GetPolylineVertexCount(entity.DWGPolyline);
             }
             public virtual unsafe Point3D StartPoint { get {
                 OdGePoint3d point;
-                Module1.GetPolylinePointAt(entity.DWGPolyline, Module1.hae(entity.DWGPolyline) - 1, &point);
+                Module1.GetPolylinePointAt(entity.DWGPolyline, Module1.GetPolylineVertexCount(entity.DWGPolyline) - 1, &point);
                 return new Point3D(point.x, point.y, point.z);
             }}
             public virtual unsafe Point3D EndPoint { get {

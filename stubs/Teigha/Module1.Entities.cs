@@ -8,8 +8,8 @@ internal unsafe partial class Module1
 {
     //==================================================================================================================
     // Lightweight polyline (AcDbPolyline): vertices in "points", bulges in "bulges", "closed", constant "width".
-    internal static double had(OdDbPolyline* p) { return OdStandInObject.Of(p).D("width"); }
-    internal static int hae(OdDbPolyline* p) { return OdStandInObject.Of(p).A("points").Length / 3; }
+    internal static double GetPolylineWidth(OdDbPolyline* p) { return OdStandInObject.Of(p).D("width"); }
+    internal static int GetPolylineVertexCount(OdDbPolyline* p) { return OdStandInObject.Of(p).A("points").Length / 3; }
     internal static bool IsClosed(OdDbEntity* e) { return OdStandInObject.Of(e).B("closed"); }
     internal static void GetPolylinePointAt(OdDbPolyline* p, int index, OdGePoint3d* point) { *point = OdStandInObject.Of(p).P("points", index); }
     internal static double GetPolylineBulgeAt(OdDbPolyline* p, int index)
@@ -22,7 +22,7 @@ internal unsafe partial class Module1
     // for a positive bulge (a negative bulge runs clockwise from start to end).
     internal static OdGeCircArc3d* GetPolylineArcSegAt(OdDbPolyline* p, int index, OdGeCircArc3d* arc)
     {
-        int count = hae(p);
+        int count = GetPolylineVertexCount(p);
         var a = OdStandInObject.Of(p).P("points", index);
         var b = OdStandInObject.Of(p).P("points", (index + 1) % count);
         double bulge = GetPolylineBulgeAt(p, index);
@@ -38,12 +38,12 @@ internal unsafe partial class Module1
         arc->endAng = Math.Atan2(b.y - arc->centre.y, b.x - arc->centre.x);
         return arc;
     }
-    internal static double gys(OdGeCircArc3d* arc) { return arc->radius; }
-    internal static double gyt(OdGeCircArc3d* arc) { return arc->startAng; }
-    internal static double gyu(OdGeCircArc3d* arc) { return arc->endAng; }
+    internal static double GetCircArcRadius(OdGeCircArc3d* arc) { return arc->radius; }
+    internal static double GetCircArcStartAngle(OdGeCircArc3d* arc) { return arc->startAng; }
+    internal static double GetCircArcEndAngle(OdGeCircArc3d* arc) { return arc->endAng; }
     internal static OdGePoint3d GetArcCentre(OdGeCircArc3d* arc) { return arc->centre; }
     internal static OdGeVector3d GetArcNormal(OdGeCircArc3d* arc) { return arc->normal; }
-    internal static void gzl(OdGeEntity3d* entity) { }
+    internal static void DestroyGeEntity(OdGeEntity3d* entity) { }
 
     //==================================================================================================================
     // New entities in a block: geometry setters.

@@ -12,7 +12,7 @@ internal unsafe partial class Module1
     // Memory (operator new/delete).
     internal static void* @new(ulong size) { return (void*)Marshal.AllocHGlobal((IntPtr)(long)size); }
     internal static void delete(void* p, ulong size) { if (p != null) Marshal.FreeHGlobal((IntPtr)p); }
-    internal static void gya(void* p) { delete(p, 0); }
+    internal static void FreeGeEntity(void* p) { delete(p, 0); }
 
     [DllImport("ole32.dll")]
     internal static extern int OleInitialize(void* pvReserved);

@@ -919,12 +919,12 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteCircArc(OdGeCircArc3d* e, uint A_0)
 	{
-		Module1.gzl((OdGeEntity3d*)e);
+		Module1.DestroyGeEntity((OdGeEntity3d*)e);
 		if ((A_0 & 1U) != 0U)
 		{
 			if ((A_0 & 4U) == 0U)
 			{
-				Module1.gya((void*)e);
+				Module1.FreeGeEntity((void*)e);
 			}
 			else
 			{
@@ -936,12 +936,12 @@ internal partial class Module1
 
 	internal unsafe static void DestroyCircArc(OdGeCircArc3d* e)
 	{
-		Module1.gzl((OdGeEntity3d*)e);
+		Module1.DestroyGeEntity((OdGeEntity3d*)e);
 	}
 
 	internal unsafe static void DestroyCurve(OdGeCurve3d* e)
 	{
-		Module1.gzl((OdGeEntity3d*)e);
+		Module1.DestroyGeEntity((OdGeEntity3d*)e);
 	}
 
 	internal unsafe static CADConnect.CadHandleA* DestroyCadHandle(CADConnect.CadHandleA* e)

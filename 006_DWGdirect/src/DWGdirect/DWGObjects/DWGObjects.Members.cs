@@ -75,7 +75,7 @@ namespace CADConnect.DWGdirect
 		/// </summary>
 		protected override unsafe void VectoriseImpl( ICADEntityVectoriser vectoriser, CADEntityVectorisationContext_DWG context )
 		{
-			int count = Module1.hae( DWGPolyline );
+			int count = Module1.GetPolylineVertexCount( DWGPolyline );
 			bool closed = Module1.IsClosed( DWGEntity );
 			int segments = closed ? count : count - 1;
 			bool hasArcs = false;
