@@ -20,8 +20,8 @@ internal unsafe partial class Module1
     //==================================================================================================================
     // Toolkit start-up: the system services object and odInitialize/odUninitialize.
     static bool initialised;
-    internal static void ggw(CadHandleB* services) { }
-    internal static void ghc(CadHandleA* services, uint flags) { if ((flags & 1) != 0) delete(services, 488); }
+    internal static void ConstructSystemServices(CadHandleB* services) { }
+    internal static void DeleteSystemServices(CadHandleA* services, uint flags) { if ((flags & 1) != 0) delete(services, 488); }
     internal static void odInitialize(OdRxSystemServices* services) { initialised = true; }
     internal static void odUninitialize() { initialised = false; }
 
@@ -34,22 +34,22 @@ internal unsafe partial class Module1
     //==================================================================================================================
     // Smart pointers.
     internal static bool IsObjectPtrNull(OdBaseObjectPtr* p) { return p->p == null; }
-    internal static NativeBlock066* ConstructObjectPtr(NativeBlock066* block, NativeBlock066* other) { block->p = other == null ? null : other->p; return block; }
-    internal static NativeBlock066* ConstructObjectPtr(NativeBlock066* block, OdDbObject* o) { block->p = o; return block; }
-    internal static void DestroyObjectPtr(NativeBlock066* block) { block->p = null; }
-    internal static OdDbObject* GetObject(NativeBlock066* block) { return block->p; }
-    internal static void DestroyDatabasePtr(NativeBlock028* block) { block->p = null; }
-    internal static OdDbDatabase* GetDatabase(NativeBlock028* block) { return block->p; }
+    internal static OdDbObjectPtr* ConstructObjectPtr(OdDbObjectPtr* block, OdDbObjectPtr* other) { block->p = other == null ? null : other->p; return block; }
+    internal static OdDbObjectPtr* ConstructObjectPtr(OdDbObjectPtr* block, OdDbObject* o) { block->p = o; return block; }
+    internal static void DestroyObjectPtr(OdDbObjectPtr* block) { block->p = null; }
+    internal static OdDbObject* GetObject(OdDbObjectPtr* block) { return block->p; }
+    internal static void DestroyDatabasePtr(OdDbDatabasePtr* block) { block->p = null; }
+    internal static OdDbDatabase* GetDatabase(OdDbDatabasePtr* block) { return block->p; }
 
     //==================================================================================================================
     // Database.
-    internal static NativeBlock028* CreateDatabase(NativeBlock028* block, bool metric)
+    internal static OdDbDatabasePtr* CreateDatabase(OdDbDatabasePtr* block, bool metric)
     {
         CheckInitialised();
         block->p = OdStandInDatabase.Create(metric).Native;
         return block;
     }
-    internal static NativeBlock028* ReadFile(NativeBlock028* block, string fileName)
+    internal static OdDbDatabasePtr* ReadFile(OdDbDatabasePtr* block, string fileName)
     {
         CheckInitialised();
         block->p = OdStandInDatabase.Read(fileName).Native;
@@ -109,14 +109,14 @@ internal unsafe partial class Module1
         block->p->index = 0;
         return block;
     }
-    internal static OdDbSymbolTableIterator* gym(NativeObjectPointer* p) { return p->p; }
-    internal static void gye(NativeObjectPointer* p) { delete(p->p, 0); p->p = null; }
+    internal static OdDbSymbolTableIterator* GetSymbolTableIterator(NativeObjectPointer* p) { return p->p; }
+    internal static void ReleaseSymbolTableIterator(NativeObjectPointer* p) { delete(p->p, 0); p->p = null; }
     internal static void IteratorStart(OdDbSymbolTableIterator* it) { it->index = 0; }
     internal static void IteratorStep(OdDbSymbolTableIterator* it) { it->index++; }
     internal static bool IteratorDone(OdDbSymbolTableIterator* it) { return it->index >= OdStandInObject.Of(it->ownerId).Children.Count; }
     internal static void IteratorGetRecordId(OdDbSymbolTableIterator* it, OdDbObjectId* id) { id->id = ChildId(it->ownerId, it->index); }
 
-    internal static NativeBlock068* NewObjectIterator(NativeBlock068* block, OdDbObject* owner)
+    internal static OdDbObjectIteratorPtr* NewObjectIterator(OdDbObjectIteratorPtr* block, OdDbObject* owner)
     {
         block->p = (OdDbObjectIterator*)@new((ulong)sizeof(OdDbObjectIterator));
         block->p->ownerId = owner->id;
@@ -124,9 +124,9 @@ internal unsafe partial class Module1
         block->p->refs = 1;
         return block;
     }
-    internal static NativeBlock068* hgf(NativeBlock068* block, NativeBlock068* other) { block->p = other->p; if (block->p != null) block->p->refs++; return block; }
-    internal static void hfb(NativeBlock068* block) { if (block->p != null && --block->p->refs == 0) delete(block->p, 0); block->p = null; }
-    internal static OdDbObjectIterator* hge(NativeBlock068* block) { return block->p; }
+    internal static OdDbObjectIteratorPtr* CopyObjectIterator(OdDbObjectIteratorPtr* block, OdDbObjectIteratorPtr* other) { block->p = other->p; if (block->p != null) block->p->refs++; return block; }
+    internal static void ReleaseObjectIterator(OdDbObjectIteratorPtr* block) { if (block->p != null && --block->p->refs == 0) delete(block->p, 0); block->p = null; }
+    internal static OdDbObjectIterator* GetObjectIterator(OdDbObjectIteratorPtr* block) { return block->p; }
     internal static void IteratorStart(OdDbObjectIterator* it) { it->index = 0; }
     internal static void IteratorStep(OdDbObjectIterator* it) { it->index++; }
     internal static bool IteratorDone(OdDbObjectIterator* it) { return it->index >= OdStandInObject.Of(it->ownerId).Children.Count; }

@@ -67,9 +67,9 @@ internal unsafe struct OdString
 
 // Smart pointers (OdDbObjectPtr, OdDbDatabasePtr, iterator pointers): a block holding the pointer.
 internal unsafe struct OdBaseObjectPtr { internal void* p; }
-internal unsafe struct NativeBlock066 { internal OdDbObject* p; }
-internal unsafe struct NativeBlock028 { internal OdDbDatabase* p; }
-internal unsafe struct NativeBlock068 { internal OdDbObjectIterator* p; }
+internal unsafe struct OdDbObjectPtr { internal OdDbObject* p; }
+internal unsafe struct OdDbDatabasePtr { internal OdDbDatabase* p; }
+internal unsafe struct OdDbObjectIteratorPtr { internal OdDbObjectIterator* p; }
 internal unsafe struct NativeObjectPointer { internal OdDbSymbolTableIterator* p; }
 
 // Iterators over the children of a table or block; counted references.

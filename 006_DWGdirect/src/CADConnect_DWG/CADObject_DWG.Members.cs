@@ -256,12 +256,12 @@ namespace CADConnect.DWGdirect {
 			public Enumerator(BlockTableRecord_DWG owner) {
 				this.owner = owner;
 				this.started = false;
-				NativeBlock068 block;
+				OdDbObjectIteratorPtr block;
 				using(var record = owner.DWGObject) {
 					Module1.NewObjectIterator( &block, record.op_MemberSelection() );
 				}
 				this.iterator = new NativeDbIterator( &block );
-				Module1.hfb( &block );
+				Module1.ReleaseObjectIterator( &block );
 			}
 
 			//==========================================================================================================

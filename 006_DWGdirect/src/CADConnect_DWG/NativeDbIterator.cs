@@ -12,17 +12,17 @@ namespace CADConnect.DWGdirect
 {
     internal class NativeDbIterator:IDisposable
     {
-        unsafe NativeBlock068* ptr;
-        public unsafe NativeDbIterator(NativeBlock068* o)
+        unsafe OdDbObjectIteratorPtr* ptr;
+        public unsafe NativeDbIterator(OdDbObjectIteratorPtr* o)
         {
-            NativeBlock068* memory = (NativeBlock068*)Module1.@new(8ul);
+            OdDbObjectIteratorPtr* memory = (OdDbObjectIteratorPtr*)Module1.@new(8ul);
             bool constructed = false;
-            NativeBlock068* result;
+            OdDbObjectIteratorPtr* result;
             try
             {
                 if (memory != null)
                 {
-                    result = Module1.hgf(memory, o);
+                    result = Module1.CopyObjectIterator(memory, o);
                 }
                 else
                 {
@@ -47,25 +47,25 @@ namespace CADConnect.DWGdirect
 
         private unsafe void ReleaseOnDispose()
         {
-            NativeBlock068* ptr;
+            OdDbObjectIteratorPtr* ptr;
             ptr = this.ptr;
             if (ptr==null) {}
-            else {Module1.hfb(ptr); Module1.delete((void*)ptr, 8ul); this.ptr = null;}
+            else {Module1.ReleaseObjectIterator(ptr); Module1.delete((void*)ptr, 8ul); this.ptr = null;}
         }
 
         private unsafe void ReleaseOnFinalize()
         {
-            NativeBlock068* ptr;
+            OdDbObjectIteratorPtr* ptr;
             ptr = this.ptr;
             if (ptr==null) {}
-            else {Module1.hfb(ptr); Module1.delete((void*)ptr, 8ul); this.ptr = null;}
+            else {Module1.ReleaseObjectIterator(ptr); Module1.delete((void*)ptr, 8ul); this.ptr = null;}
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsNull()
         {
             int result;
-            NativeBlock068* ptr;
+            OdDbObjectIteratorPtr* ptr;
             ptr = this.ptr;
             if (ptr==null || Module1.IsObjectPtrNull((OdBaseObjectPtr*)ptr)) result = 1;
             else {result = 0;}
@@ -79,7 +79,7 @@ namespace CADConnect.DWGdirect
             if (IsNull())
             {
                     return null;}
-            return Module1.hge(ptr);
+            return Module1.GetObjectIterator(ptr);
         }
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)

@@ -18,7 +18,7 @@ namespace CADConnect.DWGdirect {
 		private void ReleasePointer() {
 			var obj = val;
 			if( obj != null ) {
-				Module1.gye( obj );
+				Module1.ReleaseSymbolTableIterator( obj );
 				Module1.delete( obj, 8ul );
 				val = null;
 			}
@@ -27,7 +27,7 @@ namespace CADConnect.DWGdirect {
 		private void FinalizePointer() {
 			var obj = val;
 			if( obj != null ) {
-				Module1.gye( obj );
+				Module1.ReleaseSymbolTableIterator( obj );
 				Module1.delete( obj, 8ul );
 				val = null;
 			}
@@ -43,7 +43,7 @@ namespace CADConnect.DWGdirect {
 			if( this.IsNull() ) {
 				return null;
 			}
-			return Module1.gym( this.val );
+			return Module1.GetSymbolTableIterator( this.val );
 		}
 
 		//==============================================================================================================

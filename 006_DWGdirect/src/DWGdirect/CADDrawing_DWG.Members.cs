@@ -43,13 +43,13 @@ namespace CADConnect.DWGdirect
 
         public unsafe CADDrawing_DWG(string fileName, CADManager.CADFileFormat fileFormat)
         {
-            database = new DatabaseHandle(Module1.ReadFile((NativeBlock028*)Module1.@new(8ul), fileName));
+            database = new DatabaseHandle(Module1.ReadFile((OdDbDatabasePtr*)Module1.@new(8ul), fileName));
             cadObjects = new Dictionary<OdDbHandleManaged, CADObject_DWG>();
         }
 
         public unsafe CADDrawing_DWG(bool metric)
         {
-            database = new DatabaseHandle(Module1.CreateDatabase((NativeBlock028*)Module1.@new(8ul), metric));
+            database = new DatabaseHandle(Module1.CreateDatabase((OdDbDatabasePtr*)Module1.@new(8ul), metric));
             cadObjects = new Dictionary<OdDbHandleManaged, CADObject_DWG>();
         }
 

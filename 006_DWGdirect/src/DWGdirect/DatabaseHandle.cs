@@ -4,7 +4,7 @@ namespace CADConnect.DWGdirect
 {
     internal class DatabaseHandle : IDisposable
     {
-        unsafe NativeBlock028* ptr;
+        unsafe OdDbDatabasePtr* ptr;
 
         ~DatabaseHandle()
         {
@@ -13,7 +13,7 @@ namespace CADConnect.DWGdirect
 
         internal unsafe void ReleasePointer()
         {
-            NativeBlock028* pointer = ptr;
+            OdDbDatabasePtr* pointer = ptr;
             if (pointer != null)
             {
                 Module1.DestroyDatabasePtr(pointer);
@@ -38,7 +38,7 @@ namespace CADConnect.DWGdirect
             ptr = null;
         }
 
-        public unsafe DatabaseHandle(NativeBlock028* o)
+        public unsafe DatabaseHandle(OdDbDatabasePtr* o)
         {
             ptr = o;
         }

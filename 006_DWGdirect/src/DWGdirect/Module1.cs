@@ -946,13 +946,13 @@ internal partial class Module1
 
 	internal unsafe static CADConnect.CadHandleA* DestroyCadHandle(CADConnect.CadHandleA* e)
 	{
-		Module1.ggw((CadHandleB*)e);
+		Module1.ConstructSystemServices((CadHandleB*)e);
 		return e;
 	}
 
 	internal unsafe static void* DeleteNativeBlock102(NativeBlock102* e, uint A_0)
 	{
-		Module1.gye(e);
+		Module1.ReleaseSymbolTableIterator(e);
 		if ((A_0 & 1U) != 0U)
 		{
 			Module1.delete((void*)e, 8UL);
@@ -960,9 +960,9 @@ internal partial class Module1
 		return (void*)e;
 	}
 
-	internal unsafe static void* DeleteNativeBlock066(NativeBlock066* e, uint A_0)
+	internal unsafe static void* DeleteOdDbObjectPtr(OdDbObjectPtr* e, uint A_0)
 	{
-		Module1.gyg(e);
+		Module1.ReleaseObjectPtr(e);
 		if ((A_0 & 1U) != 0U)
 		{
 			Module1.delete((void*)e, 8UL);
@@ -970,9 +970,9 @@ internal partial class Module1
 		return (void*)e;
 	}
 
-	internal unsafe static void* DeleteNativeBlock028(NativeBlock028* e, uint A_0)
+	internal unsafe static void* DeleteOdDbDatabasePtr(OdDbDatabasePtr* e, uint A_0)
 	{
-		Module1.eyc(e);
+		Module1.ReleaseDatabasePtr(e);
 		if ((A_0 & 1U) != 0U)
 		{
 			Module1.delete((void*)e, 8UL);
@@ -982,7 +982,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteRxObjectPtr(OdRxObjectPtr* e, uint A_0)
 	{
-		Module1.evt(e);
+		Module1.ReleaseRxObjectPtr(e);
 		if ((A_0 & 1U) != 0U)
 		{
 			Module1.delete((void*)e, 8UL);
@@ -1047,12 +1047,12 @@ internal partial class Module1
 
 	internal unsafe static void DestroyDerivedBlockA(CADConnect.DWGdirect.DerivedBlockA* e)
 	{
-		Module1.hfb((NativeBlock068*)e);
+		Module1.ReleaseObjectIterator((OdDbObjectIteratorPtr*)e);
 	}
 
 	internal unsafe static void DestroyDerivedBlockB(CADConnect.DWGdirect.DerivedBlockB* e)
 	{
-		Module1.hfb((NativeBlock068*)e);
+		Module1.ReleaseObjectIterator((OdDbObjectIteratorPtr*)e);
 	}
 
 	internal unsafe static OdRxClass* GetDwgClassMapDesc()
@@ -1075,9 +1075,9 @@ internal partial class Module1
 		return (CadHandleB*)e;
 	}
 
-	internal unsafe static void* DeleteNativeBlock068(NativeBlock068* e, uint A_0)
+	internal unsafe static void* DeleteOdDbObjectIteratorPtr(OdDbObjectIteratorPtr* e, uint A_0)
 	{
-		Module1.hfb(e);
+		Module1.ReleaseObjectIterator(e);
 		if ((A_0 & 1U) != 0U)
 		{
 			Module1.delete((void*)e, 8UL);

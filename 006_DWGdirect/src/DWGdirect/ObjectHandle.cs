@@ -4,11 +4,11 @@ namespace CADConnect.DWGdirect
 {
     internal class ObjectHandle : IDisposable
     {
-        unsafe NativeBlock066* ptr;
+        unsafe OdDbObjectPtr* ptr;
 
         public unsafe ObjectHandle(ObjectHandle o)
         {
-            NativeBlock066* block = (NativeBlock066*)Module1.@new(8uL);
+            OdDbObjectPtr* block = (OdDbObjectPtr*)Module1.@new(8uL);
             try
             {
                 if (block != null)
@@ -26,7 +26,7 @@ namespace CADConnect.DWGdirect
 
         public unsafe ObjectHandle(OdDbObject* o)
         {
-            NativeBlock066* block = (NativeBlock066*)Module1.@new(8uL);
+            OdDbObjectPtr* block = (OdDbObjectPtr*)Module1.@new(8uL);
             try
             {
                 if (block != null)
@@ -54,7 +54,7 @@ namespace CADConnect.DWGdirect
 
         unsafe void ReleasePointer()
         {
-            NativeBlock066* pointer = ptr;
+            OdDbObjectPtr* pointer = ptr;
             if (pointer != null)
             {
                 Module1.DestroyObjectPtr(pointer);
@@ -71,7 +71,7 @@ namespace CADConnect.DWGdirect
         public unsafe ObjectHandle op_Assign(ObjectHandle o)
         {
             ReleasePointer();
-            NativeBlock066* block = (NativeBlock066*)Module1.@new(8uL);
+            OdDbObjectPtr* block = (OdDbObjectPtr*)Module1.@new(8uL);
             try
             {
                 if (block != null)

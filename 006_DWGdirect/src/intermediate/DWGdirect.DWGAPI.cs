@@ -147,7 +147,7 @@ namespace CADConnect
                     {
                         if (newServices != null)
                         {
-                            Module1.ggw((CadHandleB*) newServices);
+                            Module1.ConstructSystemServices((CadHandleB*) newServices);
                             created = newServices;
                         }
                         else
@@ -186,7 +186,7 @@ namespace CADConnect
                 if (oldServices != null)
                 {
                     // Destroy and free the system services.
-                    Module1.ghc(oldServices, 1u);
+                    Module1.DeleteSystemServices(oldServices, 1u);
                     services = null;
                 }
 

@@ -357,11 +357,11 @@ namespace CADConnect.DWGdirect
 				{
 					this._owner = owner;
 					this._started = false;
-					NativeBlock068 block;
+					OdDbObjectIteratorPtr block;
 					using (var reference = owner.owner.DWGObject)
 						Module1.NewObjectIterator(&block, reference.op_MemberSelection());
 					this._iterator = new NativeDbIterator(&block);
-					Module1.hfb(&block);
+					Module1.ReleaseObjectIterator(&block);
 				}
 
 				public ICADObject Current

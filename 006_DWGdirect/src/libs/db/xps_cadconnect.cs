@@ -159,12 +159,12 @@ internal partial class Module1
         gve((OdRefCounter*)(handle - 16L));
         return self;
     }
-    internal static unsafe NativeBlock028* AssignDatabaseRef(NativeBlock028* self, NativeBlock028* pObject)
+    internal static unsafe OdDbDatabasePtr* AssignDatabaseRef(OdDbDatabasePtr* self, OdDbDatabasePtr* pObject)
     {
         ezo(self, *(long*)pObject);
         return self;
     }
-    internal static unsafe NativeBlock028* ClearDatabaseRef(NativeBlock028* self)
+    internal static unsafe OdDbDatabasePtr* ClearDatabaseRef(OdDbDatabasePtr* self)
     {
         *(long*)self = (long)0L;
         return self;
@@ -223,11 +223,11 @@ internal partial class Module1
     {
         return (OdDbStub**)*(long*)self;
     }
-    internal static unsafe OdDbDatabase* GetDatabase(NativeBlock028* self)
+    internal static unsafe OdDbDatabase* GetDatabase(OdDbDatabasePtr* self)
     {
         return (OdDbDatabase*)*(long*)self;
     }
-    internal static unsafe OdDbDatabase* ReadDatabaseRef(NativeBlock028* self)
+    internal static unsafe OdDbDatabase* ReadDatabaseRef(OdDbDatabasePtr* self)
     {
         return (OdDbDatabase*)*(long*)self;
     }
