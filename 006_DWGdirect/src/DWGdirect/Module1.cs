@@ -36,7 +36,7 @@ internal partial class Module1
 
 	internal unsafe static void* NewArray(ulong count, std.nothrow_t* __unnamed001)
 	{
-		return fpv(count);
+		return AllocateArrayMemory(count);
 	}
 
 	internal unsafe static void DeleteArray(void* ptr, std.nothrow_t* __unnamed001)
@@ -89,12 +89,12 @@ internal partial class Module1
 
 	internal unsafe static OdRxModule* odrxCreateModuleObject(HINSTANCE__** hModule)
 	{
-		if (Module1.bxw == null)
+		if (Module1.ModuleObject == null)
 		{
-			Module1.bxw = (OdRxModule*)Module1.fpz(*(long*)hModule);
+			Module1.ModuleObject = (OdRxModule*)Module1.CreateModuleObject(*(long*)hModule);
 			*(long*)hModule = 0L;
 		}
-		return Module1.bxw;
+		return Module1.ModuleObject;
 	}
 
 	internal unsafe static void odrxGetAPIVersion(int* nMajorVersion, int* nMinorVersion, int* nMajorBuildVersion, int* nMinorBuildVersion)
@@ -107,7 +107,7 @@ internal partial class Module1
 
 	internal unsafe static void deleteModuleObject()
 	{
-		Module1.bxw = null;
+		Module1.ModuleObject = null;
 	}
 
 	internal unsafe static OdExGiRasterImage* GetRasterImage(NativeBlock134* e)
@@ -122,7 +122,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseGroupList(OdGroupList* e)
 	{
-		Module1.frg(*(long*)e - 16L);
+		Module1.ReleaseUIntArrayBuffer(*(long*)e - 16L);
 	}
 
 	[SpecialName]
@@ -130,7 +130,7 @@ internal partial class Module1
 	{
 		long num = *(long*)source;
 		*(long*)e = num;
-		Module1.gve(num - 16L);
+		Module1.AddBufferRef(num - 16L);
 		return e;
 	}
 
@@ -147,7 +147,7 @@ internal partial class Module1
 	internal unsafe static RasterHandle* InitRasterHandle(RasterHandle* e, OdBaseObjectPtr* pObject)
 	{
 		*(long*)e = 0L;
-		Module1.frz(e, *(long*)pObject);
+		Module1.AssignRasterHandle(e, *(long*)pObject);
 		return e;
 	}
 
@@ -159,8 +159,8 @@ internal partial class Module1
 
 	internal unsafe static OdSliceList* AssignSliceList(OdSliceList* e, OdSliceList* source)
 	{
-		Module1.gve(*(long*)source - 16L);
-		Module1.fgg(*(long*)e - 16L);
+		Module1.AddBufferRef(*(long*)source - 16L);
+		Module1.ReleaseByteArrayBuffer(*(long*)e - 16L);
 		*(long*)e = *(long*)source;
 		return e;
 	}
@@ -183,8 +183,8 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseSliceListRange(OdSliceList* e)
 	{
-		byte* pDestination = Module1.ftl(e);
-		Module1.fse(e, Module1.ftm(e), pDestination);
+		byte* pDestination = Module1.GetSliceListBeginPointer(e);
+		Module1.fse(e, Module1.GetSliceListEndPointer(e), pDestination);
 	}
 
 	internal unsafe static void FreeSliceBuffer(void* p)
@@ -194,7 +194,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseGroupBuffer(OdGroupList.Buffer* e)
 	{
-		Module1.gve((OdRefCounter*)e);
+		Module1.AddBufferRef((OdRefCounter*)e);
 	}
 
 	internal unsafe static SwappedImageHandle* InitSwappedImageHandle(SwappedImageHandle* e, OdGiSwappedRBImage* pObject, OdRxObjMod __unnamed001)
@@ -241,37 +241,37 @@ internal partial class Module1
 
 	internal unsafe static byte* GetSliceListBegin(OdSliceList* e)
 	{
-		return Module1.ftl(e);
+		return Module1.GetSliceListBeginPointer(e);
 	}
 
 	internal unsafe static byte* GetSliceListEnd(OdSliceList* e)
 	{
-		return Module1.ftm(e);
+		return Module1.GetSliceListEndPointer(e);
 	}
 
 	internal unsafe static void ReleaseRxObjectA(RxObjectHandleA* e)
 	{
-		Module1.gvy((OdRxObject*)e);
+		Module1.ReleaseRxObject((OdRxObject*)e);
 	}
 
 	internal unsafe static void ReleaseRasterModule(ExRasterModule* e)
 	{
-		Module1.gvy((OdRxObject*)e);
+		Module1.ReleaseRxObject((OdRxObject*)e);
 	}
 
 	internal unsafe static void ReleaseRxObjectB(RxObjectHandleB* e)
 	{
-		Module1.gvy((OdRxObject*)e);
+		Module1.ReleaseRxObject((OdRxObject*)e);
 	}
 
 	internal unsafe static void ReleaseSwappedImage(OdGiSwappedRBImage* e)
 	{
-		Module1.gvy((OdRxObject*)e);
+		Module1.ReleaseRxObject((OdRxObject*)e);
 	}
 
 	internal unsafe static void ReleaseRasterImageHolder(RasterImageHolder* e)
 	{
-		Module1.fnn((OdExGiRasterImage*)e);
+		Module1.DestroyExGiRasterImage((OdExGiRasterImage*)e);
 	}
 
 	internal unsafe static OdRxRasterServices* GetRasterServices(OdRxRasterServices* e)
@@ -281,7 +281,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseRasterServices(OdRxRasterServices* e)
 	{
-		Module1.gvy((OdRxObject*)e);
+		Module1.ReleaseRxObject((OdRxObject*)e);
 	}
 
 	internal unsafe static OdRxModule* GetModule(OdRxModule* e)
@@ -291,7 +291,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseModule(OdRxModule* e)
 	{
-		Module1.gvy((OdRxObject*)e);
+		Module1.ReleaseRxObject((OdRxObject*)e);
 	}
 
 	internal unsafe static void FreeModuleObject(void* p)
@@ -326,7 +326,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsGroupListShared(OdGroupList* e)
 	{
-		return Module1.gvd(*(long*)e - 16L) > 1;
+		return Module1.GetBufferRefCount(*(long*)e - 16L) > 1;
 	}
 
 	internal unsafe static void CopyBytes(byte* pDestination, byte* pSource, uint numElements)
@@ -342,7 +342,7 @@ internal partial class Module1
 
 	internal unsafe static ushort GetStringChar(OdString* e, int charIndex)
 	{
-		return Module1.fua(e, charIndex);
+		return Module1.GetOdStringCharAt(e, charIndex);
 	}
 
 	internal unsafe static uint GetInputChar(OdEdBaseIO* e)
@@ -358,38 +358,38 @@ internal partial class Module1
 
 	internal unsafe static void DestroyOtherInput(OdEdOtherInput* e)
 	{
-		Module1.gwc((OdError*)e);
+		Module1.DestroyOdError((OdError*)e);
 	}
 
 	[SpecialName]
 	internal unsafe static OdEdOtherInput* AssignOtherInput(OdEdOtherInput* e, OdEdOtherInput* A_0)
 	{
-		Module1.gvk((OdError*)e, (OdError*)A_0);
+		Module1.AssignOdError((OdError*)e, (OdError*)A_0);
 		return e;
 	}
 
 	[SpecialName]
 	internal unsafe static OdEdCancel* AssignCancel(OdEdCancel* e, OdEdCancel* A_0)
 	{
-		Module1.gvk((OdError*)e, (OdError*)A_0);
+		Module1.AssignOdError((OdError*)e, (OdError*)A_0);
 		return e;
 	}
 
 	[SpecialName]
 	internal unsafe static OdEdException* AssignEdException(OdEdException* e, OdEdException* A_0)
 	{
-		Module1.gvk((OdError*)e, (OdError*)A_0);
+		Module1.AssignOdError((OdError*)e, (OdError*)A_0);
 		return e;
 	}
 
 	internal unsafe static void DestroyCancel(OdEdCancel* e)
 	{
-		Module1.gwc((OdError*)e);
+		Module1.DestroyOdError((OdError*)e);
 	}
 
 	internal unsafe static void DestroyEdException(OdEdException* e)
 	{
-		Module1.gwc((OdError*)e);
+		Module1.DestroyOdError((OdError*)e);
 	}
 
 	internal unsafe static uint GetStringIOCharType(ExStringIO* e)
@@ -399,18 +399,18 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseBaseIO(OdEdBaseIO* e)
 	{
-		Module1.gvy((OdRxObject*)e);
+		Module1.ReleaseRxObject((OdRxObject*)e);
 	}
 
 	internal unsafe static void DestroyInputParser(ExEdInputParser* e)
 	{
-		Module1.gvh((OdString*)e);
+		Module1.DestroyOdString((OdString*)e);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsInputParserEmpty(ExEdInputParser* e)
 	{
-		return Module1.evl((OdString*)e);
+		return Module1.IsOdStringEmpty((OdString*)e);
 	}
 
 	internal unsafe static void InitStringIO(ExStringIO* e, OdString* @string)
@@ -445,30 +445,30 @@ internal partial class Module1
 
 	internal unsafe static char* GetStringChars(OdString* e)
 	{
-		return (char*)Module1.evm(e);
+		return (char*)Module1.GetOdStringBuffer(e);
 	}
 
 	internal unsafe static void ReleaseServiceObject(SystemServicesObject* e)
 	{
-		Module1.gvy((OdRxObject*)e);
+		Module1.ReleaseRxObject((OdRxObject*)e);
 	}
 
 	internal unsafe static void DestroyFileNotFound(OdError_FileNotFound* e)
 	{
-		Module1.gwc((OdError*)e);
+		Module1.DestroyOdError((OdError*)e);
 	}
 
 	[SpecialName]
 	internal unsafe static OdError_FileNotFound* AssignFileNotFound(OdError_FileNotFound* e, OdError_FileNotFound* A_0)
 	{
-		Module1.gvk((OdError*)e, (OdError*)A_0);
+		Module1.AssignOdError((OdError*)e, (OdError*)A_0);
 		return e;
 	}
 
 	[SpecialName]
 	internal unsafe static OdError_FileException* AssignFileException(OdError_FileException* e, OdError_FileException* A_0)
 	{
-		Module1.gvk((OdError*)e, (OdError*)A_0);
+		Module1.AssignOdError((OdError*)e, (OdError*)A_0);
 		return e;
 	}
 
@@ -489,38 +489,38 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseSystemServices(OdRxSystemServices* e)
 	{
-		Module1.gvy((OdRxObject*)e);
+		Module1.ReleaseRxObject((OdRxObject*)e);
 	}
 
 	internal unsafe static void ReleaseSystemServicesImpl(RxSystemServicesImpl* e)
 	{
-		Module1.gvy((OdRxObject*)e);
+		Module1.ReleaseRxObject((OdRxObject*)e);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsUnicodeString(OdString* ws)
 	{
-		return !Module1.evo(ws);
+		return !Module1.IsOdStringAnsi(ws);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool isRxFSPath(OdString* path)
 	{
-		if (!Module1.evo(path))
+		if (!Module1.IsOdStringAnsi(path))
 		{
-			return Module1.fzn(Module1.evm(path));
+			return Module1.IsRxFSPathWide(Module1.GetOdStringBuffer(path));
 		}
-		return Module1.fzo(Module1.gvz(path));
+		return Module1.IsRxFSPathAnsi(Module1.GetOdStringAnsiBuffer(path));
 	}
 
 	internal unsafe static OdResult GetEnvVar(RxSystemServicesImpl* e, OdString* varName, OdString* value)
 	{
-		ushort* ptr = (ushort*)Module1._wgetenv((char*)Module1.evm(varName));
+		ushort* ptr = (ushort*)Module1._wgetenv((char*)Module1.GetOdStringBuffer(varName));
 		if (ptr == null)
 		{
 			return (OdResult)26;
 		}
-		Module1.gwk(value, ptr);
+		Module1.AssignOdStringChars(value, ptr);
 		return OdResult.eOk;
 	}
 
@@ -544,7 +544,7 @@ internal partial class Module1
 	internal unsafe static FileBufHandle* InitFileBufHandle(FileBufHandle* e, OdBaseObjectPtr* pObject)
 	{
 		*(long*)e = 0L;
-		Module1.fzm(e, *(long*)pObject);
+		Module1.AssignFileBufHandle(e, *(long*)pObject);
 		return e;
 	}
 
@@ -594,7 +594,7 @@ internal partial class Module1
 	internal unsafe static int InitCriticalSection(CComCriticalSection* e)
 	{
 		int result = 0;
-		if (Module1.gwx((_RTL_CRITICAL_SECTION*)e, 0U, 0U) == 0)
+		if (Module1.InitializeCriticalSectionEx((_RTL_CRITICAL_SECTION*)e, 0U, 0U) == 0)
 		{
 			uint lastError = Module1.GetLastError();
 			uint result2;
@@ -872,7 +872,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyAtlTraceObject(AtlTraceObject* e)
 	{
-		Module1.gdl(e);
+		Module1.ReleaseAtlTraceObject(e);
 	}
 
 	internal static int AlignUp(int n, uint nAlign)
@@ -1002,12 +1002,12 @@ internal partial class Module1
 
 	internal unsafe static string OdStringToStringUni(OdString* odstr)
 	{
-		return MarshalingHelper.PtrToStringUni(Module1.evm(odstr));
+		return MarshalingHelper.PtrToStringUni(Module1.GetOdStringBuffer(odstr));
 	}
 
 	internal unsafe static string OdStringToStringUni(OdString* odstr, int len)
 	{
-		return MarshalingHelper.PtrToStringUni(Module1.evm(odstr), len);
+		return MarshalingHelper.PtrToStringUni(Module1.GetOdStringBuffer(odstr), len);
 	}
 
 	internal unsafe static void RegisterExit04()
@@ -1042,7 +1042,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyOleDataObject(COleDataObject* e)
 	{
-		Module1.hkq(e);
+		Module1.ReleaseOleDataObject(e);
 	}
 
 	internal unsafe static void DestroyDerivedBlockA(CADConnect.DWGdirect.DerivedBlockA* e)
@@ -1062,12 +1062,12 @@ internal partial class Module1
 
 	internal unsafe static void InitVariantValue(OdRxVariantValue* e, OdRxVariant* pVariant)
 	{
-		Module1.hce((VariantValueHandle*)e, pVariant);
+		Module1.InitVariantValueHandle((VariantValueHandle*)e, pVariant);
 	}
 
 	internal unsafe static void DestroyVariantValue(OdRxVariantValue* e)
 	{
-		Module1.hcf((VariantValueHandle*)e);
+		Module1.DestroyVariantValueHandle((VariantValueHandle*)e);
 	}
 
 	internal unsafe static CadHandleB* ToCadHandleB(CADConnect.CadHandleA* e)

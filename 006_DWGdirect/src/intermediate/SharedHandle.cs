@@ -11,13 +11,13 @@ internal struct SharedHandle
   {
     long data = *(long*) source;
     *(long*) target = data;
-    Module1.gve(data - 16L);
+    Module1.AddBufferRef(data - 16L);
   }
 
   [SpecialName]
   public static unsafe void ReleaseReference(SharedHandle* target)
   {
-    Module1.ezg(*(long*) target - 16L);
+    Module1.ReleaseSharedBuffer(*(long*) target - 16L);
   }
 
   [StructLayout(LayoutKind.Sequential, Size = 16), NativeCppClass]

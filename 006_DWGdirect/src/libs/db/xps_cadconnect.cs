@@ -150,13 +150,13 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseSharedData(SharedHandle* self)
     {
-        ezg(*(long*)self - 16L);
+        ReleaseSharedBuffer(*(long*)self - 16L);
     }
     internal static unsafe SharedHandle* AssignSharedData(SharedHandle* self, SharedHandle* source)
     {
         long handle = *(long*)source;
         *(long*)self = handle;
-        gve((OdRefCounter*)(handle - 16L));
+        AddBufferRef((OdRefCounter*)(handle - 16L));
         return self;
     }
     internal static unsafe OdDbDatabasePtr* AssignDatabaseRef(OdDbDatabasePtr* self, OdDbDatabasePtr* pObject)
@@ -213,7 +213,7 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseSharedDataBlock(SharedHandle.Buffer* self)
     {
-        gve((OdRefCounter*)self);
+        AddBufferRef((OdRefCounter*)self);
     }
     internal static unsafe SharedHandle.Buffer* GetSharedDataBlock(SharedHandle* self)
     {
@@ -314,7 +314,7 @@ internal partial class Module1
     }
     internal static unsafe OdError_InvalidIndex* CopyAssignInvalidIndexError(OdError_InvalidIndex* self, OdError_InvalidIndex* other)
     {
-        gvk((OdError*)self, (OdError*)other);
+        AssignOdError((OdError*)self, (OdError*)other);
         return self;
     }
     internal static unsafe void DestroyJx(std.VectorBaseX* self)
@@ -547,7 +547,7 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseBinaryData(OdBinaryData* self)
     {
-        fgg(*(long*)self - 16L);
+        ReleaseByteArrayBuffer(*(long*)self - 16L);
     }
     internal static unsafe std.NativeCopyOperand* ForwardEj(std.NativeCopyOperand* self)
     {
@@ -555,15 +555,15 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseStreamBuf(OdStreamBuf* self)
     {
-        gvy((OdRxObject*)self);
+        ReleaseRxObject((OdRxObject*)self);
     }
     internal static unsafe void ReleaseUnloadController(ExUnloadController* self)
     {
-        gvy((OdRxObject*)self);
+        ReleaseRxObject((OdRxObject*)self);
     }
     internal static unsafe void ReleasePageController(OdDbPageController* self)
     {
-        gvy((OdRxObject*)self);
+        ReleaseRxObject((OdRxObject*)self);
     }
     internal static unsafe int GetUnloadControllerFlag(ExUnloadController* self)
     {
@@ -610,7 +610,7 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseBinaryDataHolder(OdSliceList* self)
     {
-        fgg(*(long*)self - 16L);
+        ReleaseByteArrayBuffer(*(long*)self - 16L);
     }
     internal static unsafe OdStreamBuf* ReadStreamBufHandle(StreamBufRef* self)
     {
@@ -686,11 +686,11 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseBinaryBuffer(OdSliceList.Buffer* self)
     {
-        gve((OdRefCounter*)self);
+        AddBufferRef((OdRefCounter*)self);
     }
     internal static unsafe bool IsBinaryDataShared(OdSliceList* self)
     {
-        return gvd(*(long*)self - 16L) > 1;
+        return GetBufferRefCount(*(long*)self - 16L) > 1;
     }
     internal static unsafe OdSliceList.Buffer* GetBinaryDataBuffer(OdSliceList* self)
     {
@@ -714,7 +714,7 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseInvalidIndexError(OdError_InvalidIndex* self)
     {
-        gwc((OdError*)self);
+        DestroyOdError((OdError*)self);
     }
     internal static unsafe void FreeOdrxBuffer(void* p)
     {
@@ -781,7 +781,7 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseImageDataBuffer(OdNodeList.Buffer* self)
     {
-        gve((OdRefCounter*)self);
+        AddBufferRef((OdRefCounter*)self);
     }
     internal static unsafe std.TreeBaseHolder* ReadPlAsPm(std.TreeNodeBase* self) {
         return (std.TreeBaseHolder*)self;
@@ -812,7 +812,7 @@ internal partial class Module1
     }
     internal static unsafe bool IsImageDataShared(OdNodeList* self)
     {
-        return gvd(*(long*)self - 16L) > 1;
+        return GetBufferRefCount(*(long*)self - 16L) > 1;
     }
     internal static unsafe void DestroyLongRange(long* items, uint count)
     {
@@ -1077,7 +1077,7 @@ internal partial class Module1
     }
     internal static unsafe ushort* GetWideStringData(OdString* self)
     {
-        return evm(self);
+        return GetOdStringBuffer(self);
     }
     internal static unsafe bool EqualsWideStringIgnoreCase(OdString* s1, ushort* s2)
     {
@@ -1113,29 +1113,29 @@ internal partial class Module1
     }
     internal static unsafe OdBinaryData* AssignBinaryData(OdBinaryData* self, OdBinaryData* other)
     {
-        gve((OdRefCounter*)(*(long*)other - 16L));
-        fgg(*(long*)self - 16L);
+        AddBufferRef((OdRefCounter*)(*(long*)other - 16L));
+        ReleaseByteArrayBuffer(*(long*)self - 16L);
         *(long*)self = *(long*)other;
         return self;
     }
     internal static unsafe OdExGiRasterImage.Palette* AssignPalette(OdExGiRasterImage.Palette* self, OdExGiRasterImage.Palette* other)
     {
-        gve((OdRefCounter*)(*(long*)other - 16L));
-        fgg(*(long*)self - 16L);
+        AddBufferRef((OdRefCounter*)(*(long*)other - 16L));
+        ReleaseByteArrayBuffer(*(long*)self - 16L);
         *(long*)self = *(long*)other;
         return self;
     }
     internal static unsafe void ReleaseRasterImageParam(OdGiRasterImageParam* self)
     {
-        gvy((OdRxObject*)self);
+        ReleaseRxObject((OdRxObject*)self);
     }
     internal static unsafe void ReleasePalette(OdExGiRasterImage.Palette* self)
     {
-        fgg(*(long*)self - 16L);
+        ReleaseByteArrayBuffer(*(long*)self - 16L);
     }
     internal static unsafe void ReleaseRasterImage(OdGiRasterImage* self)
     {
-        gvy((OdRxObject*)self);
+        ReleaseRxObject((OdRxObject*)self);
     }
     internal static unsafe uint GetRasterImageChannelCount(OdExGiRasterImage* self)
     {
@@ -1168,7 +1168,7 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseFileException(OdError_FileException* self)
     {
-        gwc((OdError*)self);
+        DestroyOdError((OdError*)self);
     }
     internal static unsafe bool TryConvertRasterStream(ExRasterModule* self, OdStreamBuf* pSrcStream, OdStreamBuf* pDstStream, uint type, uint* pFlagsChainSrc, uint* pFlagsChainDst)
     {
