@@ -693,7 +693,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExit01()
 	{
-		Module1._atexit_m((delegate*<void>)(&Module1.gco));
+		Module1._atexit_m((delegate*<void>)(&Module1.ExitCallback01));
 	}
 
 	internal unsafe static IAtlStringMgr* GetStringMgr(CAtlStringMgr* e)
@@ -892,7 +892,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExit02()
 	{
-		Module1._atexit_m((delegate*<void>)(&Module1.ggl));
+		Module1._atexit_m((delegate*<void>)(&Module1.ExitCallback02));
 	}
 
 	internal unsafe static void InvokeExitCleanup02()
@@ -992,7 +992,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExit03()
 	{
-		Module1._atexit_m((delegate*<void>)(&Module1.gix));
+		Module1._atexit_m((delegate*<void>)(&Module1.ExitCallback03));
 	}
 
 	internal unsafe static void InvokeExitCleanup03()
@@ -1012,7 +1012,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExit04()
 	{
-		Module1._atexit_m((delegate*<void>)(&Module1.gkk));
+		Module1._atexit_m((delegate*<void>)(&Module1.ExitCallback04));
 	}
 
 	internal unsafe static void InvokeExitCleanup04()
@@ -1022,7 +1022,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExit05()
 	{
-		Module1._atexit_m((delegate*<void>)(&Module1.glx));
+		Module1._atexit_m((delegate*<void>)(&Module1.ExitCallback05));
 	}
 
 	internal unsafe static void InvokeExitCleanup05()
@@ -1032,7 +1032,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExit06()
 	{
-		Module1._atexit_m((delegate*<void>)(&Module1.gnk));
+		Module1._atexit_m((delegate*<void>)(&Module1.ExitCallback06));
 	}
 
 	internal unsafe static void InvokeExitCleanup06()
@@ -1087,7 +1087,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExit07()
 	{
-		Module1._atexit_m((delegate*<void>)(&Module1.gpv));
+		Module1._atexit_m((delegate*<void>)(&Module1.ExitCallback07));
 	}
 
 	internal unsafe static void InvokeExitCleanup07()
@@ -1097,7 +1097,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExit08()
 	{
-		Module1._atexit_m((delegate*<void>)(&Module1.gri));
+		Module1._atexit_m((delegate*<void>)(&Module1.ExitCallback08));
 	}
 
 	internal unsafe static void InvokeExitCleanup08()
@@ -1107,7 +1107,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExit09()
 	{
-		Module1._atexit_m((delegate*<void>)(&Module1.gsv));
+		Module1._atexit_m((delegate*<void>)(&Module1.ExitCallback09));
 	}
 
 	internal unsafe static void InvokeExitCleanup09()
@@ -1162,7 +1162,7 @@ internal partial class Module1
 	internal static bool IsNativeInitializationNeeded()
 	{
 		int result;
-		if (Module1.gte() && !Module1.epw || (Module1.gtf() && !Module1.eqc && Module1.__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized))
+		if (Module1.IsPrimaryInitNeeded() && !Module1.PrimaryInitDone || (Module1.IsSecondaryInitNeeded() && !Module1.SecondaryInitDone && Module1.__scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized))
 		{
 			result = 1;
 		}
@@ -1176,49 +1176,49 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsInitialized()
 	{
-		return Module1.epu;
+		return Module1.StartupComplete;
 	}
 
 	internal static void ResetRegistrationFlag()
 	{
-		Module1.epy = 0;
+		Module1.UnloadPending = 0;
 	}
 
 	internal static void ResetExitFlag()
 	{
-		Module1.epp = 0;
+		Module1.UnloadSignalled = 0;
 	}
 
 	internal static void ResetNativeFlag()
 	{
-		Module1.eqa = false;
+		Module1.ExitInProgress = false;
 	}
 
 	internal static void ResetProgressA()
 	{
-		Module1.eqb = Progress.Nothing;
+		Module1.ProgressA = Progress.Nothing;
 	}
 
 	internal static void ResetProgressB()
 	{
-		Module1.epr = Progress.Nothing;
+		Module1.ProgressB = Progress.Nothing;
 	}
 
 	internal static void ResetProgressC()
 	{
-		Module1.eqd = Progress.Nothing;
+		Module1.ProgressC = Progress.Nothing;
 	}
 
 	internal static void ResetProgressD()
 	{
-		Module1.ept = Progress.Nothing;
+		Module1.ProgressD = Progress.Nothing;
 	}
 
 	[SecuritySafeCritical]
 	internal unsafe static void InitializeDefaultAppDomain(LanguageSupport* e)
 	{
 		Module1.SetErrorMessage((HandleCell*)e, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		Module1.gti();
+		Module1.InitializeDefaultDomain();
 	}
 
 	[SecurityCritical]
@@ -1239,14 +1239,14 @@ internal partial class Module1
 	internal unsafe static int NativeExitCallback(void* cookie)
 	{
 		Module1._exit_callback();
-		Module1.epw = false;
-		if (Module1.epz)
+		Module1.PrimaryInitDone = false;
+		if (Module1.NativeInitialised)
 		{
 			Module1._cexit();
 			Module1.__scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-			Module1.epz = false;
+			Module1.NativeInitialised = false;
 		}
-		Module1.eqc = false;
+		Module1.SecondaryInitDone = false;
 		return 0;
 	}
 
@@ -1255,13 +1255,13 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	internal static void DomainUnload(object A_0, EventArgs A_1)
 	{
-		if (Module1.epy != 0 && Interlocked.Exchange(ref Module1.epp, 1) == 0)
+		if (Module1.UnloadPending != 0 && Interlocked.Exchange(ref Module1.UnloadSignalled, 1) == 0)
 		{
-			bool flag = Interlocked.Decrement(ref Module1.epx) == 0;
+			bool flag = Interlocked.Decrement(ref Module1.ModuleRefCount) == 0;
 			Module1.CallAppExit();
 			if (flag)
 			{
-				Module1.gtz();
+				Module1.CleanupLastModule();
 			}
 		}
 	}
@@ -1273,11 +1273,11 @@ internal partial class Module1
 	{
 		try
 		{
-			bool flag = Interlocked.Decrement(ref Module1.epx) == 0;
+			bool flag = Interlocked.Decrement(ref Module1.ModuleRefCount) == 0;
 			Module1.CallAppExit();
 			if (flag)
 			{
-				Module1.gtz();
+				Module1.CleanupLastModule();
 			}
 		}
 		catch (Exception exception)
@@ -1319,10 +1319,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref Module1.epx);
+				Interlocked.Increment(ref Module1.ModuleRefCount);
 				flag = true;
 			}
-			Module1.gtw(e);
+			Module1.InitializeModule(e);
 		}
 		catch (Exception exception)
 		{

@@ -60,14 +60,14 @@ internal partial class Module1
     internal static unsafe void SetExitHandleValue(object value)
     {
       ExitHandleSlot = null;
-      Module1.gum(value);
+      Module1.StoreExitHandleValue(value);
     }
 
     [SecurityCritical, DebuggerStepThrough]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasLockObject()
     {
-      return Module1.gun() != null;
+      return Module1.GetLockObject() != null;
     }
 
     [SecurityCritical, DebuggerStepThrough]
@@ -87,19 +87,19 @@ internal partial class Module1
       LockDepth = LockDepth - 1;
       if (LockDepth != 0)
         return;
-      Module1.guo();
+      Module1.ReleaseLockObject();
     }
 
     [SecurityCritical, DebuggerStepThrough]
     internal static void EnterMonitorLock()
     {
-      Monitor.Enter(Module1.gun());
+      Monitor.Enter(Module1.GetLockObject());
     }
 
     [SecurityCritical, DebuggerStepThrough]
     internal static void ExitMonitorLock()
     {
-      Monitor.Exit(Module1.gun());
+      Monitor.Exit(Module1.GetLockObject());
     }
 
     [SecurityCritical, DebuggerStepThrough]
@@ -150,9 +150,9 @@ internal partial class Module1
       if (Module1.AcquireInitLock() == acquired)
       {
         IntPtr zero = Marshal.AllocHGlobal(256);
-        esh = (delegate*<void>*) Module1.EncodePointer(zero.ToPointer());
-        esl = esh;
-        esi = 32ul;
+        ExitListBegin = (delegate*<void>*) Module1.EncodePointer(zero.ToPointer());
+        ExitListEnd = ExitListBegin;
+        ExitListSize = 32ul;
         result = 1;
       }
       return result;
