@@ -1,6 +1,6 @@
 // Stand-in for the ODA Teigha toolkit natives (and the few C runtime ones) that CADConnect's mixed-mode DLL called
 // as Module1.*: only the functions the built files call, working on the in-memory stand-in database
-// (OdStandInDatabase.cs). The obfuscated names keep the roles their call sites show.
+// (OdStandInDatabase.cs).
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -944,7 +944,7 @@ internal partial class Module1
 		Module1.DestroyGeEntity((OdGeEntity3d*)e);
 	}
 
-	internal unsafe static CADConnect.CadHandleA* DestroyCadHandle(CADConnect.CadHandleA* e)
+	internal unsafe static CADConnect.CadHandleA* ConstructCadHandle(CADConnect.CadHandleA* e)
 	{
 		Module1.ConstructSystemServices((CadHandleB*)e);
 		return e;
