@@ -44,8 +44,8 @@ internal class SurfacesReader : BaseListSurfacesReader<LandXmlLib.LandXMLClasses
             new LandXmlFeatureReader(Reader, Reader.GetAttribute("name"), XmlPoco).Read();
         else
         {
-            var f = Reader.Name == "Surface" ? (object)_surfaces : _surfVolumes;
-            ReadFromSurfaces(f);
+            var targetList = Reader.Name == "Surface" ? (object)_surfaces : _surfVolumes;
+            ReadFromSurfaces(targetList);
         }
     }
 

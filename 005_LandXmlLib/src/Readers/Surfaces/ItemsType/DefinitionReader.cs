@@ -48,8 +48,8 @@ internal class DefinitionReader : BaseListSurfacesReader<Definition>
     
     protected internal override void ReadChildElement()
     {
-        var f = Reader.Name == "Pnts" ? (object)_pnts : _faces;
-        ReadFromSurfaces(f);
+        var targetList = Reader.Name == "Pnts" ? (object)_pnts : _faces;
+        ReadFromSurfaces(targetList);
     }
 
     protected internal override void AssignToParent()
