@@ -24,7 +24,7 @@ namespace isis_to_xpx_lib.Utilities
                         // Deal with NODES
                         if (shp.Type == ShapeType.Point)
                         {
-                            var str = "NONE";
+                            var nodeName = "NONE";
                             var meta = shp.GetMetadataNames();
                             if (meta != null)
                             {
@@ -33,18 +33,18 @@ namespace isis_to_xpx_lib.Utilities
                                     var metaDataName = tgt.ToLower();
                                     if (!metaDataName.Contains("node") && !metaDataName.Contains("name") &&
                                         !metaDataName.Contains("label")) continue;
-                                    str = shp.GetMetadata(tgt);
+                                    nodeName = shp.GetMetadata(tgt);
                                     break;
                                 }
                             }
 
-                            if (str == "NONE") continue;
-                            if (coords.ContainsKey(str))
+                            if (nodeName == "NONE") continue;
+                            if (coords.ContainsKey(nodeName))
                             {
                                 return Converter.IsisToSwmmResult.ShapefileNodesDuplicateNodeFound;
                             }
                             var point = shp as ShapePoint;
-                            coords.Add(str, new Coord(point.Point.X, point.Point.Y));
+                            coords.Add(nodeName, new Coord(point.Point.X, point.Point.Y));
                         }
                     }
                 }
@@ -94,8 +94,8 @@ namespace isis_to_xpx_lib.Utilities
 
                         if (shp.Type != ShapeType.PolyLine) continue;
 
-                        var hmm = shp as ShapePolyLine;
-                        foreach (var part in hmm.Parts)
+                        var polyLine = shp as ShapePolyLine;
+                        foreach (var part in polyLine.Parts)
                         {
                             foreach (var point in part)
                             {
