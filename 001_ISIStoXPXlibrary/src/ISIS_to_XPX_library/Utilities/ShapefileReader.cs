@@ -99,8 +99,7 @@ namespace isis_to_xpx_lib.Utilities
                         {
                             foreach (var point in part)
                             {
-                                var tmp = new Coord(point.X, point.Y);
-                                link.Coords.Add(tmp);
+                                link.Coords.Add(new Coord(point.X, point.Y));
                             }
                         } // EndForeach part
                         links.Add(link);
