@@ -675,10 +675,10 @@ namespace LandXMLLib
                             if (reader.Name == "Surfaces")
                             {
                                 projectItems ??= new List<object>();
-                                var lx = new LandXmlSurfacesValidator();
-                                var rs = new LandXmlSurfacesReader(reader, reader.Name, projectItems, lx);
-                                rs.Read();
-                                foreach (var validationResult in lx.ValidationResults)
+                                var surfacesValidator = new LandXmlSurfacesValidator();
+                                var surfacesReader = new LandXmlSurfacesReader(reader, reader.Name, projectItems, surfacesValidator);
+                                surfacesReader.Read();
+                                foreach (var validationResult in surfacesValidator.ValidationResults)
                                 {
                                     foreach (var error in validationResult.Errors)
                                     {
