@@ -4,13 +4,13 @@ namespace isis_to_xpx_lib.Utilities
 {
     internal class FileReader
     {
-        private StreamReader _f;
+        private StreamReader _reader;
         private int _lineNumber;
         public bool Initialise(string path)
         {
             if (!File.Exists(path)) return false;
 
-            _f = new StreamReader(path);
+            _reader = new StreamReader(path);
             _lineNumber = 0;
 
             return true;
@@ -18,21 +18,21 @@ namespace isis_to_xpx_lib.Utilities
 
         public bool Continue()
         {
-            return _f.Peek() > 0;
+            return _reader.Peek() > 0;
         }
 
 
         public string GetNextLine()
         {
             _lineNumber++;
-            return _f.ReadLine();
+            return _reader.ReadLine();
         }
 
         public int LineNumber => _lineNumber;
 
         public void Close()
         {
-            _f.Close();
+            _reader.Close();
             _lineNumber = 0;
         }
     }
