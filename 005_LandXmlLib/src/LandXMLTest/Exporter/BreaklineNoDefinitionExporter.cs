@@ -35,7 +35,7 @@ namespace LandXmlLib.Exporter
                     {
                         if (breakline.ItemElementName == PointDType.PntList3D)
                         {
-                            var nodeString = breakline.Item as string;
+                            var nodeString = breakline.Item;
 
                             if (string.IsNullOrEmpty(nodeString))
                             {

@@ -36,7 +36,7 @@ namespace LandXmlLib.Exporter
                     {
                         if (breakline.ItemElementName == PointDType.PntList2D)
                         {
-                            var nodeString = breakline.Item as string;
+                            var nodeString = breakline.Item;
 
                             if (string.IsNullOrEmpty(nodeString))
                             {
@@ -56,7 +56,7 @@ namespace LandXmlLib.Exporter
                         }
                         else if (breakline.ItemElementName == PointDType.PntList3D)
                         {
-                            var nodeString = breakline.Item as string;
+                            var nodeString = breakline.Item;
 
                             if (string.IsNullOrEmpty(nodeString))
                             {

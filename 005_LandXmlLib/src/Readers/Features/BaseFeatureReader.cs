@@ -56,7 +56,7 @@ abstract class BaseFeatureReader<T, TParent, TChildren> : BaseFeatureReader<T, T
     protected internal override void ReadChildElement()
     {
         var featureName = Reader.GetAttribute("name");
-        new LandXmlFeatureReader(Reader, featureName, featureName == ChildFeatureName ? ChildrenList : (object)XmlPoco).Read();
+        new LandXmlFeatureReader(Reader, featureName, featureName == ChildFeatureName ? ChildrenList : XmlPoco).Read();
     }
 
     protected IList<TChildren> ChildrenList { get; }
