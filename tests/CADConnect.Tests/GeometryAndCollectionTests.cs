@@ -74,9 +74,9 @@ namespace CADConnect.Tests
         {
             var dash = new LineTypeSegment(LineTypeSegment.SegmentType.PenMovement, LineTypeSegment.PenPosition.PenDown, 0.5);
 
-            Assert.True(dash.Equals((ValueType)new LineTypeSegment(LineTypeSegment.SegmentType.PenMovement, LineTypeSegment.PenPosition.PenDown, 0.5)));
-            Assert.False(dash.Equals((ValueType)new LineTypeSegment(LineTypeSegment.SegmentType.PenMovement, LineTypeSegment.PenPosition.PenUp, 0.5)));
-            Assert.False(dash.Equals((ValueType)new LineTypeSegment(LineTypeSegment.SegmentType.TextString, LineTypeSegment.PenPosition.PenDown, 0.5, "A", 0, false, new Vector2D(0, 0), 0, 1, null)));
+            Assert.True(dash.Equals(new LineTypeSegment(LineTypeSegment.SegmentType.PenMovement, LineTypeSegment.PenPosition.PenDown, 0.5)));
+            Assert.False(dash.Equals(new LineTypeSegment(LineTypeSegment.SegmentType.PenMovement, LineTypeSegment.PenPosition.PenUp, 0.5)));
+            Assert.False(dash.Equals(new LineTypeSegment(LineTypeSegment.SegmentType.TextString, LineTypeSegment.PenPosition.PenDown, 0.5, "A", 0, false, new Vector2D(0, 0), 0, 1, null)));
             Assert.False(dash.Equals(null));
         }
 
