@@ -55,7 +55,7 @@ namespace ObdeTo.StormGenerator.Business.Projects.Arr.Parser
         private void ParseAepRow(string line)
         {
             var columnValues = line.Split(Separators.Comma);
-            if (columnValues.Length < 2 || !int.TryParse(columnValues[1], out _))
+            if (columnValues.Length < 2 || !int.TryParse(columnValues[1], out int duration))
             {
                 _currentState = ReadState.ReadingHeaders;
                 return;
@@ -63,9 +63,6 @@ namespace ObdeTo.StormGenerator.Business.Projects.Arr.Parser
 
             if (columnValues.Length < _current.Table.AepCount + 2)
                 throw new ArgumentException("Data row does not have enough columns");
-
-            if (!int.TryParse(columnValues[1], out int duration))
-                throw new ArgumentException("Bad duration in Mins: " + columnValues[1]);
 
             string durationName = columnValues[0];
             for (int i = 2; i < columnValues.Length; i++)
