@@ -328,7 +328,8 @@ public class CXPN_DrawImageAction : CXPN_CachedGraphicsAction, System.IDisposabl
     }
     
     // The first time, makes one vertex per pixel centre (coloured as the pixel) and two triangles per square of four
-    // pixel centres; the canvas shades the triangles between their vertices' colours.
+    // pixel centres; the canvas shades the triangles between their vertices' colours. Each draw places the vertices
+    // at the pixel centres' current device positions.
     public override unsafe void Perform(CXPN_GraphicsContext context)
     {
         if (!this.Initialised)
@@ -352,23 +353,13 @@ public class CXPN_DrawImageAction : CXPN_CachedGraphicsAction, System.IDisposabl
                 this.NumTriangles = (width - 1) * (height - 1) * 2;
                 this.Vertices = (_TRIVERTEX*)Module1.AllocateHeap((ulong)this.NumVertices * (ulong)sizeof(_TRIVERTEX));
                 this.Triangles = (_GRADIENT_TRIANGLE*)Module1.AllocateHeap((ulong)this.NumTriangles * (ulong)sizeof(_GRADIENT_TRIANGLE));
-                CXU_TransformationMatrix* transform = Module1.GetHandlerTransform(context.c_handler);
                 int triangle = 0;
                 for (int row = 0; row < height; row++)
                 {
                     for (int column = 0; column < width; column++)
                     {
-                        double u = width > 1 ? (double)column / (width - 1) : 0;
-                        double v = height > 1 ? (double)row / (height - 1) : 0;
-                        CXU_DPoint point;
-                        point.x = this.OriginX + u * this.UX + v * this.VX;
-                        point.y = this.OriginY + u * this.UY + v * this.VY;
-                        CPoint device;
-                        Module1.TransformPointToDevice(transform, &point, &device);
                         System.Drawing.Color colour = bitmap.GetPixel(column, height - 1 - row);
                         _TRIVERTEX* vertex = &this.Vertices[row * width + column];
-                        vertex->x = device.x;
-                        vertex->y = device.y;
                         vertex->Red = (ushort)(colour.R << 8);
                         vertex->Green = (ushort)(colour.G << 8);
                         vertex->Blue = (ushort)(colour.B << 8);
