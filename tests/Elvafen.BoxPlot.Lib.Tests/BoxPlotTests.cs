@@ -69,11 +69,15 @@ namespace Elvafen.BoxPlot.Lib.Tests
         public void Selecting_another_aep_shows_only_its_items()
         {
             var vm = new MainViewModel(WriteStatsCsv(), null).BoxPlotViewModel;
+            // The view redraws the boxes and their labels when the items change.
+            string[] namesAtRedraw = null;
+            vm.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(vm.CurrentDataItems)) namesAtRedraw = vm.CurrentEnsembleNames.ToArray(); };
 
             vm.SelectedAep = "2%";
 
             Assert.Equal(new[] { 5.0, 6, 7 }, vm.CurrentDataItems.Select(i => i.Value));
             Assert.Equal(new[] { "ECS_2pct_1hr" }, vm.CurrentEnsembleNames);
+            Assert.Equal(new[] { "ECS_2pct_1hr" }, namesAtRedraw);
         }
 
         [Fact]

@@ -138,8 +138,8 @@ namespace Elvafen.BoxPlot.Lib.ViewModels
         private void UpdateCurrentDataItems()
         {
             var list = ChartData.Items.Where(item => item.AEP == SelectedAep).ToList();
-            CurrentDataItems = list;
             CurrentEnsembleNames = list.Select(i => i.EnsembleName).Distinct().ToList();
+            CurrentDataItems = list;
         }
 
 
