@@ -381,8 +381,8 @@ namespace LandXmlLib
                 pass = pipeNetworks.PipeNetwork.Length != 0; // require at least one pipenetwork
                 foreach (var pipeNetwork in pipeNetworks.PipeNetwork)
                 {
-                    pass &= pipeNetwork.Structs.Struct.Length > 1; // require at least two structs
-                    pass &= pipeNetwork.Pipes != null && pipeNetwork.Pipes.Pipe.Length != 0; // require at least once pipe
+                    pass &= pipeNetwork.Structs?.Struct?.Length > 1; // require at least two structs
+                    pass &= pipeNetwork.Pipes?.Pipe?.Length > 0; // require at least once pipe
                 }
             }
             // case not pass
