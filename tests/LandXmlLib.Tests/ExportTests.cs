@@ -113,17 +113,32 @@ namespace LandXmlLib.Tests
         }
 
         [Fact]
-        public void CreateLandXmlFile_NetworkWithOneNode_IsRefusedAndNoFileIsLeft()
+        public void CreateLandXmlFile_NetworkWithOneNodeOrNoStructs_IsRefusedAndNoFileIsLeft()
         {
             var path = Path.Combine(_dir, "one.xml");
-            var result = true;
+            var noStructs = Model();
+            ((PipeNetworks)noStructs.Items[3]).PipeNetwork[0].Structs = null;
+            foreach (var model in new[] { Model(Node("N1", new FreeOutfall(), null)), noStructs })
+            {
+                var result = true;
 
-            var captions = ImportTests.ClosingWindows(() => result = new LandXmlWriter().CreateLandXmlFile(Model(Node("N1", new FreeOutfall(), null)), path));
+                var captions = ImportTests.ClosingWindows(() => result = new LandXmlWriter().CreateLandXmlFile(model, path));
 
-            Assert.False(result);
-            Assert.False(File.Exists(path));
-            Assert.StartsWith("Pipe network validation failed", LandXmlWriter.WarningMessages.ToString());
-            Assert.Equal(new[] { "Export LandXML schema validation" }, captions);
+                Assert.False(result);
+                Assert.False(File.Exists(path));
+                Assert.StartsWith("Pipe network validation failed", LandXmlWriter.WarningMessages.ToString());
+                Assert.Equal(new[] { "Export LandXML schema validation" }, captions);
+            }
+        }
+
+        [Fact]
+        public void AlignPIs_SeveralPIGroups_StaySeparateGroups()
+        {
+            const string xml = "<AlignPIs xmlns=\"http://www.landxml.org/schema/LandXML-1.2\"><AlignPI><Station>1</Station></AlignPI><AlignPI><Station>2</Station></AlignPI></AlignPIs>";
+
+            var alignPIs = new XmlSerializer(typeof(LandXMLClasses.Alignments.PI.AlignPIs)).Deserialize(new StringReader(xml));
+
+            Assert.Equal(2, Xml(alignPIs).Split(new[] { "<AlignPI>" }, StringSplitOptions.None).Length - 1);
         }
 
         [Fact]

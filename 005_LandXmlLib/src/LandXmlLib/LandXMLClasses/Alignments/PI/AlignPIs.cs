@@ -16,13 +16,7 @@ namespace LandXmlLib.LandXMLClasses.Alignments.PI
     public class AlignPIs
     {
 
-        [XmlArrayItem("ConnSpiral", typeof(ConnectingSpiral), IsNullable = false)]
-        [XmlArrayItem("Curve1", typeof(FirstCurve), IsNullable = false)]
-        [XmlArrayItem("Curve2", typeof(SecondCurve), IsNullable = false)]
-        [XmlArrayItem("InSpiral", typeof(InSpiral), IsNullable = false)]
-        [XmlArrayItem("OutSpiral", typeof(OutSpiral), IsNullable = false)]
-        [XmlArrayItem("PI", typeof(PointType), IsNullable = false)]
-        [XmlArrayItem("Station", typeof(double), IsNullable = false)]
-        public object[] AlignPI { get; set; }
+        [XmlElement("AlignPI")]
+        public AlignPI[] AlignPI { get; set; }
     }
 }
