@@ -49,6 +49,7 @@ public partial class CXPN_CADCanvasVectoriser : CADConnect.ICADEntityVectoriser,
             {
                 Module1.SetDashStyle((CXU_DrawStyle*)this.c_material, 0);
             }
+            Module1.delete((void*)dashArray, 4ul);
             System.GC.KeepAlive(this);
         }
     }
