@@ -1,4 +1,4 @@
-// The own helpers of the C++/CLI Module1 (src/Module1.cs, out of the build) that the vectorisers need, moved here unchanged.
+// The own helpers of the C++/CLI Module1 (src/Module1.cs, out of the build) that the vectorisers need, moved here.
 unsafe internal partial class Module1
 {
     internal static void ComputeEllipseExtrema(
@@ -25,11 +25,11 @@ unsafe internal partial class Module1
             *yExtremumAngle1 = 0;
             *yExtremumAngle2 = 3.141592653589793;
 
-            *xExtremum1 = -minorRadius;
-            *xExtremum2 = minorRadius;
+            *xExtremum1 = centreX - minorRadius;
+            *xExtremum2 = centreX + minorRadius;
 
-            *yExtremum1 = majorRadius;
-            *yExtremum2 = -majorRadius;
+            *yExtremum1 = centreY + majorRadius;
+            *yExtremum2 = centreY - majorRadius;
         }
         else
         {

@@ -225,4 +225,12 @@ public unsafe class CanvasVectoriserTests
         caching.DrawEllipticalArc(arc);
         Assert.Equal(new[] { 55, 55 }, CXG_Canvas.GetDrawnItems(canvas).Concat(Replay(caching)).Select(i => i.Geometry.Length / 2));
     }
+
+    [Fact]
+    public void TheExtremaOfAnEllipseWithAVerticalMajorAxisLieAroundItsCentre()
+    {
+        double xAngle1, xAngle2, yAngle1, yAngle2, x1, x2, y1, y2;
+        Module1.ComputeEllipseExtrema(2, 1, 0, 1, 10, 20, &xAngle1, &xAngle2, &yAngle1, &yAngle2, &x1, &x2, &y1, &y2);
+        Assert.Equal(new double[] { 9, 11, 22, 18 }, new[] { x1, x2, y1, y2 });
+    }
 }
