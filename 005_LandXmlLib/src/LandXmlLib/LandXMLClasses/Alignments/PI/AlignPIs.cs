@@ -1,10 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Xml.Serialization;
-using LandXmlLib.LandXMLClasses.Geometry;
-using LandXmlLib.LandXMLClasses.Geometry.Curves;
-using LandXmlLib.LandXMLClasses.Geometry.Points;
-using LandXmlLib.LandXMLClasses.Geometry.Spirals;
 
 namespace LandXmlLib.LandXMLClasses.Alignments.PI
 {
